@@ -1,0 +1,9 @@
+namespace Syvetix.AffordableCareAct
+{
+    public enum AcaEmployeeType
+    {
+        Unknown=0,
+        NewEmployee,
+        OngoingEmployee,
+    }
+}

@@ -1,0 +1,15 @@
+namespace Syvetix.AffordableCareAct
+{
+    public enum AcaFrequency
+    {
+        None=0,
+        Weekly,
+        Biweekly,
+        SemiMonthly,
+        Monthly,
+        Quarterly,
+        SemiAnnually,
+        Annually,
+        DailyMisc
+    }
+}

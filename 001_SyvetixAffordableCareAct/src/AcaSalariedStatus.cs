@@ -1,0 +1,9 @@
+namespace Syvetix.AffordableCareAct
+{
+    public enum AcaSalariedStatus
+    {
+        Unknown=0,
+        Salary=1,
+        Hourly=2
+    }
+}

@@ -1,0 +1,10 @@
+namespace Syvetix.Sync
+{
+    public interface ISettingsLoader
+    {
+        T Load<T>();
+        void Save(SyncSettings settings);
+        bool HasSettings();
+        void CreateCertFromRegIfNeeded();
+    }
+}

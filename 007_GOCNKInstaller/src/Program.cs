@@ -130,7 +130,8 @@ namespace GOCNKInstaller {
                 if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles))) {
                     return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
                 }
-                return null;
+                // Neither exists (Mono on Linux gives ""): paths then resolve under the working folder, like the GP folders above.
+                return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             }
         }
 

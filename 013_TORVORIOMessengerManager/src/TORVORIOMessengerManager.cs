@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Net;
-using TORVORIO.Messaging.Objects.TORVORIOObjects;
+using static TORVORIO.Messaging.Objects.TORVORIOObjects;
 using Syvetix.GSUtils;
 using System.Configuration;
 using QuaraNo.ZalsaNex;
@@ -72,7 +72,7 @@ namespace TORVORIO.Messenger.Manager
         private static string GetGSAPIAccessToken(int parentCompanyID)
         {
             QuaraNo.ZalsaNex.ZalsaNexSoapClient objClient = new GSService("");
-            AuthSession objSecurityInfo = objClient.GetGSAPIAuthSession("<API_AUTH_SECRET>", parentCompanyID);
+            GSAPIParentCompanyAuth objSecurityInfo = objClient.GetGSAPIAuthSession("<API_AUTH_SECRET>", parentCompanyID);
             return objSecurityInfo.Access_Token;
         }
     }

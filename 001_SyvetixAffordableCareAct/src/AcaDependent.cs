@@ -270,7 +270,7 @@ END
                             covStartDate = covStartDate.AddMonths(1);
                         }
 
-                        covered[covEndDate.Month - 1] = true; // need to mark the end date as well, so that the months comming off show.
+                        if (covEndDate.Year == year) covered[covEndDate.Month - 1] = true; // need to mark the end date as well, so that the months comming off show.
                     }
                     covReader.Close();
                 }                
@@ -325,7 +325,7 @@ END
                     bool isCovered = false;
                     if(covered[i] == true)
                     {
-                        isCovered = coverages.Coverages.Any(c => (c.EnrollmentOption == EnrollmentElectionOptions.Enrolled && c.Coverage.IsSelfInsuredCoverage) &&
+                        isCovered = coverages.Coverages.Any(c => (c.EnrollmentOption == AcaCoverageEnrollmentOption.Enrolled && c.Coverage.IsSelfInsuredCoverage) &&
                                                                  c.CoverageStartDate <= new DateTime(year, i+1, 1).AddMonths(1).AddDays(-1) && 
                                                                  (c.CoverageEndDate >= new DateTime(year, i+1, 1) || c.CoverageEndDate == new DateTime(1900,1,1)) && // We need to account for those without end dates
                                                                 (

@@ -1,4 +1,3 @@
-using Syvetix.Tools.TimeTools;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -989,7 +988,7 @@ namespace Syvetix.AffordableCareAct
 				else
 				{
 					return new List<MovedToFullTimeGroupInfo>{new MovedToFullTimeGroupInfo(CalculatedHireDate,
-						EmploymentType, EmployeeClass, MemberOfAutomaticFullTimeGroup)};
+						EmployeeClass, EmploymentType, MemberOfAutomaticFullTimeGroup)};
 				}
 			}
 			set

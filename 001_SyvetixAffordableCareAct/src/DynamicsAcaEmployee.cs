@@ -186,7 +186,7 @@ namespace Syvetix.AffordableCareAct
                         cmd.Parameters["@startDate"].Value = c.CoverageStartDate;
                         cmd.Parameters["@endDate"].Value = c.CoverageEndDate;
                         cmd.Parameters["@employerCost"].Value = c.EmployerCost;
-                        cmd.Parameters["@inactive"].Value = c.Active && c.EnrollmentOption == AcaCoverageEnrollmentOption.Selected_Waiting ? 0 : 1;
+                        cmd.Parameters["@inactive"].Value = c.Active && c.EnrollmentOption == AcaCoverageEnrollmentOption.Enrolled ? 0 : 1;
                         cmd.ExecuteNonQuery();
                     }
 
@@ -312,7 +312,7 @@ namespace Syvetix.AffordableCareAct
                         cmd.Parameters["@benCode"].Value = coverageForInsert.Coverage.Code;
                         cmd.Parameters["@startDate"].Value = coverageForInsert.CoverageStartDate;
                         cmd.Parameters["@endDate"].Value = coverageForInsert.CoverageEndDate;
-                        cmd.Parameters["@inactive"].Value = coverageForInsert.Active && coverageForInsert.EnrollmentOption == AcaCoverageEnrollmentOption.Selected_Waiting ? 0 : 1;
+                        cmd.Parameters["@inactive"].Value = coverageForInsert.Active && coverageForInsert.EnrollmentOption == AcaCoverageEnrollmentOption.Enrolled ? 0 : 1;
                         cmd.Parameters["@employerCost"].Value = coverageForInsert.EmployerCost;
                         cmd.ExecuteNonQuery();
 
@@ -374,7 +374,7 @@ namespace Syvetix.AffordableCareAct
                         cmd.Parameters["@endDate"].Value = c.CoverageEndDate.Date;
                         cmd.Parameters["@employeeCost"].Value = c.EmployeeCost;
                         cmd.Parameters["@status"].Value = c.EnrollmentOption.ToString();
-                        cmd.Parameters["@inactive"].Value = c.Active && c.EnrollmentOption == AcaCoverageEnrollmentOption.Selected_Waiting ? 0 : 1;
+                        cmd.Parameters["@inactive"].Value = c.Active && c.EnrollmentOption == AcaCoverageEnrollmentOption.Enrolled ? 0 : 1;
                         cmd.ExecuteNonQuery();
                     }
 
@@ -498,7 +498,7 @@ namespace Syvetix.AffordableCareAct
                         cmd.Parameters["@endDate"].Value = coverageForInsert.CoverageEndDate;
                         cmd.Parameters["@employeeCost"].Value = coverageForInsert.EmployeeCost;
                         cmd.Parameters["@status"].Value = coverageForInsert.EnrollmentOption.ToString();
-                        cmd.Parameters["@inactive"].Value = coverageForInsert.Active && coverageForInsert.EnrollmentOption == AcaCoverageEnrollmentOption.Selected_Waiting ? 0 : 1;
+                        cmd.Parameters["@inactive"].Value = coverageForInsert.Active && coverageForInsert.EnrollmentOption == AcaCoverageEnrollmentOption.Enrolled ? 0 : 1;
                         cmd.ExecuteNonQuery();
 
                         cmd.CommandText = @"
@@ -990,7 +990,7 @@ namespace Syvetix.AffordableCareAct
 
         private bool EnrolledInSelfInsuredCoverageAtLeastOneDay(EmployeeCoverageInformation c)
         {
-            return c.Coverage.IsSelfInsuredCoverage && c.EnrollmentOption == AcaCoverageEnrollmentOption.Selected_Waiting && (c.CoverageStartDate <= new DateTime(EmployeeCoverages.Year, 12, 31)) && (c.CoverageEndDate == new DateTime(1900, 1, 1) ? new DateTime(2099, 12, 31) : c.CoverageEndDate) >= new DateTime(EmployeeCoverages.Year, 1, 1);
+            return c.Coverage.IsSelfInsuredCoverage && c.EnrollmentOption == AcaCoverageEnrollmentOption.Enrolled && (c.CoverageStartDate <= new DateTime(EmployeeCoverages.Year, 12, 31)) && (c.CoverageEndDate == new DateTime(1900, 1, 1) ? new DateTime(2099, 12, 31) : c.CoverageEndDate) >= new DateTime(EmployeeCoverages.Year, 1, 1);
         }
 
         public void StoreAca1095SelfAsDependent(SqlConnection con, EmpCompGrpInfo empCompGroupInfo)
@@ -1086,7 +1086,7 @@ namespace Syvetix.AffordableCareAct
                 coverageEndDate = TerminatedDate;
             }
 
-            return d.EnrollmentOption == AcaCoverageEnrollmentOption.Selected_Waiting && d.Coverage.IsSelfInsuredCoverage && d.CoverageStartDate <= monthLastDay && coverageEndDate >= monthFirstDay;
+            return d.EnrollmentOption == AcaCoverageEnrollmentOption.Enrolled && d.Coverage.IsSelfInsuredCoverage && d.CoverageStartDate <= monthLastDay && coverageEndDate >= monthFirstDay;
         }
 
         public bool CoverageOffered

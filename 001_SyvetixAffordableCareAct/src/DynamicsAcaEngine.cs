@@ -313,11 +313,11 @@ namespace Syvetix.AffordableCareAct
       wasFullTimeThisYear = ((dpiValue & DynamicsAcaEngine.NeverFullTimeThisYearBinary) != DynamicsAcaEngine.NeverFullTimeThisYearBinary);
       nonFullTimeEnrolledInSelfInsuredMec = ((dpiValue & DynamicsAcaEngine.NonFullTimeEnrolledInSelfInsuredMecBinary) == DynamicsAcaEngine.NonFullTimeEnrolledInSelfInsuredMecBinary);
       spousalCoverage = ((dpiValue & DynamicsAcaEngine.OffersConditionalSpousalCoverageBinary) == DynamicsAcaEngine.OffersConditionalSpousalCoverageBinary);
-      mecSelfStatus = ((dpiValue & MecSelfBinary) == MecSelfBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.MissingSelf;
-      mecDepStatus = ((dpiValue & MecDepBinary) == MecDepBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.MissingDependents;
-      minValueStatus = ((dpiValue & MinimumValueBinary) == MinimumValueBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.MissingMinimumValue;
-      affordableStatus = ((dpiValue & AffordableBinary) == AffordableBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.MissingAffordability;
-      mecSpouseStatus = ((dpiValue & MecSpouseBinary) == MecSpouseBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.MissingSpouse;
+      mecSelfStatus = ((dpiValue & MecSelfBinary) == MecSelfBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.SelfNotCovered;
+      mecDepStatus = ((dpiValue & MecDepBinary) == MecDepBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.DependentsNotCovered;
+      minValueStatus = ((dpiValue & MinimumValueBinary) == MinimumValueBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.NoMinimumValueOffered;
+      affordableStatus = ((dpiValue & AffordableBinary) == AffordableBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.NoAffordableOffered;
+      mecSpouseStatus = ((dpiValue & MecSpouseBinary) == MecSpouseBinary) ? AcaCoverageStatus.FullyCovered : AcaCoverageStatus.SpouseNotCovered;
     }
 
     public static string Aca1095SafeHarborCodeFromDPICode(String dpiSafeHarbor, bool enrolledInMec) {

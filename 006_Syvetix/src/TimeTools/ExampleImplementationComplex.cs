@@ -37,14 +37,14 @@ namespace TimeTools
 
         public override object GetUIValueFromTimelineValue(Tuple<String, Decimal> input)
         {
-            return new Tuple<String, String, Boolean>(input.Item1, input.Item2.ToString("c"), true);
+            return new Tuple<String, String, Boolean>(input.Item1, input.Item2.ToString("c", culture), true);
         }
         public override Tuple<String, Decimal> GetValueFromUIValue(object input)
         {
             var classInput = input as TimelineOfferAndEnrollment<Tuple<String, Decimal>>;
             if (classInput == null) return null;
 
-            var returnVal = new Tuple<String, Decimal>(classInput.cbPlanCode.SelectedText, Decimal.Parse(classInput.tbValue.Text, style, culture));
+            var returnVal = new Tuple<String, Decimal>(classInput.cbPlanCode.Text, Decimal.Parse(classInput.tbValue.Text, style, culture));
             return returnVal;
         }
 

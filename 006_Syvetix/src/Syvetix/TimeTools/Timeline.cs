@@ -94,7 +94,14 @@ namespace Syvetix.TimeTools {
     public void HandleUpdateLogic(TimelinePeriod<T> updateVal) {
       timeline.Remove(updateVal);
       updateVal.PeriodUpdated -= UpdateEventListener;
-      HandleAddLogic(updateVal);
+      try {
+        HandleAddLogic(updateVal);
+      }
+      catch(ArgumentOutOfRangeException) {
+        timeline.Add(updateVal);
+        updateVal.PeriodUpdated += UpdateEventListener;
+        throw;
+      }
     }
 
     internal void FillGapsForTest() {

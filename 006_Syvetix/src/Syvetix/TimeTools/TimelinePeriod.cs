@@ -60,6 +60,7 @@ namespace Syvetix.TimeTools {
       _start = start;
       _end = end;
       Value = value;
+      CalculateLength();
       Notify();
     }
 

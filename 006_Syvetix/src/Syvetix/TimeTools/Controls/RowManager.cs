@@ -435,7 +435,7 @@ namespace Syvetix.TimeTools.Controls
         /// </summary>
         /// <param name="row">The <see cref="ITimelineRowUIElement{T}"/> to extract a type T value from.</param>
         /// <returns>T.</returns>
-        public object GetValueFromUI(ITimelineRowUIElement<T> row) { return Timeline.GetValueFromUIValue(row); }
+        public object GetValueFromUI(ITimelineRowUIElement<T> row) { return Timeline.GetValueFromUIValue(SelectedRowType == RowType.Text ? ((TimelineRowDecimal<T>)row).tbValue.Text : (object)row); }
 
         /// <summary>
         /// Saves the period to <see cref="Timeline"/>.
@@ -469,6 +469,7 @@ namespace Syvetix.TimeTools.Controls
             // range.
             DateTime oldStart = row.Period.Start;
             DateTime oldEnd = row.Period.End;
+            T oldValue = row.Period.Value;
             try
             {
                 object obj = GetValueFromUI(row);
@@ -494,8 +495,9 @@ namespace Syvetix.TimeTools.Controls
             catch (ArgumentOutOfRangeException)
             {
                 // This catch must stay ahead of the ArgumentException one, since
-                // ArgumentOutOfRangeException derives from it. Here the pickers return to the
-                // period's bounds from before the save.
+                // ArgumentOutOfRangeException derives from it. Here the period and the pickers
+                // return to the period's value and bounds from before the save.
+                row.Period.Update(oldValue, oldStart, oldEnd);
                 MessageBox.Show(AddFailedErrorMessage, AddFailedErrorTitle, MessageBoxButtons.OK);
                 row.DtpStartDate.Value = oldStart;
                 row.DtpEndDate.Value = oldEnd;

@@ -1,0 +1,10 @@
+namespace Syvetix.TimeTools {
+  public enum GapPreventionMethod {
+    None,
+    DoNothing = None,
+    FillEndsForward,
+    FillStartsBackward,
+    CreateNewEndsFillInternalEntriesForward,
+    FillWithDefaultValue
+  }
+}

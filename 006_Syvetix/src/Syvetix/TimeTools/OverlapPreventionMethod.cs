@@ -1,0 +1,6 @@
+namespace Syvetix.TimeTools {
+  public enum OverlapPreventionMethod {
+    Overwrite,
+    Refuse
+  }
+}

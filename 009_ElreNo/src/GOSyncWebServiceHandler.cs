@@ -17,8 +17,8 @@ namespace ElreNo
         private static readonly int[] parentCompanyIdsWithLongTimeout = { 35478, 28959 };
 
         static GOSyncWebSecureService _service;
-        static Action act;
-        static Func<object> func;
+        [ThreadStatic] static Action act;
+        [ThreadStatic] static Func<object> func;
 
         static int[] PCIDsToLongTry = { 28959, 18579 };
 
@@ -169,9 +169,9 @@ namespace ElreNo
             ExecuteAction();
         }
 
-        public static void FinishSync2(string theirCompanyID, bool sendErrorReport, OutboundTable[] outboundTable, string SyncKey)
+        public static void FinishSync2(string theirCompanyID, bool downsyncWasSuccessful, OutboundTable[] outboundTables, string syncKey)
         {
-            act = () => Service.FinishSync2(theirCompanyID, sendErrorReport, outboundTable, SyncKey);
+            act = () => Service.FinishSync2(theirCompanyID, downsyncWasSuccessful, outboundTables, syncKey);
             ExecuteAction();
         }
 
@@ -207,17 +207,18 @@ namespace ElreNo
 
         public static void CreateWorkspaceIfNotExists(string theirCompanyID, string theirCompanyName, string theirCompanyEIN, Action doEvents)
         {
-            _service.InnerChannel.OperationTimeout = new TimeSpan(0, 5, 0);
-            _service.CreateWorkspaceIfNotExistsCompleted += new EventHandler<AsyncCompletedEventArgs>(CreateWorkspaceIfNotExistsCompleted);
+            Service.InnerChannel.OperationTimeout = new TimeSpan(0, 5, 0);
+            Service.CreateWorkspaceIfNotExistsCompleted -= CreateWorkspaceIfNotExistsCompleted;
+            Service.CreateWorkspaceIfNotExistsCompleted += new EventHandler<AsyncCompletedEventArgs>(CreateWorkspaceIfNotExistsCompleted);
             finishedCreateWorkspaceIfNotExists = false;
-            _service.CreateWorkspaceIfNotExistsAsync(theirCompanyID, theirCompanyName, theirCompanyEIN);
+            Service.CreateWorkspaceIfNotExistsAsync(theirCompanyID, theirCompanyName, theirCompanyEIN);
             while (!finishedCreateWorkspaceIfNotExists)
             {
                 doEvents();
             }
             if (!parentCompanyIdsWithLongTimeout.Contains(ParentCompanyID))
             {
-                _service.InnerChannel.OperationTimeout = new TimeSpan(0, 1, 0);
+                Service.InnerChannel.OperationTimeout = new TimeSpan(0, 1, 0);
             }
         }
 

@@ -126,7 +126,7 @@ namespace ElreNo
                     bool anyThreadOpen = false;
                     foreach (Thread t in workerThreads)
                     {
-                        if (t != null && t.ThreadState == ThreadState.Running)
+                        if (t != null && t.IsAlive)
                         {
                             anyThreadOpen = true;
                         }

@@ -43,7 +43,7 @@ namespace ElreNo
             public string ToColumn { get; set; }
         }
 
-        public static string CreateBulkToSyncPartialFile(int syncID, int pcid, int segment, string tableName, string query, string CompanyID, SqlConnection scon, ProgressBar prog)
+        public static string CreateBulkToSyncPartialFile(int syncID, int pcid, int segment, string tableName, string query, string CompanyID, SqlConnection scon, ProgressBar prog = null)
         {
             try
             {
@@ -137,17 +137,14 @@ namespace ElreNo
                     }
 
                     int count = 1;
-                    while (count <= cinfos.Count)
+                    foreach (SyncColumnInfo info in cinfos.OrderBy(c => c.OrdinalPosition))
                     {
                         if (extremeLogging)
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", string.Format("Count is {0} of {1}", count, cinfos.Count));
                         }
 
-                        foreach (SyncColumnInfo info in cinfos)
                         {
-
-                            if (info.OrdinalPosition == count)
                             {
                                 destdt.Columns.Add(info.ColumnName);
                                 switch (info.DataType)
@@ -313,6 +310,10 @@ namespace ElreNo
                                     {
                                         newRow[col.ColumnName] = row[col.ColumnName];
                                     }
+                                }
+                                else if (destdt.Columns[col.ColumnName].DataType == typeof(byte[]))
+                                {
+                                    newRow[col.ColumnName] = row[col.ColumnName];
                                 }
                                 else
                                 {
@@ -589,11 +590,20 @@ namespace ElreNo
                             }
                             else
                             {
-                                if ((int)dt.Rows[i][j] == 0)
-                                {
-                                    sb.Append("0");
-                                }
                                 sb.Append(dt.Rows[i][j].ToString().Trim());
+                            }
+
+                            break;
+                        case "int64":
+
+                            sb.Append(dt.Rows[i][j].ToString().Trim());
+
+                            break;
+                        case "byte[]":
+
+                            if (dt.Rows[i][j] != DBNull.Value)
+                            {
+                                sb.Append(Convert.ToBase64String((byte[])dt.Rows[i][j]));
                             }
 
                             break;
@@ -622,7 +632,11 @@ namespace ElreNo
                             break;
                         case "boolean":
 
-                            if ((bool)dt.Rows[i][j])
+                            if (dt.Rows[i][j] == DBNull.Value)
+                            {
+                                sb.Append(DBNull.Value);
+                            }
+                            else if ((bool)dt.Rows[i][j])
                             {
                                 sb.Append("1");
                             }
@@ -1691,15 +1705,15 @@ namespace ElreNo
                                     }
                                     else if (dType[x] == DataTypeHandlings.ByteArray)
                                     {
-                                        string insertLine = "'";
+                                        string insertLine = "0x";
                                         byte[] dataFromColumn = row[x] as byte[];
 
                                         foreach (byte b in dataFromColumn)
                                         {
-                                            insertLine += b.ToString();
+                                            insertLine += b.ToString("X2");
                                         }
 
-                                        dataForColumn = insertLine + "'";
+                                        dataForColumn = insertLine;
                                     }
                                     else if (!IsNumericValue(row[x]))
                                     {

@@ -243,7 +243,7 @@ namespace Syvetix{
                 DataTableEx newTable = new DataTableEx();
                 for (int c = 0 ; c < Columns.Count ; c++)
                 {
-                    newTable.Columns.Add(this.Columns[c]);
+                    newTable.Columns.Add(this.Columns[c].ColumnName, this.Columns[c].DataType);
                 }
                 return newTable;
             }
@@ -522,16 +522,12 @@ namespace Syvetix{
 
             if (DataSet != null && this == ((Syvetix.MagDataSet)DataSet).EmployeeStateW2 ){
                 if (dr["QuarterlyStateWages"] != System.DBNull.Value){
-                    if (dr["QuarterlyStateWages"]?.ToString()=="0.00000"){
-                        if (dr["QuarterlyStateWages"]?.ToString()==string.Empty){
+                    if (dr["QuarterlyStateWages"]?.ToString()=="0.00000" || dr["QuarterlyStateWages"]?.ToString()==string.Empty){
                             if (dr["QuarterlyStateTaxWithheld"] != System.DBNull.Value){
-                                if (dr["QuarterlyStateTaxWithheld"]?.ToString()=="0.00000"){
-                                    if (dr["QuarterlyStateTaxWithheld"]?.ToString()==string.Empty){
+                                if (dr["QuarterlyStateTaxWithheld"]?.ToString()=="0.00000" || dr["QuarterlyStateTaxWithheld"]?.ToString()==string.Empty){
                                         return;
-                                    }
                                 }
                             }
-                        }
                     }
                 }
             }

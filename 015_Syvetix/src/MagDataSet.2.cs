@@ -256,10 +256,6 @@ namespace Syvetix
 				throw;
 			}
 		}
-        private XmlTextWriter ox;
-        private ProgressBar prog;
-        private ProgressBar progtot;
-        private Label stage;
 
 		private void WriteDataElement(string elementName, object avalue)
 		{
@@ -368,7 +364,6 @@ namespace Syvetix
 			}
 			return false;
 		}
-		bool writingSchema;
 		private void WriteCompanies()
 		{
 			DataTable comp = CompanyInfoTable;
@@ -397,7 +392,6 @@ namespace Syvetix
 			
 		}
 		
-        public bool combined = false;
 		private void WriteCompany(DataRow dr)
 		{
             stage.Text = "Processing " + dr["CompanyName"].ToString();

@@ -8,10 +8,6 @@ namespace Syvetix
 {
     public partial class MagDataSet : System.Data.DataSet
     {
-        private XmlTextWriter ox;
-        private ProgressBar prog;
-        private bool writingSchema;
-        private bool wroteoi;
 
         private void WriteCompany8027Info(string compid)
         {

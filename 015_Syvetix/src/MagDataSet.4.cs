@@ -12,10 +12,6 @@ namespace Syvetix
 	{	
 		#region Fields and the Logwriter
 
-		private ProgressBar prog;
-		private bool writingSchema;
-		public bool combined;
-		public static StreamWriter logwriter;
 
 		#endregion
 
@@ -325,16 +321,7 @@ namespace Syvetix
 		{
 			if(cclog == null)
 			{
-				cclog = new StreamWriter("nolog");
-			}
-			else
-			{
-				try
-				{
-					cclog.Close();
-					cclog = new StreamWriter("nolog");
-				}
-				catch{}
+				cclog = StreamWriter.Null;
 			}
 			if(warning == true)
 			{
@@ -466,8 +453,7 @@ namespace Syvetix
 			}
 			curlab.Text = "Finished combining data.";
 			cclog.WriteLine("ENDING LOG for combining '" + combinefrom + "' into '" + combineto + "' at " + System.DateTime.Now.ToString());
-			cclog.Close();
-			cclog = null;
+			cclog.Flush();
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Xml;
-using Syvetix.ExceptionHelper;
 
 
 namespace Syvetix
@@ -9,8 +8,6 @@ namespace Syvetix
     public partial class MagDataSet : System.Data.DataSet
     {
 
-        XmlTextWriter ox;
-        bool wroteoi;
 
         #region *** Private Functions ***
 

@@ -8,18 +8,13 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Data.SqlClient;
-using ADODB;
 
-using GEM.Ten99;
-using Syvetix.HRM;
 
 
 namespace Syvetix
 {
 	public partial class MagDataSet : DataSet
 	{
-		private XmlTextWriter ox;
-		private List<string> atlasTypes;
 
 		#region "Export Type Tables"
 		#region "CanadaT5"

@@ -15,7 +15,7 @@ namespace Syvetix
 		}
 		public override bool Equals(object other)
 		{
-			return other is StateTypeKey && this.GetHashCode() == other.GetHashCode();
+			return other is StateTypeKey && this.state == ((StateTypeKey)other).state && this.type == ((StateTypeKey)other).type;
 		}
 	}
 }

@@ -84,7 +84,7 @@ namespace Syvetix.Tests.Engine
 			src.Columns.Add("Name", typeof(string));
 			src.Rows.Add(0, 12345678901L, new byte[] { 1, 23 }, "Ann\tLee");
 			src.Rows.Add(7, 5L, new byte[] { 12, 3 }, "");
-			Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Syvetix Software"));
+			Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Syvetix Software", "Connector"));
 
 			string path = SyncUtils.CreateBulkToSyncPartialFile(41, 1, src, 3, "C1", null);
 			try

@@ -8,7 +8,7 @@
  * values per database and category column. Every handler keys by database name, using Database
  * instead of TheirCompanyID for combined companies.
  */
-using Syvetix.DorteLio;
+using Syvetix.GSUtils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

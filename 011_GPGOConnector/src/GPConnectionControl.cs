@@ -43,7 +43,16 @@ namespace GP_GOConnector
     /// </summary>
     private void PopulateSqlServers(object state)
     {
-      DataTable dataSources = System.Data.Sql.SqlDataSourceEnumerator.Instance.GetDataSources();
+      DataTable dataSources;
+      try
+      {
+        dataSources = System.Data.Sql.SqlDataSourceEnumerator.Instance.GetDataSources();
+      }
+      catch (NotImplementedException)
+      {
+        // Mono has no server browsing; the name is then typed in.
+        return;
+      }
 
       string serverName = string.Empty;
       foreach (DataRow dataSource in dataSources.Rows)
@@ -99,15 +108,15 @@ namespace GP_GOConnector
 
       MultiLogger.WriteToLog("ABRIDGED_LOG", "Loading GP Sql Settings");
 
-      // Used only when no server is saved: entries 1, 2 and 3 of the returned array become server,
+      // Used only when no server is saved: entries 0, 1 and 2 of the returned array become server,
       // user name and password.
       if (settings.Server.Length == 0)
       {
         MultiLogger.WriteToLog("ABRIDGED_LOG", "We don't have settings from the PPState. Trying to get them from TFC now.");
         string[] tfcSettings = ConnectionAndRegKeyInfo.GetConnectionInfoFromTORVORIOLogs();
-        settings.Server = tfcSettings[1];
-        settings.Username = tfcSettings[2];
-        settings.Password = tfcSettings[3];
+        settings.Server = tfcSettings[0];
+        settings.Username = tfcSettings[1];
+        settings.Password = tfcSettings[2];
       }
 
       txtServerName.Text = settings.Server;

@@ -782,9 +782,8 @@ namespace GP_GOConnector
                     }
 
                     
-                    // keepGoing and modifier are declared once, outside every loop below, and
-                    // shared by all of them. Modifier n selects the indices from (n-1)*1000 up to
-                    // n*1000-1.
+                    // Modifier n selects the indices from (n-1)*1000 up to n*1000-1; each inner
+                    // company starts again from the first batch.
                     bool keepGoing = true;
                     int modifier = 1;
                     // Call the WS
@@ -803,6 +802,8 @@ namespace GP_GOConnector
                             {
                                 foreach (GPInnerCompany innerCompany in multiCompany.InnerCompanies)
                                 {
+                                    keepGoing = true;
+                                    modifier = 1;
                                     while (keepGoing)
                                     {
                                         // For 2500 rows the batches cover indices 0-999, 1000-1999
@@ -813,7 +814,7 @@ namespace GP_GOConnector
                                         {
                                             // Each upload returns a name, which is added to the
                                             // list that the message joins.
-                                            importedCompanies.Add(GOSyncWebServiceHandler.ImportLocalMappings(mapsToSync, theirCompanyID));
+                                            importedCompanies.Add(GOSyncWebServiceHandler.ImportLocalMappings(mapsToSync, innerCompany.TheirCompanyID));
                                             modifier++;
                                         }
                                         else

@@ -8,7 +8,7 @@ using System.Diagnostics;
 
 using Syvetix;
 using Syvetix.GSUtils;
-using Syvetix.GSUtils.GreatPlains;
+using static Syvetix.GSUtils.GreatPlains;
 
 using IGOConnector;
 

@@ -358,10 +358,10 @@ namespace GP_GOConnector
                     deleteAndBuildTable.Append(string.Format("CREATE TABLE [dbo].[{0}TABLE] (",syncObj.Origin));
                     fillTable.Append(string.Format("INSERT INTO [dbo].[{0}TABLE]( ", syncObj.Origin));
                     cmd.CommandText = string.Format("SELECT DISTINCT COLUMN_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE  FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = '{0}' and TABLE_SCHEMA = 'dbo' ", syncObj.Origin);
+                    string properFieldComma = "";
+                    string fVar = "";
                     using (GSSqlDataReader reader = (GSSqlDataReader)cmd.ExecuteReader())
                     {
-                        string properFieldComma = "";
-                        string fVar = "";
                         while (reader.Read())
                         {
 
@@ -501,7 +501,7 @@ namespace GP_GOConnector
         {
             try
             {
-                string dbName = this.GetDatabase(theirCompany);
+                string dbName = GetDatabase(theirCompany);
 
                 using (SqlConnection con = new SqlConnection(this.settings.CompanyConnectionString(dbName)))
                 {

@@ -8,8 +8,6 @@ namespace GP_GOConnector
     using System.Web.Script.Serialization;
     using System.Windows.Forms;
 
-    using GreatPlainsIntegration;
-    using GS;
     using QuaraNo.GOSyncWebSecureService;
     using IGOConnector;
     using IIntegration;

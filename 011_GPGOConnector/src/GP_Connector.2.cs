@@ -59,7 +59,6 @@ namespace GP_GOConnector
 
 		private void UpdatePayCheckYearToGrab(int year, SqlConnection con)
 		{
-			year = 0;
 			int i = SqlUtils.ExecuteNonQuery(string.Format("UPDATE GO_Extras set [Value] = {0} where [Name] = 'W2Year'", year), con);
 			if (i != 1)
 			{
@@ -247,8 +246,9 @@ namespace GP_GOConnector
 
 					Dictionary<string, int> countsDict = new Dictionary<string, int>();
 					List<string> tableNames = GetTablesThatWeWantToCheckForNewRows();
+					string filterId = companyToSync is GPCombinedCompany ? GetDatabase(companyToSync) : companyToSync.TheirCompanyID;
 					SqlCommand sqlCommand = new SqlCommand("SELECT TableName, TableCount from dbo.GO_TableCounts WHERE CompanyID = @CompanyID", conn);
-					sqlCommand.Parameters.AddWithValue("@CompanyID", companyToSync.TheirCompanyID);
+					sqlCommand.Parameters.AddWithValue("@CompanyID", filterId);
 
 					MultiLogger.WriteToLog("ABRIDGED_LOG", "Executing the following sql to gather table counts: " + sqlCommand.CommandText);
 					using (GSSqlDataReader reader = (GSSqlDataReader)sqlCommand.ExecuteReader())
@@ -278,7 +278,6 @@ namespace GP_GOConnector
 						}
 					}
 					MultiLogger.WriteToLog("ABRIDGED_LOG", "Deleting the existing table counts");
-					string filterId = companyToSync.TheirCompanyID;
 					if (companyToSync is GPCombinedCompany)
 					{
 						MultiLogger.WriteToLog("ABRIDGED_LOG", string.Format("Updating the filterId with value: {0}", GetDatabase(companyToSync)));
@@ -500,7 +499,7 @@ namespace GP_GOConnector
 				MultiLogger.WriteToLog("ABRIDGED_LOG", "This is Belvovik, we want to get an upload of their TimeOffExtras table.");
 				list.Add("GO_Belvovik_TimeOffExtras");
 			}
-			if (pcidsToGetDORLAVEXTimeOffExtras.Contains(settings.ParentCompanyID))
+			if (pcidsToGetCLMTimeOffExtras.Contains(settings.ParentCompanyID))
 			{
 				MultiLogger.WriteToLog("ABRIDGED_LOG", "This is DORLAVEX Time Off Extras customizations, we want to get an upload of their TimeOffExtras table.");
 				list.Add("GO_DORLAVEX_TimeOffExtras");
@@ -559,7 +558,7 @@ namespace GP_GOConnector
 			if (flag)
 			{
 				MultiLogger.WriteToLog("ABRIDGED_LOG", "Add SYSADEX Upload Stuff");
-				foreach (string item2 in GetTablesToUploadSYSADEX())
+				foreach (string item2 in GetTablesToUploadTFC())
 				{
 					if (!list.Contains(item2))
 					{

@@ -10,9 +10,7 @@ namespace GP_GOConnector
     using System.Windows.Forms;
     using GP_GOConnector.Properties;
     using Syvetix;
-    using Syvetix.GSClientSecurity;
     using Syvetix.GSUtils;
-    using Syvetix.Integration.GreatPlains;
     using IGOConnector;
 
     /// <summary>
@@ -151,24 +149,24 @@ namespace GP_GOConnector
             var list = new List<SyncObject>();
             MultiLogger.WriteToLog("ABRIDGED_LOG", "Grabbing the objects to sync down");
 
-            list.Add(new SyncObject("OutboundEmployeeAddresses", "GO_DownloadEmployeeAddresses"));
-            list.Add(new SyncObject("OutboundEmployeeContacts", "GO_DownloadEmployeeContacts"));
-            list.Add(new SyncObject("OutboundEmployeeDependents", "GO_DownloadEmployeeDependents"));
-            list.Add(new SyncObject("OutboundEmployeeDirectDeposit", "GO_DownloadDirectDeposit"));
-            list.Add(new SyncObject("OutboundEmployees", "GO_DownloadEmployees"));
-            list.Add(new SyncObject("OutboundEmployeeW4", "GO_DownloadEmployeeW4"));
-            list.Add(new SyncObject("OutboundEmployeeI9", "GO_DownloadEmployeeI9"));
-            list.Add(new SyncObject("OutboundEmployeeLocalTaxCodes", "GO_DownloadEmployeeLocalTaxCodes"));
-            list.Add(new SyncObject("OutboundLocalTaxCodes", "GO_DownloadLocalTaxCodes"));
-            list.Add(new SyncObject("OutboundCompanyStateW2Infos", "GO_DownloadCompanyStateW2Infos"));
-            list.Add(new SyncObject("OutboundCompanySutaInfos", "GO_DownloadCompanySutaInfos"));
-            list.Add(new SyncObject("OutboundCompanyLocations", "GO_DownloadCompanyHeadQuarters"));
-            list.Add(new SyncObject("OutboundExpenses", "GO_DownloadExpenses"));
-            list.Add(new SyncObject("OutboundTimesheetEntries", "GO_DownloadTimesheetEntries"));
-            list.Add(new SyncObject("OutboundEmployeeCustomFields", "GO_DownloadEmployeeCustomFields"));
-            list.Add(new SyncObject("OutboundWorkLocationChanges", "GO_DownloadWorkLocations"));
-            list.Add(new SyncObject("OutboundEmployeeStateTaxes", "GO_DownloadEmployeeStateTaxes"));
-            list.Add(new SyncObject("OutboundEmployeePaycodes", "GO_DownloadEmployeePaycodes"));
+            list.Add(new SyncObject("OutboundEmployeeAddresses", "GO_DownloadEmployeeAddresses", null));
+            list.Add(new SyncObject("OutboundEmployeeContacts", "GO_DownloadEmployeeContacts", null));
+            list.Add(new SyncObject("OutboundEmployeeDependents", "GO_DownloadEmployeeDependents", null));
+            list.Add(new SyncObject("OutboundEmployeeDirectDeposit", "GO_DownloadDirectDeposit", null));
+            list.Add(new SyncObject("OutboundEmployees", "GO_DownloadEmployees", null));
+            list.Add(new SyncObject("OutboundEmployeeW4", "GO_DownloadEmployeeW4", null));
+            list.Add(new SyncObject("OutboundEmployeeI9", "GO_DownloadEmployeeI9", null));
+            list.Add(new SyncObject("OutboundEmployeeLocalTaxCodes", "GO_DownloadEmployeeLocalTaxCodes", null));
+            list.Add(new SyncObject("OutboundLocalTaxCodes", "GO_DownloadLocalTaxCodes", null));
+            list.Add(new SyncObject("OutboundCompanyStateW2Infos", "GO_DownloadCompanyStateW2Infos", null));
+            list.Add(new SyncObject("OutboundCompanySutaInfos", "GO_DownloadCompanySutaInfos", null));
+            list.Add(new SyncObject("OutboundCompanyLocations", "GO_DownloadCompanyHeadQuarters", null));
+            list.Add(new SyncObject("OutboundExpenses", "GO_DownloadExpenses", null));
+            list.Add(new SyncObject("OutboundTimesheetEntries", "GO_DownloadTimesheetEntries", null));
+            list.Add(new SyncObject("OutboundEmployeeCustomFields", "GO_DownloadEmployeeCustomFields", null));
+            list.Add(new SyncObject("OutboundWorkLocationChanges", "GO_DownloadWorkLocations", null));
+            list.Add(new SyncObject("OutboundEmployeeStateTaxes", "GO_DownloadEmployeeStateTaxes", null));
+            list.Add(new SyncObject("OutboundEmployeePaycodes", "GO_DownloadEmployeePaycodes", null));
 
             MultiLogger.WriteToLog(
                 "ABRIDGED_LOG",
@@ -184,11 +182,11 @@ namespace GP_GOConnector
             {
                 MultiLogger.WriteToLog("ABRIDGED_LOG", $"Grabbing Benefits Objects to sync Down");
 
-                list.Add(new SyncObject("OutboundEmployeePayCode", "GO_DownloadElectionPaycodeChanges"));
-                list.Add(new SyncObject("OutboundEmployeeBenefitCoverages", "GO_DownloadEmployeeBenefitCoverages"));
-                list.Add(new SyncObject("OutboundBenefitCoverages", "GO_DownloadBenefitCoverages"));
-                list.Add(new SyncObject("OutboundBenefitDependents", "GO_DownloadBenefitDependents"));
-                list.Add(new SyncObject("OutboundEmployeeRetirementElectionTiers", "GO_DownloadEmployeeRetirementElectionTiers"));
+                list.Add(new SyncObject("OutboundEmployeePayCode", "GO_DownloadElectionPaycodeChanges", null));
+                list.Add(new SyncObject("OutboundEmployeeBenefitCoverages", "GO_DownloadEmployeeBenefitCoverages", null));
+                list.Add(new SyncObject("OutboundBenefitCoverages", "GO_DownloadBenefitCoverages", null));
+                list.Add(new SyncObject("OutboundBenefitDependents", "GO_DownloadBenefitDependents", null));
+                list.Add(new SyncObject("OutboundEmployeeRetirementElectionTiers", "GO_DownloadEmployeeRetirementElectionTiers", null));
             }
 
             return list;

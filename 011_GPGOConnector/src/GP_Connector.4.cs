@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using IGOConnector;
 using System.Windows.Forms;
-using Syvetix.GOIntegration;
 using System.Data.SqlClient;
-using Syvetix.Security;
 using System.Data;
-using Syvetix.Network;
-using Syvetix.ElreNo;
 using Syvetix.GSUtils;
 
 namespace GP_GOConnector

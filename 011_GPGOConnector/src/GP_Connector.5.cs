@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
-using WizardControl;
 using System.Data;
 using Syvetix.GSUtils;
 using System.Windows.Forms;

@@ -10,11 +10,8 @@ using Syvetix.GSUtils;
 using ElreNo;
 using System.Windows.Forms;
 using System.Data;
-using IIntegrations;
 using QuaraNo.GOSyncWebSecureService;
-using QuaraNo.Exceptions;
 using QuaraNo;
-using GSServicesCommon;
 using System.Web.Script.Serialization;
 
 namespace GP_GOConnector

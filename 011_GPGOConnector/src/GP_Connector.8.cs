@@ -8,17 +8,14 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using TORVORIOSecurity;
 using System.Xml;
-using GSUtils;
 using IGOConnector;
 using System.Threading;
 using ElreNo;
 using GP_GOConnector.Properties;
 using Syvetix;
 using Syvetix.GSUtils;
-using Syvetix.GSUtils.GreatPlains;
-using Syvetix.GSUtils.Crypto;
+using static Syvetix.GSUtils.GreatPlains;
 
 namespace GP_GOConnector
 {
@@ -473,11 +470,11 @@ namespace GP_GOConnector
                                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Error Running GO_DownloadBenefitsTables. Logging and moving on.\r\nInfo: " + results);
                             }
 
-                            if (this.IsBenefitsHRPRConnectorDatesFixEnabled(companyToSync))
+                            if (IsBenefitsHRPRConnectorDatesFixEnabled(companyToSync))
                             {
                                 results = RunSqlFile(prog, Resources.GO_DownloadBenefitsProcedures_UpdateHRPRDates, database);
                             }
-                            else if (this.IsBenefitsReviewCenterEnabled(companyToSync))
+                            else if (IsBenefitsReviewCenterEnabled(companyToSync))
                             {
                                 results = RunSqlFile(prog, Resources.GO_DownloadBenefitsProcedures_UpdateBRC, database);
                             }

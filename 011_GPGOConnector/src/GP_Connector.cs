@@ -7,13 +7,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Microsoft.Win32;
-using GSSystem;
 using System.Xml.Serialization;
 using System.ServiceProcess;
 using System.Xml.Schema;
 using System.Data;
 using System.Collections;
-using WCFLib;
 using System.Web.Script.Serialization;
 using Syvetix;
 using QuaraNo;
@@ -857,7 +855,7 @@ DROP TABLE [dbo].[{0}]", tableName);
 
 			foreach (string line in lines)
 			{
-				if (line.StartsWith("GO"))
+				if (line.StartsWith("GO") && line.Trim().Length == 2)
 				{
 					commands.Add(newCommand);
 					newCommand = string.Empty;
@@ -911,7 +909,7 @@ DROP TABLE [dbo].[{0}]", tableName);
 			string newCommand = string.Empty;
 			foreach (string line in lines)
 			{
-				if (line.StartsWith("GO"))
+				if (line.StartsWith("GO") && line.Trim().Length == 2)
 				{
 					commands.Add(newCommand);
 					newCommand = string.Empty;

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Syvetix.GSUtils;
-using Syvetix.GSUtils.SqlEntity;
 using System.Data.SqlClient;
 using System.Data;
 using Syvetix;
-using Syvetix.GS_ACA_Engine;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text;

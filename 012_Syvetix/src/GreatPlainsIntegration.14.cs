@@ -11,12 +11,9 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Syvetix.GSUtils;
-using TFC.TFCSystemAdmin;
-using TFC.GSPrintCommon;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using System.Configuration;
-using TFC.letters;
 using TORVORIO.Messaging.Objects;
 using System.Linq;
 

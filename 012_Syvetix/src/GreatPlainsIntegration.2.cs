@@ -632,7 +632,7 @@ namespace Syvetix
 					parentcompanyid,
 					this.companyID,
 					this.buildGUID,
-					Common.AppGuid,
+					TFCCommon.Common.AppGuid,
 					dll,
 					customizationOrder,
 					dataSetChanged);

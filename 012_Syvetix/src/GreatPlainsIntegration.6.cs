@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Syvetix.MagMessage;
 using Syvetix.GSUtils;
 
 namespace Syvetix

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using GSMessengerManager;
 using System.Windows.Forms;
 using Syvetix.GSUtils;
 

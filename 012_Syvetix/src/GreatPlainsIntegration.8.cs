@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Data;
 using System.Text.RegularExpressions;
-using GSClientSecurityObjects;
 using TORVORIO.Messaging.Objects;
 
 namespace Syvetix

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Windows.Forms;
-using FileUtils;
-using SQLCommon;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using Syvetix.GSUtils;
@@ -11,7 +9,6 @@ using QuaraNo.ZalsaNex;
 using TORVORIO.Messaging.Objects;
 using TORVORIO.Messenger.Manager;
 using System.Collections.Generic;
-using TORVORIOMessageHelper;
 
 namespace Syvetix
 {

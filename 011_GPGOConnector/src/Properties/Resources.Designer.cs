@@ -83,9 +83,9 @@ namespace GP_GOConnector.Properties {
             }
         }
 
-        internal static string GO_SelveLorExpenses {
+        internal static string GO_CareCycleExpenses {
             get {
-                return ResourceManager.GetString("GO_SelveLorExpenses", resourceCulture);
+                return ResourceManager.GetString("GO_CareCycleExpenses", resourceCulture);
             }
         }
         
@@ -113,9 +113,9 @@ namespace GP_GOConnector.Properties {
             }
         }
 
-        internal static string GO_PrivoRix {
+        internal static string GO_Welsatec {
             get {
-                return ResourceManager.GetString("GO_PrivoRix", resourceCulture);
+                return ResourceManager.GetString("GO_Welsatec", resourceCulture);
             }
         }
         
@@ -426,21 +426,21 @@ namespace GP_GOConnector.Properties {
             }
         }
         
-        internal static string GO_Lawson {
+        internal static string GO_PnSInvestments {
             get {
-                return ResourceManager.GetString("GO_Lawson", resourceCulture);
+                return ResourceManager.GetString("GO_PnSInvestments", resourceCulture);
             }
         }
 
-        internal static string GO_LBM {
+        internal static string GO_LessorsSettlements {
             get {
-                return ResourceManager.GetString("GO_LBM", resourceCulture);
+                return ResourceManager.GetString("GO_LessorsSettlements", resourceCulture);
             }
         }
         
-        internal static string GO_BravoZa {
+        internal static string GO_BrarovanSalon {
             get {
-                return ResourceManager.GetString("GO_BravoZa", resourceCulture);
+                return ResourceManager.GetString("GO_BrarovanSalon", resourceCulture);
             }
         }
 
@@ -450,9 +450,9 @@ namespace GP_GOConnector.Properties {
             }
         }
         
-        internal static string GO_MiraVia {
+        internal static string GO_FendaTroClubs {
             get {
-                return ResourceManager.GetString("GO_MiraVia", resourceCulture);
+                return ResourceManager.GetString("GO_FendaTroClubs", resourceCulture);
             }
         }
         
@@ -516,9 +516,9 @@ namespace GP_GOConnector.Properties {
             }
         }
 
-        internal static string GO_GalraTor {
+        internal static string GO_QUAVAVEX {
             get {
-                return ResourceManager.GetString("GO_GalraTor", resourceCulture);
+                return ResourceManager.GetString("GO_QUAVAVEX", resourceCulture);
             }
         }
 
@@ -552,9 +552,9 @@ namespace GP_GOConnector.Properties {
             }
         }
 
-        internal static string GO_SHC_TimeOffValuesProcedures {
+        internal static string GO_TALLEVIO_TimeOffValuesProcedures {
             get {
-                return ResourceManager.GetString("GO_SHC_TimeOffValuesProcedures", resourceCulture);
+                return ResourceManager.GetString("GO_TALLEVIO_TimeOffValuesProcedures", resourceCulture);
             }
         }
 
@@ -612,9 +612,9 @@ namespace GP_GOConnector.Properties {
             }
         }
 
-        internal static string GO_SolsaTec_Paystub {
+        internal static string GO_TheFenraVio_Paystub {
             get {
-                return ResourceManager.GetString("GO_SolsaTec_Paystub", resourceCulture);
+                return ResourceManager.GetString("GO_TheFenraVio_Paystub", resourceCulture);
             }
         }
 
@@ -654,9 +654,9 @@ namespace GP_GOConnector.Properties {
             }
         }
         
-        internal static string GO_GaltaNex_RetirementDownsync {
+        internal static string GO_WBSupply_RetirementDownsync {
             get {
-                return ResourceManager.GetString("GO_GaltaNex_RetirementDownsync", resourceCulture);
+                return ResourceManager.GetString("GO_WBSupply_RetirementDownsync", resourceCulture);
             }
         }
         

@@ -1,0 +1,7 @@
+IF OBJECT_ID('dbo.GO_CompanyStateW2Infos') IS NOT NULL DROP VIEW dbo.GO_CompanyStateW2Infos
+GO
+CREATE VIEW dbo.GO_CompanyStateW2Infos AS
+	SELECT RTRIM(s.FUTASUTA) AS State, RTRIM(s.ESTIDNBR) AS StateW2ID, dbo.GO_CompanyID() AS CompanyID
+	FROM dbo.UPR40100 s (NOLOCK)
+	WHERE s.FUTASUTA <> 'FED'
+GO

@@ -1,0 +1,13 @@
+IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_DownloadEmployeeI9')
+	CREATE TABLE [dbo].[GO_DownloadEmployeeI9] (SyncID int NOT NULL, EmployeeID varchar(15) NOT NULL, FirstName varchar(15) NULL, MiddleName varchar(15) NULL, LastName varchar(21) NULL, BirthDate datetime NULL)
+GO
+IF OBJECT_ID('dbo.GO_SendEmployeeI9ToGP') IS NOT NULL DROP PROCEDURE dbo.GO_SendEmployeeI9ToGP
+GO
+CREATE PROCEDURE dbo.GO_SendEmployeeI9ToGP @SyncID int
+AS
+BEGIN
+	SET NOCOUNT ON
+	UPDATE e SET FRSTNAME = ISNULL(d.FirstName, e.FRSTNAME), MIDLNAME = ISNULL(d.MiddleName, e.MIDLNAME), LASTNAME = ISNULL(d.LastName, e.LASTNAME), BRTHDATE = ISNULL(d.BirthDate, e.BRTHDATE)
+	FROM dbo.UPR00100 e INNER JOIN (SELECT d.*, ROW_NUMBER() OVER (PARTITION BY d.EmployeeID ORDER BY (SELECT NULL)) AS rn FROM dbo.GO_DownloadEmployeeI9 d WHERE d.SyncID = @SyncID) d ON d.EmployeeID = e.EMPLOYID AND d.rn = 1
+END
+GO

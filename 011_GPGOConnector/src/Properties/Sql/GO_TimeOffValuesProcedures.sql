@@ -1,0 +1,28 @@
+IF OBJECT_ID('dbo.GO_CreateTimeOffValues') IS NOT NULL DROP PROCEDURE dbo.GO_CreateTimeOffValues
+GO
+CREATE PROCEDURE dbo.GO_CreateTimeOffValues
+AS
+BEGIN
+	DELETE FROM dbo.GO_TimeOffValues WHERE TimeOffCode = 'VAC'
+	INSERT INTO dbo.GO_TimeOffValues (EmployeeID, TimeOffCode, DateObservedUTC, CheckNumber, HoursAvailable, HoursAccrued, HoursUsed, CompanyID)
+	SELECT e.EmployeeID, 'VAC', CAST(GETUTCDATE() AS date), '', e.VacationTimeAvailable / 100.0, NULL, NULL, e.CompanyID
+	FROM dbo.GO_EmployeesToSync e
+	UNION ALL
+	SELECT RTRIM(t.EMPLOYID), 'VAC', t.CHEKDATE, RTRIM(t.CHEKNMBR), NULL, NULL, SUM(t.UNTSTOPY), e.CompanyID
+	FROM dbo.UPR30300 t (NOLOCK)
+	INNER JOIN dbo.UPR40600 p (NOLOCK) ON p.PAYRCORD = t.PAYROLCD AND p.PAYTYPE = 8
+	INNER JOIN dbo.GO_EmployeesToSync e ON e.EmployeeID = t.EMPLOYID
+	WHERE t.PYRLRTYP = 1 AND YEAR(t.CHEKDATE) > YEAR(GETDATE()) - 2
+	GROUP BY t.EMPLOYID, t.CHEKDATE, t.CHEKNMBR, e.CompanyID
+END
+GO
+IF OBJECT_ID('dbo.GO_TOH_CreateTimeOffValues') IS NOT NULL DROP PROCEDURE dbo.GO_TOH_CreateTimeOffValues
+GO
+CREATE PROCEDURE dbo.GO_TOH_CreateTimeOffValues
+AS
+BEGIN
+	DELETE FROM dbo.GO_TOH_TimeOffValues WHERE TimeOffCode = 'VAC'
+	INSERT INTO dbo.GO_TOH_TimeOffValues (EmployeeID, TimeOffCode, HoursAvailable, CompanyID)
+	SELECT e.EmployeeID, 'VAC', e.VacationTimeAvailable / 100.0, e.CompanyID FROM dbo.GO_EmployeesToSync e
+END
+GO

@@ -63,7 +63,13 @@ namespace Syvetix.GSUtils.IO
 		private readonly char delimiter;
 		public List<string> Headers = new List<string>();
 
-		public TableFileTabDelimitedReader2(string path, char delimiter = '\t')
+		/// <summary>Without a delimiter, a .csv file is read comma-separated and any other tab-separated.</summary>
+		public TableFileTabDelimitedReader2(string path)
+			: this(path, Path.GetExtension(path).ToLower() == ".csv" ? ',' : '\t')
+		{
+		}
+
+		public TableFileTabDelimitedReader2(string path, char delimiter)
 		{
 			this.delimiter = delimiter;
 			reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));

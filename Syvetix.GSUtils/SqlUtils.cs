@@ -127,9 +127,9 @@ namespace Syvetix
 	/// </summary>
 	public class GSSqlDataReader : IDisposable
 	{
-		private readonly SqlDataReader reader;
+		private readonly System.Data.Common.DbDataReader reader;
 
-		public GSSqlDataReader(SqlDataReader reader)
+		public GSSqlDataReader(System.Data.Common.DbDataReader reader)
 		{
 			this.reader = reader;
 		}

@@ -366,7 +366,9 @@ namespace Syvetix.DalvoBex
 
 			bCheck.Visible = false;
 
-			if (neededUpdates.Count == 0)
+			if (neededUpdates == null)
+				ShowError("Updates could not be checked for " + info.ProductName + ".");
+			else if (neededUpdates.Count == 0)
 			{
 				updatelab.Text = info.ProductName + " is already fully updated.";
 				bClose.Visible = true;
@@ -622,6 +624,8 @@ namespace Syvetix.DalvoBex
 					RenameTimer.Interval = 180000;	// doesn't matter really, we start hooking so we'll tell whenever stuff closes anyway.
 					RenameTimer.Elapsed += new System.Timers.ElapsedEventHandler(RenameTimer_Elapsed);
 					RenameTimer.AutoReset = true;
+					// Elapsed runs on this form's thread, since FinalizeUpdates touches its controls.
+					RenameTimer.SynchronizingObject = this;
 					RenameTimer.Start();
 					Syvetix.GSUtils.MultiLogger.WriteToLog("MASTER_LOG", "Started the finalize timer successfully.");
 					StartHooking();
@@ -632,6 +636,7 @@ namespace Syvetix.DalvoBex
 				try
 				{
 					DoRenames();		// actually rename everything.
+					RenameTimer?.Stop();
 					Syvetix.GSUtils.MultiLogger.WriteToLog("MASTER_LOG", "Finalization completed successfully.");
 					updatelab.Text = "The Update Process has completed successfully.";
 					updatelab.ForeColor = System.Drawing.Color.FromArgb(0,120,59);
@@ -855,7 +860,7 @@ namespace Syvetix.DalvoBex
 		}
 
 		/// <summary>
-		/// Runs every three minutes with AutoReset, until the renames succeed.
+		/// Runs every three minutes with AutoReset on the form's thread, until the renames succeed.
 		/// </summary>
 		private void RenameTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{

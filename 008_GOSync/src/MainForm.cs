@@ -62,7 +62,8 @@ namespace GOSync
                 // A failure in designer setup is only logged, so the form may still be constructed
                 // with some controls missing; Init is still required afterwards.
                 InitializeComponent();
-
+                InvisibleFunctions.mainForm = this;
+                InvisibleFunctions.TrayIcon = trayicon;
             }
             catch (Exception e)
             {
@@ -157,7 +158,7 @@ namespace GOSync
 
                 // Runs only for installs not launched through ClickOnce; ClickOnce deployments
                 // skip the command file entirely.
-                if (!ApplicationDeployment.IsNetworkDeployed)
+                if (!IsNetworkDeployed())
                 {
                     string appFilesLoc = InvisibleFunctions.AppFilesLocation;
                     string cmdFileLoc = InvisibleFunctions.GetScheduledTaskCommandFileLocation();
@@ -259,9 +260,10 @@ namespace GOSync
         }
 
         /// <summary>
-        /// Runs for every close. It marks silent syncing as allowed by the wizard page and saves
-        /// state. It then hides the tray icon so no stale icon remains, writes one status line to
-        /// standard output and asks the service to cancel any running sync.
+        /// Runs for every close. It marks silent syncing as allowed by the wizard page. A real close
+        /// (Quit, CloseApplication, Windows shutdown) saves state, hides the tray icon so no stale
+        /// icon remains, writes one status line to standard output and asks the service to cancel
+        /// any running sync; any other close only minimises the form to the tray.
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -269,9 +271,7 @@ namespace GOSync
             {
                 ppState.AbleToDoSilentSyncBasedOnWizardPage = true;
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Hiding the form...");
-                reallyClose = true;
-
-                if (reallyClose || e.CloseReason == System.Windows.Forms.CloseReason.WindowsShutDown)
+                if (reallyClose || e.CloseReason == System.Windows.Forms.CloseReason.WindowsShutDown || e.CloseReason == System.Windows.Forms.CloseReason.ApplicationExitCall)
                 {
 
 
@@ -473,10 +473,6 @@ namespace GOSync
                         {
                             MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, $"Client selected to autosync from the menut icon. I am adding startup file to startup folder");
                         }
-                        catch (System.Deployment.Application.InvalidDeploymentException iDexception)
-                        {
-                            MultiLogger.WriteToLog(LogFilePaths.MASTER_LOG, "Running in debug. No problems here...", iDexception);
-                        }
                         catch (Exception ex)
                         {
                             MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Exception checking for first run. Moving on...", ex);
@@ -664,14 +660,32 @@ namespace GOSync
                 AboutScreen form = new AboutScreen(installDirectory, version, appFilesLocation, dataSourceName, integrationVersion);
                 form.Show();
             }
-            catch (global::System.Deployment.Application.InvalidDeploymentException deployEx)
-            {
-                MultiLogger.WriteToLog(LogFilePaths.MASTER_LOG, "Running in debug. No biggie here...", deployEx);
-            }
             catch (Exception ex)
             {
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Error loading the about screen", ex);
             }
+        }
+
+        /// <summary>
+        /// False where System.Deployment has no ClickOnce (Mono); the lookup sits in its own method so
+        /// that only it fails to load there.
+        /// </summary>
+        private static bool IsNetworkDeployed()
+        {
+            try
+            {
+                return NetworkDeployed();
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool NetworkDeployed()
+        {
+            return ApplicationDeployment.IsNetworkDeployed;
         }
 
         /// <summary>

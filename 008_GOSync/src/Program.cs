@@ -27,7 +27,7 @@ using GOSync.WizardPages;
 using Syvetix.GSUtils;
 using Syvetix.WizardControl;
 using Syvetix.WizardControl.WizardFactories;
-using QuaraNo.CertManager;
+using static QuaraNo.CertManager;
 using IGOConnector;
 
 namespace GOSync

@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using Syvetix.GSUtils;
 using System.Data.SqlClient;
 using Syvetix;
+using GP_GOConnector;
 
 namespace SL_GOConnector
 {

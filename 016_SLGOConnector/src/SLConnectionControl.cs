@@ -15,6 +15,7 @@ using Syvetix.GSUtils;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using GP_GOConnector;
 
 namespace SL_GOConnector
 {
@@ -235,7 +236,6 @@ namespace SL_GOConnector
                 catch (Exception ex)
                 {
                     this.ConnectionError = ex.Message;
-                    Connected = false;
                     // Failures are collected rather than removed here, because changing
                     // SystemDatabases while the foreach walks it would throw
                     // InvalidOperationException.
@@ -254,6 +254,7 @@ namespace SL_GOConnector
                         // Connected ends true and SystemDatabases is left as A and C.
                         settings.SystemDatabases.Remove(s);
                     }
+                    settings.SystemDatabase = settings.SystemDatabases[settings.SystemDatabases.Count - 1];
                 }
             }
             return null;

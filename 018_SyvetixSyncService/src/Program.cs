@@ -41,11 +41,11 @@ namespace Syvetix.Sync.Service
                         ManagedInstallerClass.InstallHelper(arguments.ToArray());
 
                         Console.WriteLine("Installation successful.");
-                        break;
+                        return;
                     case "-UNINSTALL":
                         ManagedInstallerClass.InstallHelper(new String[] { "/u", Assembly.GetExecutingAssembly().Location });
                         Console.WriteLine("Uninstallation successful.");
-                        break;
+                        return;
 
                     case "DEBUG":
                         Console.WriteLine("debug flag found...");

@@ -87,11 +87,11 @@ namespace XLS_GOConnector
 
         public XLSConnector()
         {
-            errorList = settings.errorList;
             if (settings.errorList == null)
             {
                 settings.errorList = new List<XLSError>();
             }
+            errorList = settings.errorList;
             fileStatus = new Dictionary<string, bool>();
             fileTotals = new Dictionary<string, int>();
             individualFileUpLoadStatus = new Dictionary<string, bool>();
@@ -101,7 +101,7 @@ namespace XLS_GOConnector
 
         public bool ValidateDataFileStructure(string[] files)
         {
-            GetTableDefinition(settings.ParentCompanyID, 300243194);
+            GetTableDefinition(settings.ParentCompanyID, settings.SyncID);
             bool hasErrors = false;
 
             foreach (string file in files)
@@ -240,6 +240,7 @@ namespace XLS_GOConnector
                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Exception doing a settings cast, thats really strange", ex);
                 settings = new XLSConnectorSettings();
             }
+            errorList = settings.errorList;
         }
 
         public string[] GetTablesToUpload()
@@ -258,7 +259,8 @@ namespace XLS_GOConnector
 
         private string GetTableName(string unfriendlyName)
         {
-            return unfriendlyName.Substring(unfriendlyName.LastIndexOf('\\') + 1, unfriendlyName.LastIndexOf('.') - unfriendlyName.LastIndexOf('\\') - 1);
+            string tableName = Path.GetFileNameWithoutExtension(unfriendlyName);
+            return tableNameMappings.ContainsKey(tableName) ? tableNameMappings[tableName] : tableName;
         }
 
         public List<SyncObject> GetObjectsToSyncUp()
@@ -274,7 +276,7 @@ namespace XLS_GOConnector
                 ret.Add(new SyncObject("", "", null));
             }
 
-            return null;
+            return ret;
         }
 
         public string[] GetCompanyInfo(TheirCompany company)
@@ -527,7 +529,6 @@ namespace XLS_GOConnector
                                         break;
                                     case "Phone":
                                         ret[8] = values[key];
-                                        ret[2] = string.Empty;
                                         ret[3] = string.Empty;
                                         break;
                                     case "CompanyID":
@@ -792,6 +793,7 @@ namespace XLS_GOConnector
             {
                 settings.errorList = new List<XLSError>();
             }
+            XLSConnector.errorList = settings.errorList;
             MultiLogger.WriteToLog("ABRIDGED_LOG", "Setting the currently syncing ID");
             settings.CurrentlySyncingCompany = companyToSync;
 
@@ -1008,7 +1010,7 @@ namespace XLS_GOConnector
             while (stillWorkingBlock)
             {
                 stillWorkingBlock = false;
-                foreach (bool tempBool in individualFileUpLoadStatus.Values)
+                foreach (bool tempBool in UploadStatusValues)
                 {
                     if (tempBool)
                     {
@@ -1102,6 +1104,15 @@ namespace XLS_GOConnector
         {
             individualProgress.Text = "Checking Data...";
             InitDataSet();
+            GetTableNameMappings();
+            SetGenericToSyncColumnMappings();
+            GetTableDefinition(parentCompanyID, syncID);
+            settings.errorList = new List<XLSError>();
+            errorList = settings.errorList;
+            settings.CurrentlySyncingCompany = companyToSync;
+            fileTotals = new Dictionary<string, int>();
+            individualFileUpLoadStatus = new Dictionary<string, bool>();
+            filesToUpload = new List<string>();
             //need to set up some control variables
             ThreadPool.SetMaxThreads(5, 5);
 
@@ -1125,19 +1136,11 @@ namespace XLS_GOConnector
                     ts.SyncID = syncID;
                     ts.TheirCompanyID = companyToSync.TheirCompanyID;
                     ts.ProgressBar = null;
+                    CreatePartialFilesForTable(ts);
                 }
             }
 
             //blocking for all the files to finish building
-            int workerThreads = 0;
-            int portThreads = 0;
-            ThreadPool.GetAvailableThreads(out workerThreads, out portThreads);
-            while (workerThreads != 5 && portThreads != 5)
-            {
-                Application.DoEvents();
-                Thread.Sleep(250);
-                ThreadPool.GetAvailableThreads(out workerThreads, out portThreads);
-            }
 
             bool stillWorking = true;
             while (stillWorking)
@@ -1184,6 +1187,11 @@ namespace XLS_GOConnector
                     }
                 }
             }
+            else
+            {
+                CreateErrorPage(settings.errorList);
+                throw new PPSyncException("Your data files did not pass validation: " + errorList[0].Message, null, "High");
+            }
 
             //change the status on the label
             individualProgress.Text = "Uploading Data Files....";
@@ -1192,7 +1200,7 @@ namespace XLS_GOConnector
             while (stillWorking)
             {
                 stillWorking = false;
-                foreach (bool tempBool in individualFileUpLoadStatus.Values)
+                foreach (bool tempBool in UploadStatusValues)
                 {
                     if (!tempBool)
                     {
@@ -1291,7 +1299,10 @@ namespace XLS_GOConnector
             string fileName = string.Format("{0}_{1}_{2}.dat", st.SyncID, st.TableName, st.Section);
             string fileLocation = Path.Combine(_workingDirectory, fileName);
             SyncUtils.SendBulkToSyncFile(st.ParentCompanyID, st.SyncID, fileLocation, fileName, true, st.TableName, st.SyncSecretKey);
-            individualFileUpLoadStatus[st.TableName + st.Section.ToString()] = true;
+            lock (individualFileUpLoadStatus)
+            {
+                individualFileUpLoadStatus[st.TableName + st.Section.ToString()] = true;
+            }
         }
 
         private void ConvertAllCSVFilesToTab(string fileLocation)
@@ -1783,7 +1794,7 @@ namespace XLS_GOConnector
                     if (syncID != 0)
                     {
                         int currentVal = pb.Value;
-                        int valuesForThisSync = Directory.GetFiles(Environment.CurrentDirectory).Where(s => s.Contains(syncID.ToString())).Count();
+                        int valuesForThisSync = Directory.GetFiles(_workingDirectory).Where(s => s.Contains(syncID.ToString())).Count();
                         int diff = valuesForThisSync - currentVal;
                         if (diff > 0)
                         {
@@ -2092,7 +2103,7 @@ namespace XLS_GOConnector
                         zOutStream.PutNextEntry(sr);
                         zOutStream.Write(ms6.ToArray(), 0, (int)ms6.Length);
                         zOutStream.Finish();
-                        string partialFile = string.Format(@"{0}\{1}_{2}_{3}.dat", _workingDirectory, syncid, destinationTableName, segment);
+                        string partialFile = Path.Combine(_workingDirectory, string.Format("{0}_{1}_{2}.dat", syncid, destinationTableName, segment));
                         string gsoFileName = string.Format("{0}_{1}_{2}.dat", syncid, destinationTableName, segment);
                         using (var fs2 = File.Create(partialFile))
                         {
@@ -2185,7 +2196,7 @@ namespace XLS_GOConnector
             foreach (string file in fileNames)
             {
 
-                string tableName = file.Substring(file.LastIndexOf('\\') + 1, file.LastIndexOf('.') - file.LastIndexOf('\\') - 1);
+                string tableName = GetTableName(file);
                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Table Name: " + tableName);
 
                 string ext = Path.GetExtension(file);

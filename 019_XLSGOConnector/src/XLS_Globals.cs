@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using IGOConnector;
-using GSUtils;
 using ElreNo;
 
 
@@ -17,6 +16,15 @@ namespace XLS_GOConnector
         }
 
         public String ErrorType { get; set; }
+    }
+
+    /// <summary>
+    /// Position of each error link in the complex sync control's link labels.
+    /// </summary>
+    public enum errorLinkLabelType
+    {
+        potential,
+        validation
     }
 
     public class XLSThreadState

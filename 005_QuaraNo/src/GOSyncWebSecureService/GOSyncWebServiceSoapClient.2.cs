@@ -167,6 +167,7 @@ namespace QuaraNo.GOSyncWebSecureService {
         public EINConflict[] CheckForDuplicateEINs(string[] theirCompanies, string[] EINs, string[] companyNames) {
             return base.Channel.CheckForDuplicateEINs(theirCompanies, EINs, companyNames);
         }
+        
         public DataTable DownloadDataTablePaged(int syncID, OutboundTable fromTable, int pageNumber, int pageSize, string SyncKey) {
             return base.Channel.DownloadDataTablePaged(syncID, fromTable, pageNumber, pageSize, SyncKey);
         }
@@ -194,6 +195,7 @@ namespace QuaraNo.GOSyncWebSecureService {
         public DownsyncErrorResult[] GetDownSyncErrorInfo(string tcid, OutboundTable[] outboundTable, int syncid, string SyncKey) {
             return base.Channel.GetDownSyncErrorInfo(tcid, outboundTable, syncid, SyncKey);
         }
+        
         public COR_GetParentCompanySettingsResult[] GetParentCompanyCloudSyncSettings2(string machineName) {
             return base.Channel.GetParentCompanyCloudSyncSettings2(machineName);
         }

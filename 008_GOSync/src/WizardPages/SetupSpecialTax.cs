@@ -7,7 +7,6 @@ using System;
 using System.Windows.Forms;
 using Syvetix.GSUtils;
 using Syvetix.WizardControl;
-using Syvetix.WizardControl.Controls;
 
 namespace GOSync.WizardPages
 {

@@ -266,7 +266,7 @@ namespace GOSync
                 int min = ppState.scheduledSyncTime.Minute;
                 int hr = ppState.scheduledSyncTime.Hour;
 
-                if (hr > 12)
+                if (hr >= 12)
                 {
                     rbPM.Checked = true;
                     hr = hr - 12;
@@ -352,10 +352,6 @@ namespace GOSync
                         try
                         {
                             MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Client selected to autosync. I am adding startup file to startup folder");
-                        }
-                        catch (InvalidDeploymentException d)
-                        {
-                            MultiLogger.WriteToLog(LogFilePaths.MASTER_LOG, "Running in debug. No problems here...", d);
                         }
                         catch (Exception ex)
                         {
@@ -709,7 +705,7 @@ namespace GOSync
 
                     ProcessStartInfo startInfo = new ProcessStartInfo();
                     startInfo.FileName = @"SCHTASKS.exe";
-                    string schedTaskActionScript = string.Format(@"/CREATE /RU ""SYSTEM"" /RL HIGHEST /SC DAILY /ST {1} /TN {2} /TR ""\""{0}\"" /F /V1", schedTaskCommandFilePath,time,name);
+                    string schedTaskActionScript = string.Format(@"/CREATE /RU ""SYSTEM"" /RL HIGHEST /SC DAILY /ST {1} /TN {2} /TR ""\""{0}\"""" /F /V1", schedTaskCommandFilePath,time,name);
                     startInfo.Arguments = schedTaskActionScript;
                     startInfo.CreateNoWindow = true;
                     startInfo.WindowStyle = ProcessWindowStyle.Hidden;

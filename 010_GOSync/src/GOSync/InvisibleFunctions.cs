@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 using Syvetix.GSUtils;
-using Syvetix.GSUtils.ReportBuilding;
 using System.Reflection;
 using System.Diagnostics;
 using Microsoft.Win32;
@@ -64,7 +63,8 @@ namespace GOSync
         public static string ssoWebKey = "<SSO_WEB_KEY>";
         public static ToolStripMenuItem UploadDataMenuIcon;
         public static ToolStripMenuItem SilentSyncMenuItem;
-        static Form mainForm = null;
+        public static Form mainForm = null;
+        public static NotifyIcon TrayIcon = null;
         public static bool ClientClosedFailedSyncBalloon = false;
 
         public static string SilentSyncError;
@@ -316,11 +316,12 @@ namespace GOSync
             //populate the single datasource that is to be used for the entire sync operation
             if (InvisibleFunctions.ppState == null)
                 InvisibleFunctions.ppState = ppState;
+            IsSilentSync = true;
             MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "About to try a real sync in Silent Mode");
 
             MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "SILENT THREAD: Validating Reg Key");
 
-            int ParentCompanyID = QuaraNo.CertManager.Instance.SelectedCert.ParentCompanyID;
+            int ParentCompanyID = QuaraNo.CertManager.Instance.SelectedCert?.ParentCompanyID ?? -1;
 
             if (ParentCompanyID == -1)
                 throw new PPSyncException("The GO Connector could not sync any new paystubs because your registration with Syvetix has expired.  Please contact support@vendor.example.", null, "High");
@@ -335,7 +336,6 @@ namespace GOSync
             MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "SILENT THREAD: Performing a Sync.");
             if (ppState.AbleToDoSilentSyncBasedOnWizardPage)
             {
-                IsSilentSync = true;
                 PerformSync(ppState, ppState.selectedDataSource, true, false, 0);
             }
             else
@@ -784,7 +784,7 @@ namespace GOSync
                 var successOrNot = successfullSync ? "successfull" : "unsuccessful";
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, $"About to show a balloon saying that the sync was {successOrNot}");
 
-                var icon = mainForm.Controls.OfType<NotifyIcon>().FirstOrDefault();
+                var icon = TrayIcon;
 
                 var timeToWaitToDissapear = 15000;
                 var titleText = "GO Connector";
@@ -1267,21 +1267,17 @@ namespace GOSync
                 List<string> theirCompanyNames = new List<string>();
                 string returnString = "";
 
-
+                //add the company information, noting EINs repeated within this list
+                foreach (TheirCompany theCompany in companies)
+                {
+                    if (theirIDAndEIN.ContainsValue(theCompany.TheirCompanyEIN))
+                        returnString += theCompany.TheirCompanyID + "/" + theCompany.TheirCompanyEIN + "|";
+                    theirIDAndEIN.Add(theCompany.TheirCompanyID, theCompany.TheirCompanyEIN);
+                    theirCompanyNames.Add(theCompany.TheirCompanyName);
+                }
                 QuaraNo.GOSyncWebSecureService.EINConflict[] conflicts = ElreNo.GOSyncWebServiceHandler.CheckForDuplicateEINs(theirIDAndEIN.Keys.ToArray(), theirIDAndEIN.Values.ToArray(), theirCompanyNames.ToArray());
                 if (conflicts.Length != 0)
-                {
                     MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "we've got dup EIN errors so lets add the company information");
-                    //append the new information to companyNames, for the error.
-                    foreach (TheirCompany theCompany in companies)
-                    {
-                        if (theirIDAndEIN.ContainsValue(theCompany.TheirCompanyEIN))
-                            returnString = theCompany.TheirCompanyID + "/" + theCompany.TheirCompanyEIN + "|";
-                        theirIDAndEIN.Add(theCompany.TheirCompanyID, theCompany.TheirCompanyEIN);
-                        theirCompanyNames.Add(theCompany.TheirCompanyName);
-                    }
-
-                }
                 for (int theConflict = 0; theConflict < conflicts.Length; theConflict++)
                 {
 
@@ -1463,7 +1459,7 @@ namespace GOSync
             }
 
             MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, string.Format("Calling Webservice WorkspaceModuleAccess({0})", ParentCompanyID));
-            List<string> modsToSync = GetModulesToSync().ToList();
+            List<string> modsToSync = GetModulesToSync()?.ToList();
             GetModsToSync(ref log, ref modsToSync);
 
             if (modsToSync == null)
@@ -1599,7 +1595,7 @@ namespace GOSync
                                     if (ppState.selectedDataSourceSettings != null)
                                     {
                                         /** 0 = Show Only Approved pay stubs.  All Others = Historical Approved, Regular and Off Cycle*/
-                                        bool SyncRegularAndOffCyclePayStubsOption = ppState.selectedDataSourceSettings.GetPayStubOption();
+                                        int SyncRegularAndOffCyclePayStubsOption = ppState.selectedDataSourceSettings.GetPayStubOption();
                                         ElreNo.GOSyncWebServiceHandler.SetPayStubVisibilityOption(currentSyncIDInner, SyncRegularAndOffCyclePayStubsOption);
                                     }
                                     ppState.CurrentlySyncingTheirCompanyID = company.TheirCompanyID;
@@ -1611,7 +1607,7 @@ namespace GOSync
 
                                     //Get the earliest pay date year.
                                     List<int> yearsToGetPaycheck = new List<int>();
-                                    yearsToGetPaycheck = ElreNo.GOSyncWebServiceHandler.GetValidPayHistoryYears(companiesToSync[0].TheirCompanyID).ToList();
+                                    yearsToGetPaycheck = ElreNo.GOSyncWebServiceHandler.GetValidPayHistoryYears(company.TheirCompanyID).ToList();
                                     if (!yearsToGetPaycheck.Contains(DateTime.Now.Year))
                                         yearsToGetPaycheck.Add(DateTime.Now.Year);//Ensure the pay check for the current year is still being synced.
                                     yearForPaychecks = yearsToGetPaycheck.Min();
@@ -1988,7 +1984,7 @@ namespace GOSync
                         }
                         if (ppState.selectedDataSourceSettings != null)
                         {
-                            ElreNo.GOSyncWebServiceHandler.SetPayStubVisibilityOption(currentSyncIDInner, false);
+                            ElreNo.GOSyncWebServiceHandler.SetPayStubVisibilityOption(currentSyncIDInner, 0);
                         }
                         try
                         {
@@ -2081,7 +2077,7 @@ namespace GOSync
                 ppState.SaveState();
                 if (mainForm != null)
                 {
-                    var icon = mainForm.Controls.OfType<NotifyIcon>().FirstOrDefault();
+                    var icon = TrayIcon;
                     if (icon != null)
                     {
                         icon.Visible = false;
@@ -2293,7 +2289,8 @@ namespace GOSync
         {
             try
             {
-                System.Security.Cryptography.X509Certificates.X509Certificate2 cert = null;
+                //the login names no company: take the installed cert of the company last used here
+                System.Security.Cryptography.X509Certificates.X509Certificate2 cert = QuaraNo.CertManager.GetInstalledUserCerts().First(i => i.ParentCompanyID == ElreNo.AppDataCache.UserAppData.LastPCID).TheCert;
                 QuaraNo.CompanyInstalledCert foundCertificate = QuaraNo.CertManager.GetInstalledUserCerts().First(i => i.TheCert.SerialNumber == cert.SerialNumber);
                 QuaraNo.CertManager.Instance.SwapSelectedInstalledCert(foundCertificate);
                 ElreNo.AppDataCache.UpdateLastPCID(foundCertificate.ParentCompanyID);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using IGOConnector;
 using Syvetix.GSUtils;
-using QuaraNo.Profiles;
 using System.Windows.Forms;
 using System.Timers;
 using System.Threading;

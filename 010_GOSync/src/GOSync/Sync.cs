@@ -119,7 +119,7 @@ namespace GOSync
 		public override bool WizLeavingPage(NavigationDirection nd)
 		{
 			//if you are hitting the back button then there is no problem
-			if (nd == NavigationDirection.WNDBack)
+			if (nd == NavigationDirection.Back)
 			{
 				return true;
 			}

@@ -1,5 +1,4 @@
 using IGOConnector;
-using IConnector = IGOConnector.IConnector;
 using System.Windows.Forms;
 
 using Syvetix.WizardControl;

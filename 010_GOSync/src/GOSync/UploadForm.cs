@@ -61,11 +61,13 @@ namespace GOSync
                     SqlCommand cmd = new SqlCommand
                     {
                         Connection = con,
-                        CommandText = "SELECT * FROM GOExtras WHERE VALUE like 'CheckLookbackDate%'"
+                        CommandText = "SELECT * FROM GO_Extras WHERE VALUE like 'CheckLookbackDate%'"
 
                     };
 
-                    bool tableExist = cmd.ExecuteNonQuery() == 0;
+                    bool tableExist;
+                    using (SqlDataReader reader = cmd.ExecuteReader())
+                        tableExist = !reader.HasRows;
 
                     if (tableExist)
                     {

@@ -184,7 +184,7 @@ namespace GOSync {
             {
                this.FirewallGuide.Visible =
                this.lblErrorConnecting.Visible = false;
-               if (InvisibleFunctions.GetIsRegistrationExpired(gostate.ParentCompanyID))
+               if (InvisibleFunctions.GetIsRegistrationExpired(companyId))
                {
                   expiredPanel.Visible = true;
                   pbReg.Image = imagelist.Images[0];
@@ -193,9 +193,9 @@ namespace GOSync {
                }
                else
                {
-                  if (this.expiredLabel.Visible)
+                  if (this.expiredPanel.Visible)
                   {
-                     this.expiredLabel.Visible = false;
+                     this.expiredPanel.Visible = false;
                   }
                }
 

@@ -10,7 +10,7 @@
  * array must list values in the attributed method's parameter order, because the wrapped literal
  * binding maps array positions to parameters.
  */
-namespace XLS_GOConnector.PeldaRelSpace {
+namespace XLS_GOConnector.GSServiceSpace {
     using System.Web.Services;
     using System.ComponentModel;
     using System.Web.Services.Protocols;
@@ -18,7 +18,7 @@ namespace XLS_GOConnector.PeldaRelSpace {
     using System.Xml.Serialization;
     
     
-    public partial class PeldaRel : System.Web.Services.Protocols.SoapHttpClientProtocol {
+    public partial class GSService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>
         public void AddValidSupportMembersToCancelsyncsAsync(string key, string username, object userState) {

@@ -94,7 +94,7 @@ namespace GOSync.WizardPages
 
             #region do we reverse
             if (isSyncing) return false; //never allow nav while syncing
-            if (nd == NavigationDirection.Previous)
+            if (nd == NavigationDirection.Back)
             {
                 base.WizardControl.ChangeButton(WizardButton.Right, new WizardButtonState(true, "Next"));
                 foreach (PictureBox pb in pics)

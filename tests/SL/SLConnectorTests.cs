@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using IGOConnector;
+using SL_GOConnector;
+using Xunit;
+
+namespace Syvetix.Tests.SL
+{
+	public class SLConnectorTests
+	{
+		static readonly SLTheirCompany Company = new SLTheirCompany("0010", "Main Co", "", "SLAPP");
+
+		// The host lists the connector and shows its screens; what is typed and ticked lands in the settings it saves.
+		[Fact]
+		public void ScreensOpenAndWriteTheirSettings()
+		{
+			var connector = new SL_Connector();
+			connector.InitializeFromSettings(new SLConnectorSettings { Server = "saved", Username = "sa", CurrentlySyncingSLIDs = new List<SLTheirCompany> { Company } });
+			var settings = (SLConnectorSettings)connector.DataSourceSettings;
+			using (var form = new Form())
+			{
+				form.Controls.Add(connector.ConnectionControl);
+				form.Show();
+				Assert.Equal("saved", connector.ConnectionControl.Controls["txtServer"].Text);
+				connector.ConnectionControl.Controls["txtServer"].Text = "np:nosqlserver";
+				Assert.ThrowsAny<Exception>(() => connector.ValidateConnection()); // no SQL Server here (named pipes fail at once under Mono)
+				Assert.Equal("np:nosqlserver", settings.Server);
+
+				connector.SetupConfigControl2();
+				form.Controls.Add(connector.ConfigurationControl2);
+				((CheckBox)connector.ConfigurationControl2.Controls.Find("cbShowSpecialMapping", true)[0]).Checked = true;
+			}
+			Assert.True(settings.showSpecialMapping());
+			Assert.True(settings.LimitingFactor.LimitingValues.ContainsKey(Company));
+			Assert.Equal("Dynamics SL", connector.ToString());
+		}
+
+		// Saved as the wizard state saves it; the per-company dictionaries still find their company afterwards.
+		[Fact]
+		public void SettingsSurviveTheBinaryRoundTrip()
+		{
+			var settings = new SLConnectorSettings { Server = "srv", Password = "pw", SystemDatabase = "SLSYS", IncludeTimesheetData = true, CurrentlySyncingSLIDs = new List<SLTheirCompany> { Company } };
+			settings.IncludePaystubsOnly = true;
+			settings.LimitingFactors[Company] = new List<LimitingFactor> { new LimitingFactor("Employee Pay Group", "UserDefinedTwo", new Dictionary<SLTheirCompany, List<string>> { { Company, new List<string> { "WEEKLY" } } }) };
+			var ms = new MemoryStream();
+			new BinaryFormatter().Serialize(ms, settings);
+			ms.Position = 0;
+			var back = (SLConnectorSettings)new BinaryFormatter().Deserialize(ms);
+
+			var key = new SLTheirCompany("0010", "", "", "SLAPP");
+			Assert.Equal(new[] { "WEEKLY" }, back.LimitingFactors[key][0].LimitingValues[key]);
+			Assert.Equal("SLAPP", ((SLTheirCompany)back.GetCurrentlySyncingCompanyIDs()[0]).Database);
+			Assert.Equal(1, back.GetPayStubOption());
+			Assert.Contains("Initial Catalog=SLSYS;", back.DynamicsConnectionString);
+			Assert.True(back.IncludeTimesheetData);
+		}
+
+		// The first commit holds no Solomon sync: sync members say so through the host's sync error path.
+		[Fact]
+		public void SyncMembersReportThatThereIsNoSolomonSync()
+		{
+			var ex = Assert.Throws<PPSyncException>(() => new SL_Connector().AreThereAnyObviousChangesOfPaycheckDataChanges(Company));
+			Assert.Contains("Dynamics SL", ex.UserFriendlyErrorMessage);
+		}
+	}
+
+	public class Employee940Tests
+	{
+		// Each employee's year-end FICA wages not matched by its quarters are spread over the quarters, the last employee's too.
+		[Fact]
+		public void EveryEmployeeGetsItsQuarterlyCorrection()
+		{
+			var table = new DataTable();
+			foreach (var c in new[] { "EmployeeId", "EmployeeEndDate", "RptYr", "RptQtr", "QTDFICAWages", "YTDFICAWages" })
+				table.Columns.Add(c);
+			foreach (var emp in new[] { "A", "B" })
+				for (int q = 1; q <= 4; q++)
+					table.Rows.Add(emp, "2030-01-01", 2025, q, 100m, 500m);
+
+			List<Employee940Info> list = Employee940Info.Fill940Employees(new GSSqlDataReader(table.CreateDataReader()));
+
+			Assert.Equal(2, list.Count);
+			Assert.All(list, e => Assert.Equal(new[] { 125m, 125m, 125m, 125m }, new[] { e.Qtr1FICA, e.Qtr2FICA, e.Qtr3FICA, e.Qtr4FICA }));
+		}
+	}
+}

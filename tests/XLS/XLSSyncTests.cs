@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElreNo;
+using GOSync;
+using ICSharpCode.SharpZipLib.Zip;
+using IGOConnector;
+using Syvetix.Tests.Stubs;
+using XLS_GOConnector;
+using Xunit;
+
+namespace Syvetix.Tests.XLS
+{
+    /// <summary>A folder of data files synced through the wizard's and the silent modes' own calls to the service stand-in.</summary>
+    [Collection("StandIn")]
+    public class XLSSyncTests : IDisposable
+    {
+        readonly StandInFixture fx;
+        readonly string folder = Path.Combine(Path.GetTempPath(), "xls-sync-" + Guid.NewGuid().ToString("N"));
+        readonly string company = "X" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+
+        static readonly string[] Columns =
+        {
+            "EarningsDetailBase\tEmployeeID\tstring\t\t1\t0\t1", "EarningsDetailBase\tCheckNumber\tstring\t\t2\t0\t1", "EarningsDetailBase\tCheckDate\tdatetime\t\t3\t0\t0",
+            "EarningsDetailBase\tCode\tstring\t\t4\t0\t1", "EarningsDetailBase\tPayRate\tdecimal\t\t5\t0\t0", "EarningsDetailBase\tUnitsToPay\tint\t\t6\t0\t0",
+            "EarningsDetailBase\tIsVoided\tbool\t0\t7\t1\t0", "EarningsDetailBase\tCompanyID\tstring\t\t8\t0\t0", "EarningsDetailBase\tSyncID\tint\t\t9\t1\t0",
+            "EarningsDetailBase\tDEX_ROW_ID\tint\t\t10\t1\t0",
+            "EmployeeDirectDepositInfo\tEmployeeID\tstring\t\t1\t0\t1", "EmployeeDirectDepositInfo\tAccountNumber\tstring\t\t2\t0\t1", "EmployeeDirectDepositInfo\tAmount\tdecimal\t\t3\t0\t0",
+            "EmployeeDirectDepositInfo\tCompanyID\tstring\t\t4\t0\t0", "EmployeeDirectDepositInfo\tSyncID\tint\t\t5\t1\t0",
+        };
+
+        public XLSSyncTests(StandInFixture fx)
+        {
+            this.fx = fx;
+            string columns = Path.Combine(fx.Folder, "columns.tsv");
+            if (!File.ReadAllText(columns).Contains("EarningsDetailBase"))
+                File.AppendAllLines(columns, Columns);
+        }
+
+        public void Dispose()
+        {
+            foreach (string d in new[] { folder })
+                try { Directory.Delete(d, true); } catch (IOException) { }
+        }
+
+        void WriteFolder(params string[] earnings)
+        {
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, "Company.csv"), new[] { "CompanyName,Address1,Address2,City,State,Zip,Phone,CompanyID,EIN", "Acme Inc,1 Main,,Akron,OH,44301,555-0101," + company + ",12-3456789" });
+            File.WriteAllLines(Path.Combine(folder, "DirectDepositInfo.csv"), new[] { "EmployeeID,AccountNumber,Amount", "E1,\"0012,345\",\"1,640.00\"" });
+            File.WriteAllLines(Path.Combine(folder, "EarningsDetailBase.tab"), new[] { "EmployeeID\tCheckNumber\tCheckDate\tCode\tPayRate\tUnitsToPay\tIsVoided" }.Concat(earnings));
+        }
+
+        XLSConnector Connector()
+        {
+            var connector = new XLSConnector();
+            var settings = (XLSConnectorSettings)connector.DataSourceSettings;
+            settings.FileDirectory = folder;
+            settings.SetCurrentlySyncingCompanies(new List<TheirCompany> { new GenericTheirCompany("", company, "Acme Inc", "555-0101", "12-3456789") });
+            return connector;
+        }
+
+        /// <summary>Runs the ComplexSync page's sync with the connector's own control, as the page hands it over.</summary>
+        static bool WizardSync(XLSConnector connector, out Control complexSync)
+        {
+            complexSync = connector.ComplexSync;
+            var children = complexSync.Controls.Cast<Control>().ToList();
+            var state = new GOWizState { AdministratorContactIDs = new List<int>(), EmailOnSyncContactIDs = new List<int>() };
+            var images = new ImageList();
+            images.Images.Add(SystemIcons.Error.ToBitmap());
+            images.Images.Add(SystemIcons.Information.ToBitmap());
+            return InvisibleFunctions.PerformSync(state, connector, children.OfType<ProgressBar>().ToArray(), children.OfType<Label>().Where(l => !(l is LinkLabel)).ToArray(),
+                children.OfType<LinkLabel>().ToArray(), children.OfType<PictureBox>().ToArray(), new List<QuaraNo.GOSyncWebSecureService.SyncValidationError>(), images);
+        }
+
+        string SessionFolder()
+        {
+            return Directory.GetDirectories(Path.Combine(fx.Folder, "sessions")).Single(d => File.ReadAllText(Path.Combine(d, "session.ini")).Contains("=" + company));
+        }
+
+        static string Unzip(string file)
+        {
+            using (var zip = new ZipInputStream(File.OpenRead(file)))
+            {
+                zip.GetNextEntry();
+                return new StreamReader(zip).ReadToEnd();
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void GoodFolderIsUploadedAsZippedTabFiles(bool silent)
+        {
+            WriteFolder("E1\t1001\t01/15/2026\tREG\t20.50\t80\t", "E2\t1002\t01/15/2026\tREG\t18\t80\t1");
+            var connector = Connector();
+            if (silent)
+            {
+                GOSyncWebServiceHandler.CreateWorkspaceIfNotExists(company, "Acme Inc", "12-3456789", () => { });
+                int syncID = GOSyncWebServiceHandler.StartSyncWithSource3(company, "", "pc1", "ann", "1.0", "Acme Inc", "12-3456789", "Generic", "", false);
+                connector.GetNewPaycheckData(0, syncID, connector.TheirCompaniesToSync[0], 0, 2026, new[] { "emp-paystub" }, new ProgressBar(), new Label(), new Button());
+            }
+            else
+            {
+                Control complexSync;
+                Assert.False(WizardSync(connector, out complexSync));
+                Assert.Equal("Finished", File.ReadAllLines(Path.Combine(SessionFolder(), "session.ini")).Single(l => l.StartsWith("Status=")).Substring(7));
+            }
+            string session = SessionFolder(), id = Path.GetFileName(session);
+            Assert.Equal(new[] { id + "_EarningsDetailBase_0.dat", id + "_EmployeeDirectDepositInfo_0.dat" }, Directory.GetFiles(Path.Combine(session, "uploads")).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Equal(new[] { "E1\t1001\t01/15/2026\tREG\t20.50\t80\t0\t" + company + "\t" + id + "\t1", "E2\t1002\t01/15/2026\tREG\t18\t80\t1\t" + company + "\t" + id + "\t2" },
+                Unzip(Path.Combine(session, "uploads", id + "_EarningsDetailBase_0.dat")).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+            Assert.Equal("E1\t0012,345\t1,640.00\t" + company + "\t" + id, Unzip(Path.Combine(session, "uploads", id + "_EmployeeDirectDepositInfo_0.dat")).Trim());
+        }
+
+        [Theory]
+        [InlineData("E1\t1001\t01/15/2026\tREG\tabc\t80\t", "A decimal was expected")]
+        [InlineData("E1\t1001\t01/15/2026\tREG\t20.50\t8.5\t", "An Integer was expected")]
+        [InlineData("E1\t1001\tsomeday\tREG\t20.50\t80\t", "A Date/Time was expected")]
+        [InlineData("E1\t1001\t01/15/2026\t\t20.50\t80\t", null)]
+        [InlineData("E2\t1002\t01/15/2026\tREG\t18\t80\t1", "Duplicate data has been detected in your EarningsDetailBase file. The duplicate key value is (EmployeeID~CheckNumber~Code),(E2~1002~REG).")]
+        public void BadFolderIsReportedAndNotUploaded(string badRow, string message)
+        {
+            WriteFolder("E2\t1002\t01/15/2026\tREG\t18\t80\t1", badRow);
+            if (message == null)
+            {
+                File.WriteAllLines(Path.Combine(folder, "EarningsDetailBase.tab"), File.ReadAllLines(Path.Combine(folder, "EarningsDetailBase.tab")).Select(l => string.Join("\t", l.Split('\t').Where((v, i) => i != 3))));
+                message = "You are missing a required Data Column (Code) in your excel workbook.";
+            }
+            var connector = Connector();
+            Control complexSync;
+            Assert.True(WizardSync(connector, out complexSync));
+            Assert.Contains(((XLSConnectorSettings)connector.DataSourceSettings).errorList, e => e.Message.Contains(message) && e.TableName == "EarningsDetailBase");
+            Assert.True(complexSync.Controls.OfType<LinkLabel>().ToArray()[(int)errorLinkLabelType.potential].Visible);
+            Assert.Contains(message, File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Syvetix Software\Connector\Errors.htm")));
+            Assert.False(Directory.Exists(Path.Combine(SessionFolder(), "uploads")));
+        }
+
+        [Theory]
+        [InlineData("", null)]
+        [InlineData("TimeOffCodes TimeOffValues", "You are missing the following required files: TimeOffCodes, TimeOffValues")]
+        [InlineData("* North/Company", null)]
+        public void SelectedFolderMustHoldEveryTable(string left, string expected)
+        {
+            Directory.CreateDirectory(folder);
+            foreach (string table in new[] { "BenefitDetailBase", "Company", "DeductionDetailBase", "EmployeeDirectDepositHistory", "EarningsDetailBase", "Employees", "PayRecordsBase", "TaxDetailBase", "TimeOffCodes", "TimeOffValues" })
+                if (!left.Contains(table) && !left.StartsWith("*"))
+                    File.WriteAllText(Path.Combine(folder, table + (table.StartsWith("T") ? ".tab" : ".csv")), "");
+            if (left.StartsWith("*"))
+            {
+                Directory.CreateDirectory(Path.Combine(folder, "North"));
+                File.WriteAllText(Path.Combine(folder, "North", "Company.csv"), "");
+            }
+            Assert.Equal(expected, Connector().ValidateConnection());
+        }
+    }
+}

@@ -1,28 +1,75 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ElreNo;
 using GOSync;
 using ICSharpCode.SharpZipLib.Zip;
 using IGOConnector;
-using Syvetix.Tests.Stubs;
 using XLS_GOConnector;
 using Xunit;
 
 namespace Syvetix.Tests.XLS
 {
-    /// <summary>A folder of data files synced through the wizard's and the silent modes' own calls to the service stand-in.</summary>
-    [Collection("StandIn")]
-    public class XLSSyncTests : IDisposable
+    /// <summary>
+    /// Runs stubs/use-standin.sh and the service stand-in as its own process (as the program meets it; in this
+    /// process the connector's five-thread pool would also starve the stand-in), with the column definitions below.
+    /// </summary>
+    public class XLSStandInFixture : IDisposable
     {
-        readonly StandInFixture fx;
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "xls-standin-" + Guid.NewGuid().ToString("N"));
+        readonly string root;
+        readonly Process standIn;
+
+        public XLSStandInFixture()
+        {
+            root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Directory.Build.props")))
+                root = Path.GetDirectoryName(root);
+            Setup("");
+            string data = Path.Combine(root, "stubs", "ServiceStandIn", "data");
+            foreach (string f in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(Folder, f.Substring(data.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(f, to);
+            }
+            File.AppendAllLines(Path.Combine(Folder, "columns.tsv"), XLSSyncTests.Columns);
+            standIn = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(root, "out", "ServiceStandIn.exe") + "\" \"" + Folder + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            while (standIn.StandardOutput.ReadLine() != "ready") { }
+            new Thread(() => { string line; while ((line = standIn.StandardOutput.ReadLine()) != null) Console.WriteLine(line); }) { IsBackground = true }.Start();
+            AppDataCache.UserAppData.LastChannel = "Local";
+            GOSyncWebServiceHandler.ResetGOSyncWebService();
+        }
+
+        void Setup(string args)
+        {
+            using (Process setup = Process.Start(new ProcessStartInfo("bash", Path.Combine(root, "stubs", "use-standin.sh") + args) { UseShellExecute = false }))
+                setup.WaitForExit();
+        }
+
+        public void Dispose()
+        {
+            standIn.Kill();
+            standIn.WaitForExit();
+            Directory.Delete(Folder, true);
+            Setup(" --off");
+        }
+    }
+
+    /// <summary>A folder of data files synced through the wizard's and the silent modes' own calls to the service stand-in.</summary>
+    public class XLSSyncTests : IClassFixture<XLSStandInFixture>, IDisposable
+    {
+        readonly XLSStandInFixture fx;
         readonly string folder = Path.Combine(Path.GetTempPath(), "xls-sync-" + Guid.NewGuid().ToString("N"));
         readonly string company = "X" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+        int workers, ports;
 
-        static readonly string[] Columns =
+        internal static readonly string[] Columns =
         {
             "EarningsDetailBase\tEmployeeID\tstring\t\t1\t0\t1", "EarningsDetailBase\tCheckNumber\tstring\t\t2\t0\t1", "EarningsDetailBase\tCheckDate\tdatetime\t\t3\t0\t0",
             "EarningsDetailBase\tCode\tstring\t\t4\t0\t1", "EarningsDetailBase\tPayRate\tdecimal\t\t5\t0\t0", "EarningsDetailBase\tUnitsToPay\tint\t\t6\t0\t0",
@@ -32,18 +79,16 @@ namespace Syvetix.Tests.XLS
             "EmployeeDirectDepositInfo\tCompanyID\tstring\t\t4\t0\t0", "EmployeeDirectDepositInfo\tSyncID\tint\t\t5\t1\t0",
         };
 
-        public XLSSyncTests(StandInFixture fx)
+        public XLSSyncTests(XLSStandInFixture fx)
         {
             this.fx = fx;
-            string columns = Path.Combine(fx.Folder, "columns.tsv");
-            if (!File.ReadAllText(columns).Contains("EarningsDetailBase"))
-                File.AppendAllLines(columns, Columns);
+            ThreadPool.GetMaxThreads(out workers, out ports);
         }
 
         public void Dispose()
         {
-            foreach (string d in new[] { folder })
-                try { Directory.Delete(d, true); } catch (IOException) { }
+            ThreadPool.SetMaxThreads(workers, ports);
+            try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
         void WriteFolder(params string[] earnings)
@@ -78,7 +123,7 @@ namespace Syvetix.Tests.XLS
 
         string SessionFolder()
         {
-            return Directory.GetDirectories(Path.Combine(fx.Folder, "sessions")).Single(d => File.ReadAllText(Path.Combine(d, "session.ini")).Contains("=" + company));
+            return Directory.GetDirectories(Path.Combine(fx.Folder, "sessions")).Where(d => File.ReadAllText(Path.Combine(d, "session.ini")).Contains("=" + company)).OrderBy(d => int.Parse(Path.GetFileName(d))).Last();
         }
 
         static string Unzip(string file)
@@ -140,20 +185,15 @@ namespace Syvetix.Tests.XLS
         }
 
         [Theory]
-        [InlineData("", null)]
-        [InlineData("TimeOffCodes TimeOffValues", "You are missing the following required files: TimeOffCodes, TimeOffValues")]
-        [InlineData("* North/Company", null)]
-        public void SelectedFolderMustHoldEveryTable(string left, string expected)
+        [InlineData(false, "", null)]
+        [InlineData(false, "TimeOffCodes TimeOffValues", "You are missing the following required files: TimeOffCodes, TimeOffValues")]
+        [InlineData(true, "", null)]
+        public void SelectedFolderMustHoldEveryTable(bool perCompanyFolders, string left, string expected)
         {
-            Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(Path.Combine(folder, perCompanyFolders ? "North" : ""));
             foreach (string table in new[] { "BenefitDetailBase", "Company", "DeductionDetailBase", "EmployeeDirectDepositHistory", "EarningsDetailBase", "Employees", "PayRecordsBase", "TaxDetailBase", "TimeOffCodes", "TimeOffValues" })
-                if (!left.Contains(table) && !left.StartsWith("*"))
+                if (!left.Contains(table) && !perCompanyFolders)
                     File.WriteAllText(Path.Combine(folder, table + (table.StartsWith("T") ? ".tab" : ".csv")), "");
-            if (left.StartsWith("*"))
-            {
-                Directory.CreateDirectory(Path.Combine(folder, "North"));
-                File.WriteAllText(Path.Combine(folder, "North", "Company.csv"), "");
-            }
             Assert.Equal(expected, Connector().ValidateConnection());
         }
     }

@@ -38,6 +38,12 @@ namespace GOSync {
 			ckAccept_CheckedChanged(null, null);
 		}
 
+		public override void WizPerformPageAction(NavigationDirection nd) {
+			// Mono keeps the text wrapped at the width the box had before the page was shown
+			txtEULA.WordWrap = false;
+			txtEULA.WordWrap = true;
+		}
+
 		public override bool WizLeavingPage(NavigationDirection nd) {
 			if (nd == NavigationDirection.Back) return true;
 

@@ -83,6 +83,8 @@ namespace Syvetix.Tests.XLS
         {
             this.fx = fx;
             ThreadPool.GetMaxThreads(out workers, out ports);
+            // the install folder, where a failed validation writes Errors.htm
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Syvetix Software", "Connector"));
         }
 
         public void Dispose()

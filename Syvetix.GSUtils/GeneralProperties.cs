@@ -120,9 +120,7 @@ namespace Syvetix.GSUtils
 	{
 		public class Package
 		{
-			public string displayname;
 			public string installdir;
-			public string version;
 		}
 
 		/// <summary>Installed programs listed under the machine's Uninstall keys (both registry views).</summary>
@@ -138,7 +136,7 @@ namespace Syvetix.GSUtils
 					foreach (string name in root.GetSubKeyNames())
 						using (RegistryKey k = root.OpenSubKey(name))
 							if (k != null)
-								list.Add(new Package { displayname = k.GetValue("DisplayName") as string, installdir = k.GetValue("InstallLocation") as string, version = k.GetValue("DisplayVersion") as string });
+								list.Add(new Package { installdir = k.GetValue("InstallLocation") as string });
 				}
 			}
 			return list;

@@ -105,8 +105,10 @@ namespace Syvetix.GSUtils
 
 		/// <summary>
 		/// Form 941 figures of one quarter for the employees of one group (department, division,
-		/// location or class in UPR00100), from the unvoided checks in UPR30100. Social security and
-		/// Medicare liability use the combined employee+employer rates (12.4% and 2.9%).
+		/// location or class in UPR00100), from the unvoided checks in UPR30100 (tips from its
+		/// FICASS_/FICAMed_TipsPay_Run columns where the GP version has them). Social security and
+		/// Medicare liability use the combined employee+employer rates (12.4% and 2.9%). Advance EIC
+		/// payments ended in 2011, so AdvancedEICPayments stays 0.
 		/// </summary>
 		public class Calculate941
 		{
@@ -138,7 +140,9 @@ namespace Syvetix.GSUtils
 						names.Add("@g" + i);
 						cmd.Parameters.AddWithValue("@g" + i, groupValues[i]);
 					}
-					cmd.CommandText = "SELECT chk.EMPLOYID, chk.CHEKDATE, chk.GRWGPRN, chk.FDWDGPRN, chk.FICASSWP, chk.FICAMWGP FROM UPR30100 chk JOIN UPR00100 emp ON emp.EMPLOYID = chk.EMPLOYID"
+					cmd.CommandText = "SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'UPR30100' AND COLUMN_NAME = 'FICAMed_TipsPay_Run'";
+					string tips = (int)cmd.ExecuteScalar() > 0 ? "chk.FICASS_TipsPay_Run, chk.FICAMed_TipsPay_Run" : "CAST(0 AS numeric(19,5)), CAST(0 AS numeric(19,5))";
+					cmd.CommandText = "SELECT chk.EMPLOYID, chk.CHEKDATE, chk.GRWGPRN, chk.FDWDGPRN, chk.FICASSWP, chk.FICAMWGP, " + tips + " FROM UPR30100 chk JOIN UPR00100 emp ON emp.EMPLOYID = chk.EMPLOYID"
 						+ " WHERE chk.VOIDED = 0 AND chk.CHEKDATE >= @start AND chk.CHEKDATE < @end"
 						+ " AND RTRIM(emp." + column + ") IN (" + (names.Count == 0 ? "NULL" : string.Join(",", names)) + ")"
 						+ (string.IsNullOrEmpty(employeeID) ? "" : " AND chk.EMPLOYID = @emp");
@@ -153,14 +157,15 @@ namespace Syvetix.GSUtils
 						{
 							employees.Add(r.GetString(0).Trim());
 							DateTime date = r.GetDateTime(1);
-							decimal wages = r.GetDecimal(2), fed = r.GetDecimal(3), ss = r.GetDecimal(4), med = r.GetDecimal(5);
+							decimal wages = r.GetDecimal(2), fed = r.GetDecimal(3), ss = r.GetDecimal(4), ssTips = r.GetDecimal(6), med = r.GetDecimal(5) + r.GetDecimal(7);
 							Total941Wages += wages;
 							Total941IncomeTaxWithheld += fed;
 							TaxableSocialSecurityWages += ss;
+							TaxableSocialSecurityTips += ssTips;
 							TaxableMedicareWagesTips += med;
 							if (includeLiabilities)
 							{
-								decimal liability = fed + ss * SocialSecurityRate + med * MedicareRate;
+								decimal liability = fed + (ss + ssTips) * SocialSecurityRate + med * MedicareRate;
 								int month = (date.Year - start.Year) * 12 + date.Month - start.Month;
 								(month == 0 ? DailyLiabilityMonth1 : month == 1 ? DailyLiabilityMonth2 : DailyLiabilityMonth3)[date.Day] += liability;
 							}
@@ -175,6 +180,7 @@ namespace Syvetix.GSUtils
 					Total941Wages = Math.Round(Total941Wages, 2);
 					Total941IncomeTaxWithheld = Math.Round(Total941IncomeTaxWithheld, 2);
 					TaxableSocialSecurityWages = Math.Round(TaxableSocialSecurityWages, 2);
+					TaxableSocialSecurityTips = Math.Round(TaxableSocialSecurityTips, 2);
 					TaxableMedicareWagesTips = Math.Round(TaxableMedicareWagesTips, 2);
 					foreach (decimal[] m in new[] { DailyLiabilityMonth1, DailyLiabilityMonth2, DailyLiabilityMonth3 })
 						for (int d = 1; d < m.Length; d++)

@@ -72,15 +72,6 @@ namespace Syvetix
 			return dt;
 		}
 
-		public static DataTable ExecuteReader(string sql, SqlConnectionStringBuilder builder)
-		{
-			using (var con = new SqlConnection(builder.ConnectionString))
-			{
-				con.Open();
-				return ExecuteReader(sql, con);
-			}
-		}
-
 		public static GSSqlDataReader GetReader(string sql, SqlConnection con)
 		{
 			using (var cmd = new SqlCommand(sql, con))
@@ -140,14 +131,11 @@ namespace Syvetix
 		}
 
 		public object this[string name] { get { return reader[name]; } }
-		public object this[int i] { get { return reader[i]; } }
 		public int FieldCount { get { return reader.FieldCount; } }
-		public bool HasRows { get { return reader.HasRows; } }
 		public bool Read() { return reader.Read(); }
 		public void Close() { reader.Close(); }
 		public void Dispose() { reader.Dispose(); }
 		public string GetName(int i) { return reader.GetName(i); }
-		public int GetOrdinal(string name) { return reader.GetOrdinal(name); }
 
 		private static bool IsNull(object o) { return o == null || o == DBNull.Value; }
 
@@ -159,16 +147,16 @@ namespace Syvetix
 		public decimal GetDecimal(string name, bool round) { return round ? Math.Round(GetDecimal(name), 2, MidpointRounding.AwayFromZero) : GetDecimal(name); }
 		public int GetInt(int i) { return IsNull(reader[i]) ? 0 : Convert.ToInt32(reader[i], CultureInfo.InvariantCulture); }
 		public int GetInt(string name) { return GetInt(reader.GetOrdinal(name)); }
-		public short GetShort(int i) { return IsNull(reader[i]) ? (short)0 : Convert.ToInt16(reader[i], CultureInfo.InvariantCulture); }
+		private short GetShort(int i) { return IsNull(reader[i]) ? (short)0 : Convert.ToInt16(reader[i], CultureInfo.InvariantCulture); }
 		public short GetShort(string name) { return GetShort(reader.GetOrdinal(name)); }
-		public byte GetByte(int i) { return IsNull(reader[i]) ? (byte)0 : Convert.ToByte(reader[i], CultureInfo.InvariantCulture); }
+		private byte GetByte(int i) { return IsNull(reader[i]) ? (byte)0 : Convert.ToByte(reader[i], CultureInfo.InvariantCulture); }
 		public byte GetByte(string name) { return GetByte(reader.GetOrdinal(name)); }
-		public double GetDouble(int i) { return IsNull(reader[i]) ? 0d : Convert.ToDouble(reader[i], CultureInfo.InvariantCulture); }
+		private double GetDouble(int i) { return IsNull(reader[i]) ? 0d : Convert.ToDouble(reader[i], CultureInfo.InvariantCulture); }
 		public double GetDouble(string name) { return GetDouble(reader.GetOrdinal(name)); }
 		public DateTime GetDate(int i) { return IsNull(reader[i]) ? DateTime.MinValue : Convert.ToDateTime(reader[i], CultureInfo.InvariantCulture); }
 		public DateTime GetDate(string name) { return GetDate(reader.GetOrdinal(name)); }
 
-		public bool GetBool(int i)
+		private bool GetBool(int i)
 		{
 			object o = reader[i];
 			if (IsNull(o))

@@ -61,7 +61,7 @@ namespace Syvetix.GSUtils
 		private static List<string> uploadFiles = new List<string>();
 		private static List<string> tempFiles = new List<string>();
 
-		public static string ServiceUrl
+		private static string ServiceUrl
 		{
 			get
 			{

@@ -22,7 +22,7 @@ namespace ElreNo
 
         static int[] PCIDsToLongTry = { 28959, 18579 };
 
-        private static string SyncChannel
+        public static string SyncChannel
         {
             get
             {
@@ -82,8 +82,9 @@ namespace ElreNo
         {
             get
             {
-                if (_service == null)
+                if (_service == null || _service.ClientCredentials.ClientCertificate.Certificate != CertManager.Instance.SelectedCert?.TheCert)
                 {
+                    _service?.Dispose();
                     _service = new GOSyncWebSecureService(SyncChannel);
 
                     if (parentCompanyIdsWithLongTimeout.Contains(ParentCompanyID))

@@ -87,31 +87,9 @@ namespace SL_GOConnector
             }
         }
 
-        /// <summary>
-        /// Checks the connection through the connection screen. The SL company picker is not in
-        /// this code, so the first time every company of the SL system databases is synced.
-        /// </summary>
         public string ValidateConnection()
         {
-            string error = ((SLConnectionControl)ConnectionControl).AttemptConnection();
-            if (error == null && settings.CurrentlySyncingSLIDs.Count == 0)
-            {
-                foreach (string systemDatabase in settings.SystemDatabases)
-                {
-                    using (SqlConnection con = new SqlConnection(settings.CompanyConnectionString(systemDatabase)))
-                    {
-                        con.Open();
-                        using (GSSqlDataReader reader = SqlUtils.GetReader("SELECT CpnyID, CpnyName, DatabaseName FROM Company", con))
-                        {
-                            while (reader.Read())
-                            {
-                                settings.CurrentlySyncingSLIDs.Add(new SLTheirCompany(reader.GetString(0).Trim(), reader.GetString(1).Trim(), "", reader.GetString(2).Trim()));
-                            }
-                        }
-                    }
-                }
-            }
-            return error;
+            return ((SLConnectionControl)ConnectionControl).AttemptConnection();
         }
 
         public bool NeedsConfigurationScreen

@@ -6,7 +6,7 @@ namespace QuaraNo.GOSyncWebSecureService
     /// <summary>The GO Sync service client for one URL, presenting the selected company certificate over https.</summary>
     public class GOSyncWebSecureService : GOSyncWebServiceSoapClient, IDisposable
     {
-        internal static string LastUrl = "https://sync.gosync.example/webservices/GOSyncService/GOSyncWebService.asmx";
+        public static string LastUrl = "https://sync.gosync.example/webservices/GOSyncService/GOSyncWebService.asmx";
 
         public GOSyncWebSecureService(string url)
             : base(ServiceBinding.For(url, CertManager.Instance.SelectedCert != null), new EndpointAddress(LastUrl = url))

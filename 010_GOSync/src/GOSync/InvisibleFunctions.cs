@@ -1266,18 +1266,22 @@ namespace GOSync
                 Dictionary<string, string> theirIDAndEIN = new Dictionary<string, string>();
                 List<string> theirCompanyNames = new List<string>();
                 string returnString = "";
+                string repeatedEINs = "";
 
                 //add the company information, noting EINs repeated within this list
                 foreach (TheirCompany theCompany in companies)
                 {
                     if (theirIDAndEIN.ContainsValue(theCompany.TheirCompanyEIN))
-                        returnString += theCompany.TheirCompanyID + "/" + theCompany.TheirCompanyEIN + "|";
+                        repeatedEINs += theCompany.TheirCompanyID + "/" + theCompany.TheirCompanyEIN + "|";
                     theirIDAndEIN.Add(theCompany.TheirCompanyID, theCompany.TheirCompanyEIN);
                     theirCompanyNames.Add(theCompany.TheirCompanyName);
                 }
                 QuaraNo.GOSyncWebSecureService.EINConflict[] conflicts = ElreNo.GOSyncWebServiceHandler.CheckForDuplicateEINs(theirIDAndEIN.Keys.ToArray(), theirIDAndEIN.Values.ToArray(), theirCompanyNames.ToArray());
                 if (conflicts.Length != 0)
+                {
                     MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "we've got dup EIN errors so lets add the company information");
+                    returnString += repeatedEINs;
+                }
                 for (int theConflict = 0; theConflict < conflicts.Length; theConflict++)
                 {
 
@@ -2232,6 +2236,7 @@ namespace GOSync
             try
             {
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Calling RegToCert");
+                QuaraNo.GOSyncWebSecureService.GOSyncWebSecureService.LastUrl = ElreNo.GOSyncWebServiceHandler.SyncChannel;
                 System.Security.Cryptography.X509Certificates.X509Certificate2 cert = QuaraNo.CertManager.RegToCert(regKey);
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Got a cert with SerialNumber " + cert.SerialNumber);
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Calling Valid Cert List");

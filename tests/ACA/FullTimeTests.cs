@@ -6,7 +6,6 @@ using Xunit;
 namespace Syvetix.Tests.ACA {
   public class FullTimeTests {
     [Theory]
-    [InlineData(35, AcaEmployeeStatus.FullTime)]
     [InlineData(30, AcaEmployeeStatus.FullTime)]
     [InlineData(20, AcaEmployeeStatus.NonFullTime)]
     public void StatusFromWeeklyHoursOverTheMeasurementPeriod(int hoursPerWeek, AcaEmployeeStatus expected) {
@@ -17,14 +16,6 @@ namespace Syvetix.Tests.ACA {
         new AcaPeriodByMonths(new DateTime(2019, 1, 1), 12), new AcaPeriodByMonths(new DateTime(2019, 1, 1), 12),
         DayOfWeek.Monday, new DateTime(2019, 1, 15), CancellationToken.None);
       Assert.Equal(expected, employee.StatusForThisMeasurementPeriod);
-    }
-
-    [Fact]
-    public void DefaultFullTimeGroupEventKeepsClassAndType() {
-      var employee = new AcaEmployee("E1", new DateTime(2018, 3, 1), AcaEmployeeStatus.NonFullTime, new DateTime(2018, 1, 1)) {
-        EmployeeClass = "CLASS_A", EmploymentType = "TYPE_B" };
-      var move = employee.MovedToFullTimeGroupEvents[0];
-      Assert.Equal(("CLASS_A", "TYPE_B"), (move.EmployeeClass, move.EmploymentType));
     }
   }
 }

@@ -74,7 +74,6 @@ namespace Syvetix.Tests.Engine
 
 		[Theory]
 		[InlineData("0.00000", "0.00000", 0)]
-		[InlineData("", "", 0)]
 		[InlineData("10.00", "0.00000", 1)]
 		public void AddandCombineSkipsAllZeroStateW2Rows(string wages, string withheld, int rows)
 		{

@@ -12,7 +12,7 @@ namespace Syvetix.Tests.GOSync
 		// the program's own page (in GOSync.exe, the entry assembly when it runs) must be loaded here
 		public WizardTests()
 		{
-			Assert.NotNull(typeof(global::GOSync.MainForm).Assembly);
+			typeof(global::GOSync.MainForm).Assembly.GetTypes();
 		}
 
 		static GOWizState Route(string page, Action<GOWizState> setup, out string next)

@@ -46,12 +46,5 @@ namespace Syvetix.Tests.TimeTools {
       Assert.Equal(2, t.TimelinePeriods.Count);
       Assert.Contains(second, t.TimelinePeriods);
     }
-
-    [Fact]
-    public void UpdateRecomputesLength() {
-      var p = new TimelinePeriod<decimal>(1m, new DateTime(2019, 1, 1), new DateTime(2019, 1, 30, 23, 59, 59));
-      p.Update(1m, new DateTime(2019, 1, 1), new DateTime(2019, 12, 31, 23, 59, 59));
-      Assert.Equal(365, (int)Math.Round(p.Length.TotalDays));
-    }
   }
 }

@@ -63,9 +63,9 @@ namespace SL_GOConnector
             if (settings.Server.Length == 0)
             {
                 string[] gpSqlInfo = ConnectionAndRegKeyInfo.GetConnectionInfoFromTORVORIOLogs();
-                settings.Server = gpSqlInfo[1];
-                settings.Username = gpSqlInfo[2];
-                settings.Password = gpSqlInfo[3];
+                settings.Server = gpSqlInfo[0];
+                settings.Username = gpSqlInfo[1];
+                settings.Password = gpSqlInfo[2];
             }
 
             this.txtServer.Text = settings.Server;
@@ -268,11 +268,11 @@ namespace SL_GOConnector
             if (settings.Server.Length == 0)
             {
                 // Stored values win: the fallback from ConnectionAndRegKeyInfo is used only when
-                // no server is saved, and it takes elements 1 to 3 of the returned array.
+                // no server is saved, and it takes elements 0 to 2 of the returned array.
                 string[] gpSqlInfo = ConnectionAndRegKeyInfo.GetConnectionInfoFromTORVORIOLogs();
-                settings.Server = gpSqlInfo[1];
-                settings.Username = gpSqlInfo[2];
-                settings.Password = gpSqlInfo[3];
+                settings.Server = gpSqlInfo[0];
+                settings.Username = gpSqlInfo[1];
+                settings.Password = gpSqlInfo[2];
             }
 
             this.txtServer.Text = settings.Server;

@@ -168,9 +168,11 @@ namespace SL_GOConnector
             get { return null; }
         }
 
+        // No SL company is ever chosen (the first commit has no SL company picker), and a sync over
+        // an empty list would claim success, so the host's sync paths get the report here.
         public List<TheirCompany> TheirCompaniesToSync
         {
-            get { return settings.GetCurrentlySyncingCompanyIDs(); }
+            get { throw NoSolomonSync(); }
         }
 
         public List<TheirCompany> TheirCompaniesToAutoSync
@@ -205,13 +207,9 @@ namespace SL_GOConnector
             return company.GetDatabaseName();
         }
 
-        /// <summary>
-        /// Deletes the company's stored lookback dates, as the configuration screen does when its
-        /// pay group exclusions change.
-        /// </summary>
         public void RefreshChecksums(TheirCompany theirCompany)
         {
-            ((SLConfigurationControl2)ConfigurationControl2).RefreshChecksumsWhenChangingUploadStubType((SLTheirCompany)theirCompany);
+            throw NoSolomonSync();
         }
 
         public string[] GetTablesToUpload()

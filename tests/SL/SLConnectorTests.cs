@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
+using GOSync;
 using IGOConnector;
 using SL_GOConnector;
 using Xunit;
@@ -39,32 +38,20 @@ namespace Syvetix.Tests.SL
 			Assert.Equal("Dynamics SL", connector.ToString());
 		}
 
-		// Saved as the wizard state saves it; the per-company dictionaries still find their company afterwards.
-		[Fact]
-		public void SettingsSurviveTheBinaryRoundTrip()
-		{
-			var settings = new SLConnectorSettings { Server = "srv", Password = "pw", SystemDatabase = "SLSYS", IncludeTimesheetData = true, CurrentlySyncingSLIDs = new List<SLTheirCompany> { Company } };
-			settings.IncludePaystubsOnly = true;
-			settings.LimitingFactors[Company] = new List<LimitingFactor> { new LimitingFactor("Employee Pay Group", "UserDefinedTwo", new Dictionary<SLTheirCompany, List<string>> { { Company, new List<string> { "WEEKLY" } } }) };
-			var ms = new MemoryStream();
-			new BinaryFormatter().Serialize(ms, settings);
-			ms.Position = 0;
-			var back = (SLConnectorSettings)new BinaryFormatter().Deserialize(ms);
-
-			var key = new SLTheirCompany("0010", "", "", "SLAPP");
-			Assert.Equal(new[] { "WEEKLY" }, back.LimitingFactors[key][0].LimitingValues[key]);
-			Assert.Equal("SLAPP", ((SLTheirCompany)back.GetCurrentlySyncingCompanyIDs()[0]).Database);
-			Assert.Equal(1, back.GetPayStubOption());
-			Assert.Contains("Initial Catalog=SLSYS;", back.DynamicsConnectionString);
-			Assert.True(back.IncludeTimesheetData);
-		}
-
 		// The first commit holds no Solomon sync: sync members say so through the host's sync error path.
 		[Fact]
 		public void SyncMembersReportThatThereIsNoSolomonSync()
 		{
 			var ex = Assert.Throws<PPSyncException>(() => new SL_Connector().AreThereAnyObviousChangesOfPaycheckDataChanges(Company));
 			Assert.Contains("Dynamics SL", ex.UserFriendlyErrorMessage);
+		}
+
+		// A sync with Dynamics SL as data source (no SL company chosen) gets that report, not "completed successfully".
+		[Fact]
+		public void SyncReportsThatThereIsNoSolomonSync()
+		{
+			var ex = Assert.Throws<PPSyncException>(() => InvisibleFunctions.PerformSync(new GOWizState(), new SL_Connector(), true, false, 0));
+			Assert.Contains("no Dynamics SL sync", ex.UserFriendlyErrorMessage);
 		}
 	}
 

@@ -260,10 +260,9 @@ namespace GOSync
         }
 
         /// <summary>
-        /// Runs for every close. It marks silent syncing as allowed by the wizard page. A real close
-        /// (Quit, CloseApplication, Windows shutdown) saves state, hides the tray icon so no stale
-        /// icon remains, writes one status line to standard output and asks the service to cancel
-        /// any running sync; any other close only minimises the form to the tray.
+        /// Runs for every close. It marks silent syncing as allowed by the wizard page and saves
+        /// state. It then hides the tray icon so no stale icon remains, writes one status line to
+        /// standard output and asks the service to cancel any running sync.
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -271,7 +270,9 @@ namespace GOSync
             {
                 ppState.AbleToDoSilentSyncBasedOnWizardPage = true;
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Hiding the form...");
-                if (reallyClose || e.CloseReason == System.Windows.Forms.CloseReason.WindowsShutDown || e.CloseReason == System.Windows.Forms.CloseReason.ApplicationExitCall)
+                reallyClose = true;
+
+                if (reallyClose || e.CloseReason == System.Windows.Forms.CloseReason.WindowsShutDown)
                 {
 
 

@@ -61,13 +61,11 @@ namespace GOSync
                     SqlCommand cmd = new SqlCommand
                     {
                         Connection = con,
-                        CommandText = "SELECT * FROM GO_Extras WHERE VALUE like 'CheckLookbackDate%'"
+                        CommandText = "SELECT * FROM GOExtras WHERE VALUE like 'CheckLookbackDate%'"
 
                     };
 
-                    bool tableExist;
-                    using (SqlDataReader reader = cmd.ExecuteReader())
-                        tableExist = !reader.HasRows;
+                    bool tableExist = cmd.ExecuteNonQuery() == 0;
 
                     if (tableExist)
                     {

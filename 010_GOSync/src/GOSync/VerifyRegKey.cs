@@ -184,7 +184,7 @@ namespace GOSync {
             {
                this.FirewallGuide.Visible =
                this.lblErrorConnecting.Visible = false;
-               if (InvisibleFunctions.GetIsRegistrationExpired(companyId))
+               if (InvisibleFunctions.GetIsRegistrationExpired(gostate.ParentCompanyID))
                {
                   expiredPanel.Visible = true;
                   pbReg.Image = imagelist.Images[0];

@@ -372,17 +372,146 @@ namespace Syvetix
             Employee940Info thisEmp = new Employee940Info();
 
             bool firstEEadded = true;
+            bool more;
             try
             {
-                while (sdr.Read())
+                // One more pass after the last row, so the last employee is spread and added as the others are.
+                while ((more = sdr.Read()) || thisEmp.EmployeeId != "")
                 {
-                    curEE = sdr.GetString("EmployeeId").Trim();
+                    curEE = more ? sdr.GetString("EmployeeId").Trim() : "";
                     if (curEE != prevEE)
                     {
                         GSUtils.Logger.WriteToLog("curEE not prevEE");
                         if (!firstEEadded)
                         {
-                            SpreadFICADifference(thisEmp);
+                            if (thisEmp.QtrFICASum != thisEmp.YearEndFICA)
+                            {
+                                GSUtils.Logger.WriteToLog("QSUM != Year");
+                                List<int> zeroedQtrs = new List<int>();
+                                switch (thisEmp.employeeEndQuarter)
+                                {
+                                    case 0: // employee did not end in the first three quarters of the reporting year
+                                        if (thisEmp.qtr1FICA == 0) zeroedQtrs.Add(1);
+                                        if (thisEmp.qtr2FICA == 0) zeroedQtrs.Add(2);
+                                        if (thisEmp.qtr3FICA == 0) zeroedQtrs.Add(3);
+                                        if (thisEmp.qtr4FICA == 0) zeroedQtrs.Add(4);
+                                        break;
+                                    case 1: // employee ended in first quarter
+                                        if (thisEmp.qtr1FICA == 0) zeroedQtrs.Add(1);
+                                        break;
+                                    case 2: // employee ended in the second quarter
+                                        if (thisEmp.qtr1FICA == 0) zeroedQtrs.Add(1);
+                                        if (thisEmp.qtr2FICA == 0) zeroedQtrs.Add(2);
+                                        break;
+                                    case 3: // employee ended in the third quarter
+                                        if (thisEmp.qtr1FICA == 0) zeroedQtrs.Add(1);
+                                        if (thisEmp.qtr2FICA == 0) zeroedQtrs.Add(2);
+                                        if (thisEmp.qtr3FICA == 0) zeroedQtrs.Add(3);
+                                        break;
+                                }
+                                decimal difference = thisEmp.YearEndFICA - thisEmp.QtrFICASum;
+                                if (difference > decimal.Zero)
+                                {
+                                    if (zeroedQtrs.Count > 0)
+                                    {
+                                        decimal dif = difference / (decimal)zeroedQtrs.Count;
+                                        foreach (int qzero in zeroedQtrs)
+                                        {
+                                            switch (qzero)
+                                            {
+                                                case 1:
+                                                    {
+                                                        thisEmp.qtr1FICA = dif;
+                                                        break;
+                                                    }
+                                                case 2:
+                                                    {
+                                                        thisEmp.qtr2FICA = dif;
+                                                        break;
+                                                    }
+                                                case 3:
+                                                    {
+                                                        thisEmp.qtr3FICA = dif;
+                                                        break;
+                                                    }
+                                                case 4:
+                                                    {
+                                                        thisEmp.qtr4FICA = dif;
+                                                        break;
+                                                    }
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        switch (thisEmp.employeeEndQuarter)
+                                        {
+                                            case 0: // employee did not end in the first three quarters of the reporting year
+                                                thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference / 4;
+                                                thisEmp.qtr2FICA = thisEmp.qtr2FICA + difference / 4;
+                                                thisEmp.qtr3FICA = thisEmp.qtr3FICA + difference / 4;
+                                                thisEmp.qtr4FICA = thisEmp.qtr4FICA + difference / 4;
+                                                break;
+                                            case 1: // employee ended in first quarter
+                                                thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference;
+                                                break;
+                                            case 2: // employee ended in the second quarter
+                                                thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference / 2;
+                                                thisEmp.qtr2FICA = thisEmp.qtr2FICA + difference / 2;
+                                                break;
+                                            case 3: // employee ended in the third quarter
+                                                thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference / 3;
+                                                thisEmp.qtr2FICA = thisEmp.qtr2FICA + difference / 3;
+                                                thisEmp.qtr3FICA = thisEmp.qtr3FICA + difference / 3;
+                                                break;
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    // YYYY32C - don't customize the spreading when is spreads over 4 quarters - this is taken care of in other processing.
+                                    if (zeroedQtrs.Count > 0)
+                                    {
+                                        decimal dif = difference / (4 - zeroedQtrs.Count);
+                                        for (int q = 1; q < 5; q++)
+                                        {
+                                            if (!zeroedQtrs.Contains(q))
+                                            {
+                                                switch (q)
+                                                {
+                                                    case 1:
+                                                        {
+                                                            thisEmp.qtr1FICA = thisEmp.qtr1FICA + dif;
+                                                            break;
+                                                        }
+                                                    case 2:
+                                                        {
+                                                            thisEmp.qtr2FICA = thisEmp.qtr2FICA + dif;
+                                                            break;
+                                                        }
+                                                    case 3:
+                                                        {
+                                                            thisEmp.qtr3FICA = thisEmp.qtr3FICA + dif;
+                                                            break;
+                                                        }
+                                                    case 4:
+                                                        {
+                                                            thisEmp.qtr4FICA = thisEmp.qtr4FICA + dif;
+                                                            break;
+                                                        }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference / 4;
+                                        thisEmp.qtr2FICA = thisEmp.qtr2FICA + difference / 4;
+                                        thisEmp.qtr3FICA = thisEmp.qtr3FICA + difference / 4;
+                                        thisEmp.qtr4FICA = thisEmp.qtr4FICA + difference / 4;
+                                    }
+                                }
+                            }
                             ee940s.Add(thisEmp);
                         }
                         else
@@ -391,6 +520,7 @@ namespace Syvetix
                             firstEEadded = false;
                         }
                         thisEmp = new Employee940Info();
+                        if (!more) break;
                         GSUtils.Logger.WriteToLog("Setting EE940 to EE: " + curEE);
                         thisEmp.employeeId = curEE;
                         DateTime endDate = sdr.GetDate("EmployeeEndDate");
@@ -445,146 +575,9 @@ namespace Syvetix
 
             if (thisEmp.EmployeeId != "")
             {
-                SpreadFICADifference(thisEmp);
                 ee940s.Add(thisEmp);
             }
             return ee940s;
-        }
-
-
-        /// <summary>
-        /// Spreads the gap between the year-end FICA wages and the quarters' sum over the quarters.
-        /// </summary>
-        private static void SpreadFICADifference(Employee940Info thisEmp)
-        {
-            if (thisEmp.QtrFICASum != thisEmp.YearEndFICA)
-            {
-                GSUtils.Logger.WriteToLog("QSUM != Year");
-                List<int> zeroedQtrs = new List<int>();
-                switch (thisEmp.employeeEndQuarter)
-                {
-                    case 0: // employee did not end in the first three quarters of the reporting year
-                        if (thisEmp.qtr1FICA == 0) zeroedQtrs.Add(1);
-                        if (thisEmp.qtr2FICA == 0) zeroedQtrs.Add(2);
-                        if (thisEmp.qtr3FICA == 0) zeroedQtrs.Add(3);
-                        if (thisEmp.qtr4FICA == 0) zeroedQtrs.Add(4);
-                        break;
-                    case 1: // employee ended in first quarter
-                        if (thisEmp.qtr1FICA == 0) zeroedQtrs.Add(1);
-                        break;
-                    case 2: // employee ended in the second quarter
-                        if (thisEmp.qtr1FICA == 0) zeroedQtrs.Add(1);
-                        if (thisEmp.qtr2FICA == 0) zeroedQtrs.Add(2);
-                        break;
-                    case 3: // employee ended in the third quarter
-                        if (thisEmp.qtr1FICA == 0) zeroedQtrs.Add(1);
-                        if (thisEmp.qtr2FICA == 0) zeroedQtrs.Add(2);
-                        if (thisEmp.qtr3FICA == 0) zeroedQtrs.Add(3);
-                        break;
-                }
-                decimal difference = thisEmp.YearEndFICA - thisEmp.QtrFICASum;
-                if (difference > decimal.Zero)
-                {
-                    if (zeroedQtrs.Count > 0)
-                    {
-                        decimal dif = difference / (decimal)zeroedQtrs.Count;
-                        foreach (int qzero in zeroedQtrs)
-                        {
-                            switch (qzero)
-                            {
-                                case 1:
-                                    {
-                                        thisEmp.qtr1FICA = dif;
-                                        break;
-                                    }
-                                case 2:
-                                    {
-                                        thisEmp.qtr2FICA = dif;
-                                        break;
-                                    }
-                                case 3:
-                                    {
-                                        thisEmp.qtr3FICA = dif;
-                                        break;
-                                    }
-                                case 4:
-                                    {
-                                        thisEmp.qtr4FICA = dif;
-                                        break;
-                                    }
-                            }
-                        }
-                    }
-                    else
-                    {
-                        switch (thisEmp.employeeEndQuarter)
-                        {
-                            case 0: // employee did not end in the first three quarters of the reporting year
-                                thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference / 4;
-                                thisEmp.qtr2FICA = thisEmp.qtr2FICA + difference / 4;
-                                thisEmp.qtr3FICA = thisEmp.qtr3FICA + difference / 4;
-                                thisEmp.qtr4FICA = thisEmp.qtr4FICA + difference / 4;
-                                break;
-                            case 1: // employee ended in first quarter
-                                thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference;
-                                break;
-                            case 2: // employee ended in the second quarter
-                                thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference / 2;
-                                thisEmp.qtr2FICA = thisEmp.qtr2FICA + difference / 2;
-                                break;
-                            case 3: // employee ended in the third quarter
-                                thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference / 3;
-                                thisEmp.qtr2FICA = thisEmp.qtr2FICA + difference / 3;
-                                thisEmp.qtr3FICA = thisEmp.qtr3FICA + difference / 3;
-                                break;
-                        }
-                    }
-                }
-                else
-                {
-                    // YYYY32C - don't customize the spreading when is spreads over 4 quarters - this is taken care of in other processing.
-                    if (zeroedQtrs.Count > 0)
-                    {
-                        decimal dif = difference / (4 - zeroedQtrs.Count);
-                        for (int q = 1; q < 5; q++)
-                        {
-                            if (!zeroedQtrs.Contains(q))
-                            {
-                                switch (q)
-                                {
-                                    case 1:
-                                        {
-                                            thisEmp.qtr1FICA = thisEmp.qtr1FICA + dif;
-                                            break;
-                                        }
-                                    case 2:
-                                        {
-                                            thisEmp.qtr2FICA = thisEmp.qtr2FICA + dif;
-                                            break;
-                                        }
-                                    case 3:
-                                        {
-                                            thisEmp.qtr3FICA = thisEmp.qtr3FICA + dif;
-                                            break;
-                                        }
-                                    case 4:
-                                        {
-                                            thisEmp.qtr4FICA = thisEmp.qtr4FICA + dif;
-                                            break;
-                                        }
-                                }
-                            }
-                        }
-                    }
-                    else
-                    {
-                        thisEmp.qtr1FICA = thisEmp.qtr1FICA + difference / 4;
-                        thisEmp.qtr2FICA = thisEmp.qtr2FICA + difference / 4;
-                        thisEmp.qtr3FICA = thisEmp.qtr3FICA + difference / 4;
-                        thisEmp.qtr4FICA = thisEmp.qtr4FICA + difference / 4;
-                    }
-                }
-            }
         }
 
 

@@ -20,7 +20,7 @@ namespace GOSync
 
         private void llEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("mailto:support@helpdesk.example?subject=GO Connector");
+            System.Diagnostics.Process.Start("mailto:support@vendor.example?subject=GO Connector");
         }
 
         private void InitializeComponent()
@@ -45,7 +45,7 @@ namespace GOSync
             this.llEmail.Name = "llEmail";
             this.llEmail.TabIndex = 1;
             this.llEmail.TabStop = true;
-            this.llEmail.Text = "support@helpdesk.example";
+            this.llEmail.Text = "support@vendor.example";
             this.llEmail.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llEmail_LinkClicked);
             // 
             // btnOK

@@ -33,7 +33,7 @@ namespace Syvetix.GSUtils
 
 	/// <summary>
 	/// Talks to the Syvetix transfer service over HTTP. Its base address is the appSetting
-	/// "TransmitServiceUrl" (or the GS_TRANSMIT_URL environment variable). Routes:
+	/// "TransmitServiceUrl". Routes:
 	/// POST upload?folder=&amp;name=&amp;pcid=&amp;part=&amp;parts= (body: bytes);
 	/// POST updates?db=&amp;pcid=&amp;mode= (body: "key\tfile\tmd5" lines; reply: "key\tfile\tkind\ttransparent" lines, kind FILE/SQL/CNK);
 	/// GET file?key=&amp;name= (reply: the file's bytes).
@@ -65,9 +65,9 @@ namespace Syvetix.GSUtils
 		{
 			get
 			{
-				string url = ConfigurationManager.AppSettings["TransmitServiceUrl"] ?? Environment.GetEnvironmentVariable("GS_TRANSMIT_URL");
+				string url = ConfigurationManager.AppSettings["TransmitServiceUrl"];
 				if (string.IsNullOrEmpty(url))
-					throw new InvalidOperationException("No transfer service address: set appSetting TransmitServiceUrl or GS_TRANSMIT_URL.");
+					throw new InvalidOperationException("No transfer service address: set appSetting TransmitServiceUrl.");
 				return url.TrimEnd('/') + "/";
 			}
 		}

@@ -6,7 +6,7 @@
 #  2. HKLM\SOFTWARE\Syvetix\SyvetixCenter AtParks=1 (Mono registry) and LastChannel=Local in
 #     %APPDATA%/Connector/Settings.xml, so ElreNo.GOSyncWebServiceHandler uses https://localhost:44300/GOSyncWebService.asmx;
 #  3. appSettings ZalsaNexUrl, SignOnServiceUrl, gsapiurl, TransmitServiceUrl in the program's out/*.exe.config.
-# Usage: stubs/use-standin.sh [out folder]   (then: export GS_TRANSMIT_URL=http://127.0.0.1:44302/transmit if wanted)
+# Usage: stubs/use-standin.sh [out folder]
 #        stubs/use-standin.sh --off         (drops AtParks and sets LastChannel back to Live)
 set -e
 channel=Local; atparks='k.SetValue("AtParks", "1")'

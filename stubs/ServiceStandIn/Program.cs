@@ -2,7 +2,7 @@
 //   https://localhost:44300/GOSyncWebService.asmx  GOSync web service (the 009 handler's "Local" channel)
 //   http://127.0.0.1:44301/ZalsaNex.asmx           ZalsaNex (appSetting ZalsaNexUrl)
 //   http://127.0.0.1:44301/SignOnService.asmx      sign-on service (appSetting SignOnServiceUrl)
-//   http://127.0.0.1:44302/transmit                transfer/update routes (appSetting TransmitServiceUrl / GS_TRANSMIT_URL)
+//   http://127.0.0.1:44302/transmit                transfer/update routes (appSetting TransmitServiceUrl)
 //   http://127.0.0.1:44302/gsapi                   GS REST API (appSetting gsapiurl)
 // Usage: mono ServiceStandIn.exe [data folder]   (default: standin-data beside the exe; run stubs/use-standin.sh once first)
 using System;

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Microsoft.Win32;
 using ServiceStandIn;
 using Syvetix.DalvoBex;
@@ -12,8 +10,8 @@ using Xunit;
 namespace Syvetix.Tests.Updater
 {
 	// Spec-A-pedia is installed in a temp folder (HKLM\SOFTWARE\Syvetix\SpecApedia InstallPath, Mono's
-	// registry) and the stand-in's transfer routes serve its updates from updates/SPECAPEDIA/ on a free port.
-	[Collection("GS_TRANSMIT_URL")]
+	// registry) and the stand-in's transfer routes serve its updates from updates/SPECAPEDIA/ on port 44303.
+	[Collection("TransmitServiceUrl")]
 	public class UpdaterTests : IDisposable
 	{
 		readonly string root = Path.Combine(Path.GetTempPath(), "upd" + Guid.NewGuid().ToString("N"));
@@ -29,13 +27,8 @@ namespace Syvetix.Tests.Updater
 			Write(updates, "lib.dll", "same");
 			Write(updates, "Spec-apedia.exe", "new");
 			Write(updates, "help.chm", "added");
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			routes = new HttpRoutes(new DataFolder(Path.Combine(root, "data")), null, "http://127.0.0.1:" + port + "/");
+			routes = new HttpRoutes(new DataFolder(Path.Combine(root, "data")), null, "http://127.0.0.1:44303/"); // appSetting TransmitServiceUrl in tests/App.config
 			routes.Start();
-			Environment.SetEnvironmentVariable("GS_TRANSMIT_URL", "http://127.0.0.1:" + port + "/transmit");
 			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Syvetix\SpecApedia"))
 				k.SetValue("InstallPath", app);
 		}
@@ -43,7 +36,6 @@ namespace Syvetix.Tests.Updater
 		public void Dispose()
 		{
 			routes.Stop();
-			Environment.SetEnvironmentVariable("GS_TRANSMIT_URL", null);
 			Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Syvetix\SpecApedia", false);
 			Directory.Delete(root, true);
 		}
@@ -111,7 +103,7 @@ namespace Syvetix.Tests.Updater
 		[Fact]
 		public void UnreachableServiceLeavesNoUpdatesInsteadOfFailing()
 		{
-			Environment.SetEnvironmentVariable("GS_TRANSMIT_URL", "http://127.0.0.1:1/transmit");
+			routes.Stop();
 			var form = new DalvoBex.DalvoBex(MainClass.info = new SpecApedia(), "no");
 			form.NewLoad();
 			Assert.Null(form.neededUpdates);

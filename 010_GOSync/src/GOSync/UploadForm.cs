@@ -382,7 +382,7 @@ namespace GOSync
                     foreach (string s in pUploadFiles)
                     {
                         string filePath = s;
-                        if (!s.Contains("\\") && !s.Contains(":"))
+                        if (System.IO.Path.GetFileName(s) == s)
                         {
                             filePath = InvisibleFunctions.AppFilesLocation + "\\" + s;
                         }

@@ -627,9 +627,8 @@ namespace GOSync
                             MessageBox.Show("Please enter your login credentials", "Missing Credentials");
                             return;
                         }
-                        using (PrincipalContext context = new PrincipalContext(ContextType.Domain))
                         {
-                            if (context.ValidateCredentials(username, password))
+                            if (ValidateDomainCredentials(username, password))
                             {
                                 if (File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Syvetix Software\Connector\proxy.txt")))
                                 {
@@ -656,7 +655,7 @@ namespace GOSync
                     catch (Exception ex)
                     {
                         MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Exception checking user credentials", ex);
-                        MessageBox.Show("Invalid Username/Password.");
+                        MessageBox.Show(ex is FileNotFoundException ? "The domain credential check can't run on this machine." : "Invalid Username/Password.");
                         return;
                     }
                     try
@@ -821,6 +820,17 @@ namespace GOSync
             {
                 Cursor = Cursors.Default;
             }
+        }
+
+        /// <summary>
+        /// The domain check sits in its own method so that only it fails to load where
+        /// System.DirectoryServices.AccountManagement is missing (Mono).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool ValidateDomainCredentials(string username, string password)
+        {
+            using (PrincipalContext context = new PrincipalContext(ContextType.Domain))
+                return context.ValidateCredentials(username, password);
         }
 
         private void btnCheckAll_Click_2(object sender, EventArgs e)

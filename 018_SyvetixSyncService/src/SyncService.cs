@@ -53,6 +53,7 @@ namespace Syvetix.Sync.Service
                 Logger.StartLogging(LogFilePaths.ABRIDGED_LOG);
                 MultiLogger.StartLogging(LogFilePaths.ABRIDGED_LOG, "ABRIDGED_LOG", true);
             }
+            InvisibleFunctions.ManageInstalledCertificates(System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser, QuaraNo.CertManager.ProductName.GOSync, System.Security.Cryptography.X509Certificates.X509KeyStorageFlags.UserKeySet);
             Log("Sync service started; checking the saved sync settings every " + LoopInterval.TotalMinutes + " minutes.");
             do
             {

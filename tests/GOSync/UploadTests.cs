@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Syvetix.Tests.GOSync
 {
-	// Tray Options > Upload Logs against the service stand-in, behind the licence check: the zip the
+	// Tray Options > Upload Logs against the service stand-in (appSetting TransmitServiceUrl in tests/App.config), behind the licence check: the zip the
 	// stand-in receives holds the log files of the program's folder.
 	[Collection("StandIn")]
 	public class UploadTests
@@ -22,7 +22,6 @@ namespace Syvetix.Tests.GOSync
 		{
 			string log = Path.Combine(InvisibleFunctions.AppFilesLocation, "upload-" + Guid.NewGuid().ToString("N") + ".log");
 			File.WriteAllText(log, "a log line");
-			Environment.SetEnvironmentVariable("GS_TRANSMIT_URL", "http://127.0.0.1:44302/transmit");
 			try
 			{
 				using (new ServiceCertificate(90123))
@@ -38,7 +37,6 @@ namespace Syvetix.Tests.GOSync
 			finally
 			{
 				CertManager.Instance.ClearSelectedCert();
-				Environment.SetEnvironmentVariable("GS_TRANSMIT_URL", null);
 				File.Delete(log);
 			}
 		}

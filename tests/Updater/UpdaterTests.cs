@@ -10,7 +10,7 @@ using Xunit;
 namespace Syvetix.Tests.Updater
 {
 	// Spec-A-pedia is installed in a temp folder (HKLM\SOFTWARE\Syvetix\SpecApedia InstallPath, Mono's
-	// registry) and the stand-in's transfer routes serve its updates from updates/SPECAPEDIA/ on port 44303.
+	// registry) and the stand-in's transfer routes serve its updates from updates/SPECAPEDIA/ on port 44302.
 	[Collection("TransmitServiceUrl")]
 	public class UpdaterTests : IDisposable
 	{
@@ -27,7 +27,7 @@ namespace Syvetix.Tests.Updater
 			Write(updates, "lib.dll", "same");
 			Write(updates, "Spec-apedia.exe", "new");
 			Write(updates, "help.chm", "added");
-			routes = new HttpRoutes(new DataFolder(Path.Combine(root, "data")), null, "http://127.0.0.1:44303/"); // appSetting TransmitServiceUrl in tests/App.config
+			routes = new HttpRoutes(new DataFolder(Path.Combine(root, "data")), null, "http://127.0.0.1:44302/"); // appSetting TransmitServiceUrl in tests/App.config
 			routes.Start();
 			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Syvetix\SpecApedia"))
 				k.SetValue("InstallPath", app);

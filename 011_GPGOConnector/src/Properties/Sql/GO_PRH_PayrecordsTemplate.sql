@@ -3,7 +3,9 @@ GO
 CREATE VIEW dbo.GO_PayRecordsView AS
 	SELECT h.DEX_ROW_ID, dbo.GO_CompanyID() AS CompanyID, RTRIM(h.EMPLOYID) AS EmployeeID, RTRIM(h.CHEKNMBR) AS CheckNumber, h.CHEKDATE AS CheckDate,
 		RTRIM(h.AUCTRLCD) AS BatchCode, {0}
-		h.GRWGPRN AS GrossWages, h.NTWPYRN AS NetWages, h.FDWDGPRN AS FederalTax, h.FICASSWP AS SocialSecurityTax, h.FICAMWPR AS MedicareTax, h.VOIDED AS Voided
+		h.GRWGPRN AS GrossWages, h.NTWPYRN AS NetWages, h.VOIDED AS IsVoided,
+		h.FDWDGPRN + h.FCASWPR + h.FICAMWPR + ISNULL((SELECT SUM(t.UPRTRXAM) FROM dbo.UPR30300 t (NOLOCK) WHERE t.EMPLOYID = h.EMPLOYID AND t.AUCTRLCD = h.AUCTRLCD
+			AND t.CHEKNMBR = h.CHEKNMBR AND t.PYRLRTYP IN (4, 5)), 0) AS TotalTaxes
 	FROM dbo.UPR30100 h (NOLOCK)
 	INNER JOIN dbo.GO_EmployeesToSync e ON e.EmployeeID = h.EMPLOYID
 	WHERE h.VOIDED = 0 AND {1}

@@ -22,7 +22,7 @@ CREATE VIEW dbo.GO_EmployeeSutaInfos AS
 		s.HOURSWORKED / 100 AS HoursWorked, s.WAGELIMIT AS SutaWageBase, s.SUTARATE AS SutaTaxRate, s.ENDDATE AS ReportingDate, s.STARTDATE AS ReportingPeriodBeginDate, e.CompanyID
 	FROM dbo.GSSUTACAPTURE s (NOLOCK)
 	INNER JOIN dbo.GO_EmployeesToSync e ON e.EmployeeID = s.EMPID
-	WHERE YEAR(s.ENDDATE) >= YEAR(GETDATE()) - 2 AND s.MONTHWAGES <> 0
+	WHERE YEAR(s.ENDDATE) >= dbo.GO_W2Year() AND s.MONTHWAGES <> 0
 GO
 IF OBJECT_ID('dbo.GO_Liabilities') IS NOT NULL DROP VIEW dbo.GO_Liabilities
 GO
@@ -43,7 +43,7 @@ CREATE VIEW dbo.GO_Company940 AS
 	SELECT y.RPTNGYR AS ReportingYear, COUNT(*) AS EmployeeCount, SUM(y.WGTPCOMP) AS TotalWages, dbo.GO_CompanyID() AS CompanyID
 	FROM dbo.UPR10101 y (NOLOCK)
 	INNER JOIN dbo.GO_EmployeesToSync e ON e.EmployeeID = y.EMPLOYID
-	WHERE y.RPTNGYR >= YEAR(GETDATE()) - 2
+	WHERE y.RPTNGYR >= dbo.GO_W2Year()
 	GROUP BY y.RPTNGYR
 GO
 IF OBJECT_ID('dbo.GO_Company941') IS NOT NULL DROP VIEW dbo.GO_Company941

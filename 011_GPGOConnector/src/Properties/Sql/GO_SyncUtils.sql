@@ -18,6 +18,15 @@ BEGIN
 	RETURN ISNULL((SELECT TOP 1 RTRIM(DBNAME) FROM dbo.SY00100), 'DYNAMICS')
 END
 GO
+IF OBJECT_ID('dbo.GO_W2Year') IS NOT NULL DROP FUNCTION dbo.GO_W2Year
+GO
+CREATE FUNCTION dbo.GO_W2Year() RETURNS int
+AS
+BEGIN
+	-- The first year of checks to sync up, as the connector writes it (UpdatePayCheckYearToGrab).
+	RETURN (SELECT TOP 1 CAST([Value] AS int) FROM dbo.GO_Extras WHERE [Name] = 'W2Year')
+END
+GO
 IF OBJECT_ID('dbo.EmployeeDesk_RemoveLastCheckdateFromChecksums') IS NOT NULL DROP PROCEDURE dbo.EmployeeDesk_RemoveLastCheckdateFromChecksums
 GO
 CREATE PROCEDURE dbo.EmployeeDesk_RemoveLastCheckdateFromChecksums
@@ -46,7 +55,8 @@ BEGIN
 	INNER JOIN sys.types ty ON ty.user_type_id = c.user_type_id
 	LEFT JOIN tempdb.sys.columns s ON s.object_id = OBJECT_ID('tempdb..' + @Src) AND s.name COLLATE DATABASE_DEFAULT = c.name COLLATE DATABASE_DEFAULT
 	WHERE c.object_id = OBJECT_ID(@Table) AND c.is_identity = 0 AND c.is_computed = 0 AND ty.name <> 'timestamp'
-	DECLARE @sql nvarchar(max) = 'INSERT INTO ' + @Table + ' (' + STUFF(@cols, 1, 1, '') + ') SELECT ' + STUFF(@vals, 1, 1, '') + ' FROM ' + @Src + ' s'
+	DECLARE @sql nvarchar(max) = 'INSERT INTO ' + QUOTENAME(OBJECT_SCHEMA_NAME(OBJECT_ID(@Table))) + '.' + QUOTENAME(OBJECT_NAME(OBJECT_ID(@Table)))
+		+ ' (' + STUFF(@cols, 1, 1, '') + ') SELECT ' + STUFF(@vals, 1, 1, '') + ' FROM ' + QUOTENAME(@Src) + ' s'
 	EXEC(@sql)
 END
 GO

@@ -13,7 +13,7 @@ IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_Do
 	CREATE TABLE [dbo].[GO_DownloadEmployeeDependents] (SyncID int NOT NULL, EmployeeID varchar(15) NOT NULL, FirstName varchar(15) NULL, LastName varchar(21) NULL, Relationship varchar(30) NULL, BirthDate datetime NULL, SocialSecurityNumber varchar(15) NULL)
 GO
 IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_DownloadEmployeeCustomFields')
-	CREATE TABLE [dbo].[GO_DownloadEmployeeCustomFields] (SyncID int NOT NULL, EmployeeID varchar(15) NOT NULL, DatabaseKey varchar(200) NOT NULL, [Value] varchar(1000) NULL)
+	CREATE TABLE [dbo].[GO_DownloadEmployeeCustomFields] (SyncID int NOT NULL, CompanyID varchar(1000) NULL, EmployeeID varchar(15) NOT NULL, DatabaseKey varchar(200) NOT NULL, [Value] varchar(1000) NULL)
 GO
 IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_DownloadWorkLocations')
 	CREATE TABLE [dbo].[GO_DownloadWorkLocations] (SyncID int NOT NULL, EmployeeID varchar(15) NOT NULL, Location varchar(15) NOT NULL)

@@ -24,9 +24,9 @@ GO
 IF OBJECT_ID('dbo.GO_EmployeeCustomFields') IS NOT NULL DROP VIEW dbo.GO_EmployeeCustomFields
 GO
 CREATE VIEW dbo.GO_EmployeeCustomFields AS
-	SELECT e.EmployeeID, 'USERDEF1' AS DatabaseKey, e.UserDefinedOne AS [Value], e.CompanyID FROM dbo.GO_EmployeesToSync e
+	SELECT e.EmployeeID, '[dbo].[UPR00100].[USERDEF1]' AS DatabaseKey, e.UserDefinedOne AS [Value], e.CompanyID FROM dbo.GO_EmployeesToSync e
 	UNION ALL
-	SELECT e.EmployeeID, 'USERDEF2', e.UserDefinedTwo, e.CompanyID FROM dbo.GO_EmployeesToSync e
+	SELECT e.EmployeeID, '[dbo].[UPR00100].[USERDEF2]', e.UserDefinedTwo, e.CompanyID FROM dbo.GO_EmployeesToSync e
 GO
 IF OBJECT_ID('dbo.GO_EmployeePrimaryPayCodeInfo') IS NOT NULL DROP VIEW dbo.GO_EmployeePrimaryPayCodeInfo
 GO

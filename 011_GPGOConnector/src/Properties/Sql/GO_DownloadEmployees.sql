@@ -103,3 +103,31 @@ BEGIN
 	EXEC dbo.GO_InsertWithDefaults 'dbo.UPR00111'
 END
 GO
+IF OBJECT_ID('dbo.GO_AddBinaryStreamEmployee') IS NOT NULL DROP PROCEDURE dbo.GO_AddBinaryStreamEmployee
+GO
+CREATE PROCEDURE dbo.GO_AddBinaryStreamEmployee @SyncID int, @FacilityID varchar(67)
+AS
+BEGIN
+	-- Assigns the downloaded employees that GP has and Binary Stream's employee table (B3980200) lacks to the facility being synced.
+	SET NOCOUNT ON
+	SELECT DISTINCT d.EmployeeID AS EMPLOYID, @FacilityID AS BSSI_Facility_ID INTO #GO_Src FROM dbo.GO_DownloadEmployees d
+	WHERE d.SyncID = @SyncID AND EXISTS (SELECT 1 FROM dbo.UPR00100 e WHERE e.EMPLOYID = d.EmployeeID)
+		AND NOT EXISTS (SELECT 1 FROM dbo.B3980200 b WHERE b.EMPLOYID = d.EmployeeID)
+	EXEC dbo.GO_InsertWithDefaults 'dbo.B3980200'
+END
+GO
+IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_EmployeeImages')
+	CREATE TABLE [dbo].[GO_EmployeeImages] (EmployeeID varchar(15) NOT NULL PRIMARY KEY, [Image] varbinary(max) NULL)
+GO
+IF OBJECT_ID('dbo.GO_SendEmployeeImageUpatesToGP') IS NOT NULL DROP PROCEDURE dbo.GO_SendEmployeeImageUpatesToGP
+GO
+CREATE PROCEDURE dbo.GO_SendEmployeeImageUpatesToGP @SyncID int
+AS
+BEGIN
+	-- GP's standard tables hold no employee image: the latest downloaded image of each employee is kept in GO_EmployeeImages.
+	SET NOCOUNT ON
+	DELETE i FROM dbo.GO_EmployeeImages i WHERE EXISTS (SELECT 1 FROM dbo.GO_DownloadEmployeeImages d WHERE d.SyncID = @SyncID AND d.EmployeeID = i.EmployeeID)
+	INSERT INTO dbo.GO_EmployeeImages (EmployeeID, [Image])
+	SELECT d.EmployeeID, d.[Image] FROM (SELECT d.*, ROW_NUMBER() OVER (PARTITION BY d.EmployeeID ORDER BY (SELECT NULL)) AS rn FROM dbo.GO_DownloadEmployeeImages d WHERE d.SyncID = @SyncID) d WHERE d.rn = 1
+END
+GO

@@ -1,5 +1,5 @@
 IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_DownloadTimesheetEntries')
-	CREATE TABLE [dbo].[GO_DownloadTimesheetEntries] (SyncID int NOT NULL, TimesheetID int NOT NULL, BatchID int NOT NULL, GOBatchName varchar(15) NOT NULL, EmployeeID varchar(15) NOT NULL, PayCode varchar(7) NOT NULL,
+	CREATE TABLE [dbo].[GO_DownloadTimesheetEntries] (SyncID int NOT NULL, TimesheetID int NOT NULL, BatchID int NOT NULL, GOBatchName varchar(15) NOT NULL, EmployeeID varchar(15) NOT NULL, PayCode varchar(7) NOT NULL, TimeCode varchar(15) NULL,
 		BeginDate datetime NULL, EndDate datetime NULL, Hours numeric(19,5) NULL, Rate numeric(19,5) NULL, Amount numeric(19,5) NULL)
 GO
 IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_TimesheetEntryTransactionNumbers2')
@@ -56,5 +56,18 @@ BEGIN
 		SELECT ERROR_NUMBER() AS ErrorNumber, ERROR_SEVERITY() AS ErrorSeverity, ERROR_STATE() AS ErrorState, ERROR_PROCEDURE() AS ErrorProcedure,
 			ERROR_LINE() AS ErrorLine, ERROR_MESSAGE() AS ErrorMessage
 	END CATCH
+END
+GO
+IF OBJECT_ID('dbo.GO_CreatePAMPreProcessingTable') IS NOT NULL DROP PROCEDURE dbo.GO_CreatePAMPreProcessingTable
+GO
+CREATE PROCEDURE dbo.GO_CreatePAMPreProcessingTable @SyncID int, @BatchID int
+AS
+BEGIN
+	-- Adds the batch's employees that Project Accounting lacks to its employee master (PA00601), so PA can match their pay transactions.
+	SET NOCOUNT ON
+	SELECT DISTINCT t.EmployeeID AS EMPLOYID INTO #GO_Src FROM dbo.GO_DownloadTimesheetEntries t
+	WHERE t.SyncID = @SyncID AND t.BatchID = @BatchID AND EXISTS (SELECT 1 FROM dbo.UPR00100 e WHERE e.EMPLOYID = t.EmployeeID)
+		AND NOT EXISTS (SELECT 1 FROM dbo.PA00601 p WHERE p.EMPLOYID = t.EmployeeID)
+	EXEC dbo.GO_InsertWithDefaults 'dbo.PA00601'
 END
 GO

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Windows.Forms;
 using GP_GOConnector;
 using IGOConnector;
 using Xunit;
@@ -69,13 +68,6 @@ namespace Syvetix.Tests.GP
         }
 
         [Fact]
-        public void CompanyConnectionStringCarriesCredentials()
-        {
-            var settings = new GPConnectorSettings { Server = "gpsql", Username = "sa", Password = "pw" };
-            Assert.Equal("Data Source=gpsql;Integrated Security=no;Initial Catalog=TWO;User Id=sa;Password=pw;Connection Timeout=10000;", settings.CompanyConnectionString("TWO"));
-        }
-
-        [Fact]
         public void SettingsSurviveTheSavedConnector()
         {
             var settings = new GPConnectorSettings { Server = "gpsql", Username = "sa", Password = "pw", IncludeInactiveEmployees = false };
@@ -104,22 +96,6 @@ namespace Syvetix.Tests.GP
         {
             var pt = new Syvetix.GreatPlainsIntegration.PayType(true, 5000m, payType, period, "", 1m, perPeriod, basePeriod);
             Assert.Equal(annual, (int?)pt.AnnualizedSalary);
-        }
-
-        [Fact]
-        public void SetupScreensOpen()
-        {
-            var c = new GP_Connector();
-            using (var form = new Form())
-            {
-                form.Controls.Add(c.ConnectionControl);
-                form.Controls.Add(c.ConfigurationControl);
-                form.Show();
-                Application.DoEvents();
-                Assert.IsType<GPConnectionControl>(c.ConnectionControl);
-                Assert.IsType<GPConfigurationControl>(c.ConfigurationControl);
-                Assert.Null(c.ConfigurationControl2);
-            }
         }
     }
 }

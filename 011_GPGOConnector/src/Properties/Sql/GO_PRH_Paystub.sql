@@ -76,3 +76,12 @@ CREATE VIEW dbo.GO_FederalExemptions AS
 	FROM dbo.UPR00300 t (NOLOCK)
 	INNER JOIN dbo.GO_EmployeesToSync e ON e.EmployeeID = t.EMPLOYID
 GO
+IF OBJECT_ID('dbo.GO_CompanyLocations') IS NOT NULL DROP VIEW dbo.GO_CompanyLocations
+GO
+CREATE VIEW dbo.GO_CompanyLocations AS
+	SELECT RTRIM(cl.LOCATNID) AS LocationID, RTRIM(cl.LOCATNNM) AS LocationName, RTRIM(cl.ADRSCODE) AS AddressCode, RTRIM(cl.ADRCNTCT) AS LocationContact,
+		RTRIM(cl.ADDRESS1) AS AddressOne, RTRIM(cl.ADDRESS2) AS AddressTwo, RTRIM(cl.ADDRESS3) AS AddressThree, RTRIM(cl.CITY) AS City, RTRIM(cl.COUNTY) AS County,
+		RTRIM(cl.STATE) AS State, RTRIM(cl.ZIPCODE) AS ZipCode, RTRIM(cl.COUNTRY) AS Country, RTRIM(cl.PHONE1) AS Phone1, RTRIM(cl.PHONE2) AS Phone2,
+		RTRIM(cl.PHONE3) AS Phone3, RTRIM(cl.FAXNUMBR) AS FaxNumber, dbo.GO_CompanyID() AS CompanyID, cl.DEX_ROW_ID
+	FROM dbo.SY00600 cl (NOLOCK)
+GO

@@ -37,3 +37,14 @@ CREATE VIEW dbo.GO_BenefitDependents AS
 	FROM dbo.UPR00111 d (NOLOCK)
 	INNER JOIN dbo.GO_EmployeesToSync e ON e.EmployeeID = d.EMPLOYID
 GO
+IF OBJECT_ID('dbo.GO_EmployeeRetirementElectionTiers') IS NOT NULL DROP VIEW dbo.GO_EmployeeRetirementElectionTiers
+GO
+CREATE VIEW dbo.GO_EmployeeRetirementElectionTiers AS
+	-- The employee deduction tiers (UPR00500) that GO_UpdateGPEmployeeRetirementTierInfo writes back.
+	SELECT RTRIM(d.EMPLOYID) AS EmployeeID, RTRIM(d.DEDUCTON) AS Benefit,
+		d.DEDNPRCT_1 AS Tier1Percent, d.DEDNPRCT_2 AS Tier2Percent, d.DEDNPRCT_3 AS Tier3Percent, d.DEDNPRCT_4 AS Tier4Percent, d.DEDNPRCT_5 AS Tier5Percent,
+		d.DEDCAMNT_1 AS Tier1Amount, d.DEDCAMNT_2 AS Tier2Amount, d.DEDCAMNT_3 AS Tier3Amount, d.DEDCAMNT_4 AS Tier4Amount, d.DEDCAMNT_5 AS Tier5Amount,
+		d.TIERMAX_1 AS Tier1Max, d.TIERMAX_2 AS Tier2Max, d.TIERMAX_3 AS Tier3Max, d.TIERMAX_4 AS Tier4Max, d.TIERMAX_5 AS Tier5Max, e.CompanyID
+	FROM dbo.UPR00500 d (NOLOCK)
+	INNER JOIN dbo.GO_EmployeesToSync e ON e.EmployeeID = d.EMPLOYID
+GO

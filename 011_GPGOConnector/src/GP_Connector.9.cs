@@ -35,6 +35,8 @@ namespace GP_GOConnector
             }
         }
 
+        private int YearsToLookBackForSync => 2;
+
         /// <summary>
         /// Get the sql for the pay records view, specific to this connector.
         /// </summary>
@@ -75,7 +77,7 @@ ELSE CAST(0 AS BIT) END
                 uncollectedFields.AppendLine($"PayPeriodEndDate AS PeriodEndDate,");
             }
 
-            StringBuilder excludePayStatement = new StringBuilder("YEAR(h.CHEKDATE) >= dbo.GO_W2Year()");
+            StringBuilder excludePayStatement = new StringBuilder($"YEAR(h.CHEKDATE) > YEAR(GETDATE()) - {this.YearsToLookBackForSync}");
             if (this.ParentCompanyID == 20977)
             {
                 excludePayStatement.AppendLine("AND NOT (h.EMPLOYID = '1139' AND h.CHEKNMBR = 'BEG BAL')");
@@ -86,7 +88,7 @@ ELSE CAST(0 AS BIT) END
 
         private string GetDetailSql(DetailType type)
         {
-            StringBuilder where = new StringBuilder("YEAR(t.CHEKDATE) >= dbo.GO_W2Year()");
+            StringBuilder where = new StringBuilder($"YEAR(t.CHEKDATE) > YEAR(GETDATE()) - {this.YearsToLookBackForSync}");
             string exec = string.Empty;
             switch (type)
             {

@@ -1,6 +1,6 @@
 // Stand-in for outside services (not part of the product): makes a class that implements one of QuaraNo's
 // service contracts and hands each call to the stand-in object's method of the same name; operations the
-// program never calls have no such method and answer with a fault.
+// stand-in does not serve have no such method and answer with a fault.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -58,7 +58,7 @@ namespace ServiceStandIn
                 target = targets[contract];
             MethodInfo m = target.GetType().GetMethod(operation, BindingFlags.Public | BindingFlags.Instance);
             if (m == null)
-                throw new NotSupportedException("The stand-in does not serve " + operation + ": nothing in the program calls it.");
+                throw new NotSupportedException("The stand-in does not serve " + operation + ".");
             try
             {
                 return m.Invoke(target, args);

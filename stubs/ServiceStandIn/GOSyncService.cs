@@ -89,6 +89,45 @@ namespace ServiceStandIn
             return data.List("PayHistoryYears").Select(int.Parse).ToArray();
         }
 
+        // Cloud sync settings, kept per parent company (the one this data folder serves, service.ini ParentCompanyID) and machine
+        string CloudSettingsFile(string machineName)
+        {
+            return data.PathOf("cloud-settings", data.Setting("ParentCompanyID") ?? "0", (machineName ?? "").ToUpperInvariant() + ".tsv");
+        }
+
+        public bool DoesParentCompanyHaveCloudSyncSettings()
+        {
+            string folder = Path.GetDirectoryName(CloudSettingsFile(""));
+            return Directory.Exists(folder) && Directory.GetFiles(folder, "*.tsv").Length > 0;
+        }
+
+        public COR_GetParentCompanySettingsResult[] GetParentCompanyCloudSyncSettings2(string machineName)
+        {
+            string file = CloudSettingsFile(machineName);
+            return data.Table("cloud-settings", data.Setting("ParentCompanyID") ?? "0", Path.GetFileName(file)).Select(r => new COR_GetParentCompanySettingsResult { SettingKey = r["SettingKey"], SettingValue = r["SettingValue"] }).ToArray();
+        }
+
+        public void SaveParentCompanyCloudSyncSettings2(string machineName, COR_GetParentCompanySettingsResult[] cloudSettings)
+        {
+            string file = CloudSettingsFile(machineName);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "SettingKey\tSettingValue" + Environment.NewLine + string.Concat((cloudSettings ?? new COR_GetParentCompanySettingsResult[0]).Select(c => DataFolder.Line(c.SettingKey, c.SettingValue))));
+        }
+
+        // Year-end forms: the ACA flag and the price per form come from service.ini, offline marks are recorded
+        public bool IsACAClient() { return data.Flag("ACAClient"); }
+
+        public decimal GetYEFUploadPricePerForm(int uploadYear)
+        {
+            string price = data.Setting("YEFPricePerForm" + uploadYear) ?? data.Setting("YEFPricePerForm");
+            return price == null ? 0m : decimal.Parse(price, CultureInfo.InvariantCulture);
+        }
+
+        public void SetDMFWorkspaceOfflineForFormType(string theirCompanyID, int year, string FormTypeID)
+        {
+            data.Append("TheirCompanyID\tYear\tFormType\tTime", DataFolder.Line(theirCompanyID, year, FormTypeID, DateTime.Now.ToString("s")), "dmf-offline.tsv");
+        }
+
         // Workspaces (one per their company)
         Dictionary<string, string> Workspace(string theirCompanyID)
         {
@@ -202,6 +241,25 @@ namespace ServiceStandIn
             data.Append("File\tTable\tEncrypted\tBytes", DataFolder.Line(name, destinationTable, encrypted, dataFile.Length), "sessions", syncid.ToString(), "uploads.tsv");
             if (s.Status == SyncSession.Started)
                 s.Move(SyncSession.Submitted, "first file " + name);
+        }
+
+        /// <summary>An uploaded data table is kept with the session like an uploaded file (DataSet XML, as sent).</summary>
+        public void UploadDataTable(int syncID, DataTable dataTable, bool compressedDataTable, string toTable, ColumnMap[] columnMapping)
+        {
+            SyncSession s = Session(syncID);
+            Directory.CreateDirectory(s.UploadFolder);
+            string name = toTable + "_" + DateTime.Now.Ticks + ".xml";
+            using (var ds = new DataSet("upload"))
+            {
+                ds.Tables.Add(dataTable);
+                ds.WriteXml(Path.Combine(s.UploadFolder, name), XmlWriteMode.WriteSchema);
+            }
+            data.Append("File\tTable\tEncrypted\tBytes", DataFolder.Line(name, toTable, compressedDataTable, new FileInfo(Path.Combine(s.UploadFolder, name)).Length), "sessions", syncID.ToString(), "uploads.tsv");
+            if (columnMapping != null)
+                foreach (ColumnMap m in columnMapping)
+                    data.Append("Table\tFromColumn\tToColumn", DataFolder.Line(toTable, m.FromColumn, m.ToColumn), "sessions", syncID.ToString(), "column-maps.tsv");
+            if (s.Status == SyncSession.Started)
+                s.Move(SyncSession.Submitted, "first table " + toTable);
         }
 
         public void QueueSyncFromTORVORIO(string theirCompanyID)

@@ -17,7 +17,7 @@ namespace Syvetix.Tests.XLS
 {
     /// <summary>
     /// Runs stubs/use-standin.sh and the service stand-in as its own process (as the program meets it; in this
-    /// process the connector's five-thread pool would also starve the stand-in), with the column definitions below.
+    /// process the connector's five-thread pool would also starve the stand-in), with its sample column definitions and those below.
     /// </summary>
     public class XLSStandInFixture : IDisposable
     {
@@ -71,10 +71,6 @@ namespace Syvetix.Tests.XLS
 
         internal static readonly string[] Columns =
         {
-            "EarningsDetailBase\tEmployeeID\tstring\t\t1\t0\t1", "EarningsDetailBase\tCheckNumber\tstring\t\t2\t0\t1", "EarningsDetailBase\tCheckDate\tdatetime\t\t3\t0\t0",
-            "EarningsDetailBase\tCode\tstring\t\t4\t0\t1", "EarningsDetailBase\tPayRate\tdecimal\t\t5\t0\t0", "EarningsDetailBase\tUnitsToPay\tint\t\t6\t0\t0",
-            "EarningsDetailBase\tIsVoided\tbool\t0\t7\t1\t0", "EarningsDetailBase\tCompanyID\tstring\t\t8\t0\t0", "EarningsDetailBase\tSyncID\tint\t\t9\t1\t0",
-            "EarningsDetailBase\tDEX_ROW_ID\tint\t\t10\t1\t0",
             "EmployeeDirectDepositInfo\tEmployeeID\tstring\t\t1\t0\t1", "EmployeeDirectDepositInfo\tAccountNumber\tstring\t\t2\t0\t1", "EmployeeDirectDepositInfo\tAmount\tdecimal\t\t3\t0\t0",
             "EmployeeDirectDepositInfo\tCompanyID\tstring\t\t4\t0\t0", "EmployeeDirectDepositInfo\tSyncID\tint\t\t5\t1\t0",
         };

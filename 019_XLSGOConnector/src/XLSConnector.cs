@@ -867,7 +867,6 @@ namespace XLS_GOConnector
             Application.DoEvents();
             Logger.WriteToLog("Creating initial dataset");
             //need to set up some control variables
-            ThreadPool.SetMaxThreads(5, 5);
 
 
             settings.SyncID = syncID;
@@ -1114,7 +1113,6 @@ namespace XLS_GOConnector
             individualFileUpLoadStatus = new Dictionary<string, bool>();
             filesToUpload = new List<string>();
             //need to set up some control variables
-            ThreadPool.SetMaxThreads(5, 5);
 
             settings.SyncID = syncID;
             string[] filesToSync = this.GetTablesToUpload();

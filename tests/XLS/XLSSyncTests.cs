@@ -16,8 +16,8 @@ using Xunit;
 namespace Syvetix.Tests.XLS
 {
     /// <summary>
-    /// Runs stubs/use-standin.sh and the service stand-in as its own process (as the program meets it; in this
-    /// process the connector's five-thread pool would also starve the stand-in), with its sample column definitions and those below.
+    /// Runs stubs/use-standin.sh and the service stand-in as its own process (as the program meets it), with its
+    /// sample column definitions and those below.
     /// </summary>
     public class XLSStandInFixture : IDisposable
     {
@@ -67,7 +67,6 @@ namespace Syvetix.Tests.XLS
         readonly XLSStandInFixture fx;
         readonly string folder = Path.Combine(Path.GetTempPath(), "xls-sync-" + Guid.NewGuid().ToString("N"));
         readonly string company = "X" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
-        int workers, ports;
 
         internal static readonly string[] Columns =
         {
@@ -78,14 +77,12 @@ namespace Syvetix.Tests.XLS
         public XLSSyncTests(XLSStandInFixture fx)
         {
             this.fx = fx;
-            ThreadPool.GetMaxThreads(out workers, out ports);
             // the install folder, where a failed validation writes Errors.htm
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Syvetix Software", "Connector"));
         }
 
         public void Dispose()
         {
-            ThreadPool.SetMaxThreads(workers, ports);
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -95,6 +92,10 @@ namespace Syvetix.Tests.XLS
             File.WriteAllLines(Path.Combine(folder, "Company.csv"), new[] { "CompanyName,Address1,Address2,City,State,Zip,Phone,CompanyID,EIN", "Acme Inc,1 Main,,Akron,OH,44301,555-0101," + company + ",12-3456789" });
             File.WriteAllLines(Path.Combine(folder, "DirectDepositInfo.csv"), new[] { "EmployeeID,AccountNumber,Amount", "E1,\"0012,345\",\"1,640.00\"" });
             File.WriteAllLines(Path.Combine(folder, "EarningsDetailBase.tab"), new[] { "EmployeeID\tCheckNumber\tCheckDate\tCode\tPayRate\tUnitsToPay\tIsVoided" }.Concat(earnings));
+            // the other tables a folder must hold, each with its required columns and no rows
+            foreach (var table in File.ReadAllLines(Path.Combine(fx.Folder, "columns.tsv")).Select(l => l.Split('\t')).Where(c => c.Length == 7 && c[5] == "0" && c[1] != "CompanyID").GroupBy(c => c[0]))
+                if (new[] { "BenefitDetailBase", "DeductionDetailBase", "EmployeeDirectDepositHistory", "Employees", "PayRecordsBase", "TaxDetailBase", "TimeOffCodes", "TimeOffValues" }.Contains(table.Key))
+                    File.WriteAllText(Path.Combine(folder, table.Key + ".csv"), string.Join(",", table.Select(c => c[1])) + Environment.NewLine);
         }
 
         XLSConnector Connector()
@@ -153,7 +154,7 @@ namespace Syvetix.Tests.XLS
                 Assert.Equal("Finished", File.ReadAllLines(Path.Combine(SessionFolder(), "session.ini")).Single(l => l.StartsWith("Status=")).Substring(7));
             }
             string session = SessionFolder(), id = Path.GetFileName(session);
-            Assert.Equal(new[] { id + "_EarningsDetailBase_0.dat", id + "_EmployeeDirectDepositInfo_0.dat" }, Directory.GetFiles(Path.Combine(session, "uploads")).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Equal(new[] { "BenefitDetailBase", "DeductionDetailBase", "EarningsDetailBase", "EmployeeDirectDepositHistory", "EmployeeDirectDepositInfo", "Employees", "PayRecordsBase", "TaxDetailBase", "TimeOffCodes", "TimeOffValues" }.Select(t => id + "_" + t + "_0.dat"), Directory.GetFiles(Path.Combine(session, "uploads")).Select(Path.GetFileName).OrderBy(f => f));
             Assert.Equal(new[] { "E1\t1001\t01/15/2026\tREG\t20.50\t80\t0\t" + company + "\t" + id + "\t1", "E2\t1002\t01/15/2026\tREG\t18\t80\t1\t" + company + "\t" + id + "\t2" },
                 Unzip(Path.Combine(session, "uploads", id + "_EarningsDetailBase_0.dat")).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
             Assert.Equal("E1\t0012,345\t1,640.00\t" + company + "\t" + id, Unzip(Path.Combine(session, "uploads", id + "_EmployeeDirectDepositInfo_0.dat")).Trim());

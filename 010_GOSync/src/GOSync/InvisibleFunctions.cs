@@ -139,7 +139,7 @@ namespace GOSync
                 var innerData = ppState.LastLongLookAtData;
                 lastLongLookAtData = ppState.LastLongLookAtData;
 
-                if (ppState.CompanyLastLongLookAtData == null)
+                if (ppState.CompanyLastLongLookAtData == null && LoadUpNewSilentDataSourceAndSettings())
                 {
                     ppState.CompanyLastLongLookAtData = new Dictionary<string, DateTime>();
                     foreach (var tc in silentDataSourceBeingUsed.TheirCompaniesToSync)
@@ -336,7 +336,7 @@ namespace GOSync
             MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "SILENT THREAD: Performing a Sync.");
             if (ppState.AbleToDoSilentSyncBasedOnWizardPage)
             {
-                PerformSync(ppState, ppState.selectedDataSource, true, false, 0);
+                PerformSync(ppState, silentDataSourceBeingUsed, true, false, 0);
             }
             else
             {

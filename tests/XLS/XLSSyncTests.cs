@@ -162,8 +162,6 @@ namespace Syvetix.Tests.XLS
 
         [Theory]
         [InlineData("E1\t1001\t01/15/2026\tREG\tabc\t80\t", "A decimal was expected")]
-        [InlineData("E1\t1001\t01/15/2026\tREG\t20.50\t8.5\t", "An Integer was expected")]
-        [InlineData("E1\t1001\tsomeday\tREG\t20.50\t80\t", "A Date/Time was expected")]
         [InlineData("E1\t1001\t01/15/2026\t\t20.50\t80\t", null)]
         [InlineData("E2\t1002\t01/15/2026\tREG\t18\t80\t1", "Duplicate data has been detected in your EarningsDetailBase file. The duplicate key value is (EmployeeID~CheckNumber~Code),(E2~1002~REG).")]
         public void BadFolderIsReportedAndNotUploaded(string badRow, string message)

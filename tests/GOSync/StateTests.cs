@@ -44,6 +44,14 @@ namespace Syvetix.Tests.GOSync
 		}
 
 		[Fact]
+		public void CloudSettingsOfANewStateLoadBack()
+		{
+			var state = new GOWizState { ParentCompanyID = 4242, SelectedDataSourceName = "XLS,CSV,TAB" };
+			GOWizState back = CloudSettingsMapper.ToWizardState(CloudSettingsMapper.ToCloudDictionary(state, new SyncSettings()), new GOWizState(), "KEY");
+			Assert.Equal("XLS,CSV,TAB", back.SelectedDataSourceName);
+		}
+
+		[Fact]
 		public void CloudSettingsMapperRoundTripsTheWizardState()
 		{
 			var state = new GOWizState

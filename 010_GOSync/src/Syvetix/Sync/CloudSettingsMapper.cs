@@ -274,7 +274,8 @@ namespace Syvetix.Sync
                             state.IncludeDealer = bool.Parse(keyValue.Value);
                             break;
                         case "GOWizState.CompanyLastLongLookAtData":
-                            var CompanyLastLookAtData = jss.Deserialize<Dictionary<string, DateTime>>(keyValue.Value);
+                            // Mono's JavaScriptSerializer refuses "null" (a state not yet auto-synced), which .NET reads as null
+                            var CompanyLastLookAtData = keyValue.Value == "null" ? null : jss.Deserialize<Dictionary<string, DateTime>>(keyValue.Value);
                             if (CompanyLastLookAtData == null)
                                 CompanyLastLookAtData = new Dictionary<string, DateTime>();
 

@@ -68,6 +68,9 @@ namespace Syvetix.Tests.XLS
         readonly string folder = Path.Combine(Path.GetTempPath(), "xls-sync-" + Guid.NewGuid().ToString("N"));
         readonly string company = "X" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
 
+        // the tables XLSConnector.ValidateConnection requires in a folder
+        static readonly string[] RequiredTables = { "BenefitDetailBase", "Company", "DeductionDetailBase", "EmployeeDirectDepositHistory", "EarningsDetailBase", "Employees", "PayRecordsBase", "TaxDetailBase", "TimeOffCodes", "TimeOffValues" };
+
         internal static readonly string[] Columns =
         {
             "EmployeeDirectDepositInfo\tEmployeeID\tstring\t\t1\t0\t1", "EmployeeDirectDepositInfo\tAccountNumber\tstring\t\t2\t0\t1", "EmployeeDirectDepositInfo\tAmount\tdecimal\t\t3\t0\t0",
@@ -94,7 +97,7 @@ namespace Syvetix.Tests.XLS
             File.WriteAllLines(Path.Combine(folder, "EarningsDetailBase.tab"), new[] { "EmployeeID\tCheckNumber\tCheckDate\tCode\tPayRate\tUnitsToPay\tIsVoided" }.Concat(earnings));
             // the other tables a folder must hold, each with its required columns and no rows
             foreach (var table in File.ReadAllLines(Path.Combine(fx.Folder, "columns.tsv")).Select(l => l.Split('\t')).Where(c => c.Length == 7 && c[5] == "0" && c[1] != "CompanyID").GroupBy(c => c[0]))
-                if (new[] { "BenefitDetailBase", "DeductionDetailBase", "EmployeeDirectDepositHistory", "Employees", "PayRecordsBase", "TaxDetailBase", "TimeOffCodes", "TimeOffValues" }.Contains(table.Key))
+                if (RequiredTables.Except(new[] { "Company", "EarningsDetailBase" }).Contains(table.Key))
                     File.WriteAllText(Path.Combine(folder, table.Key + ".csv"), string.Join(",", table.Select(c => c[1])) + Environment.NewLine);
         }
 
@@ -188,7 +191,7 @@ namespace Syvetix.Tests.XLS
         public void SelectedFolderMustHoldEveryTable(bool perCompanyFolders, string left, string expected)
         {
             Directory.CreateDirectory(Path.Combine(folder, perCompanyFolders ? "North" : ""));
-            foreach (string table in new[] { "BenefitDetailBase", "Company", "DeductionDetailBase", "EmployeeDirectDepositHistory", "EarningsDetailBase", "Employees", "PayRecordsBase", "TaxDetailBase", "TimeOffCodes", "TimeOffValues" })
+            foreach (string table in RequiredTables)
                 if (!left.Contains(table) && !perCompanyFolders)
                     File.WriteAllText(Path.Combine(folder, table + (table.StartsWith("T") ? ".tab" : ".csv")), "");
             Assert.Equal(expected, Connector().ValidateConnection());

@@ -41,7 +41,7 @@ namespace IGOConnector
         DateTime GetLatestCheckDate(TheirCompany theirCompany);
         void RefreshChecksums(TheirCompany theirCompany);
         /// <summary>
-        /// Reports success as a bool and takes the cancel button alongside the progress controls.
+        /// Reports whether errors occurred (the host then reads them with GetDownsyncErrors) and takes the cancel button alongside the progress controls.
         /// </summary>
         bool DoDownSync(int parentCompanyID, int syncID, TheirCompany companyToSync, System.Windows.Forms.ProgressBar pb, System.Windows.Forms.Label individualProgress, System.Windows.Forms.Button cancelSyncButton);
         string ValidateConnection();

@@ -2716,7 +2716,7 @@ namespace XLS_GOConnector
         }
         public bool DoDownSync(int parentCompanyID, int syncID, TheirCompany companyToSync, ProgressBar pb, Label individualProgress, Button cancelSyncButton)
         {
-            return true;
+            return false;
         }
         public bool MultipleCompanyLevelsExist
         {

@@ -4,12 +4,15 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Windows.Forms;
 using ElreNo;
 using GOSync;
 using ICSharpCode.SharpZipLib.Zip;
 using IGOConnector;
+using QuaraNo;
 using XLS_GOConnector;
 using Xunit;
 
@@ -123,6 +126,35 @@ namespace Syvetix.Tests.XLS
                 children.OfType<LinkLabel>().ToArray(), children.OfType<PictureBox>().ToArray(), new List<QuaraNo.GOSyncWebSecureService.SyncValidationError>(), images);
         }
 
+        /// <summary>
+        /// Saves a state whose data source is this folder and runs the silent modes' TrySilentSync on it as loaded back,
+        /// behind a company certificate of the stand-in's parent company.
+        /// </summary>
+        static void SilentSync(XLSConnector connector)
+        {
+            // the program finds its connectors by "*connector*.dll" beside it: a lower-case link, as run-gosync.sh lays out
+            using (Process.Start("ln", "-sf \"" + typeof(XLSConnector).Assembly.Location + "\" \"" + Path.Combine(Path.GetDirectoryName(typeof(InvisibleFunctions).Assembly.Location), "xls_goconnector.dll") + "\"")) { }
+            Thread.Sleep(500);
+            // the status is checked every 30 seconds; the stand-in moves a step at each check
+            typeof(InvisibleFunctions).Assembly.GetType("GOSync.PaycheckSyncMethods").GetField("checkTheStatusEveryXSeconds", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 1);
+            try
+            {
+                using (new Syvetix.Tests.GOSync.ServiceCertificate(4242))
+                {
+                    InvisibleFunctions.ManageInstalledCertificates(StoreLocation.CurrentUser, CertManager.ProductName.GOSync, X509KeyStorageFlags.UserKeySet);
+                    new GOWizState { ParentCompanyID = 4242, RegistrationKey = "KEY4242", SelectedDataSourceName = connector.DataSourceName, selectedDataSourceSettings = connector.DataSourceSettings,
+                        AbleToDoSilentSyncBasedOnWizardPage = true, AdministratorContactIDs = new List<int>(), EmailOnSyncContactIDs = new List<int>() }.SaveState();
+                    typeof(InvisibleFunctions).GetField("ppState", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                    InvisibleFunctions.TrySilentSync(InvisibleFunctions.GetWizStateFromCloudOrFile());
+                }
+            }
+            finally
+            {
+                CertManager.Instance.ClearSelectedCert();
+                InvisibleFunctions.IsSilentSync = false;
+            }
+        }
+
         string SessionFolder()
         {
             return Directory.GetDirectories(Path.Combine(fx.Folder, "sessions")).Where(d => File.ReadAllText(Path.Combine(d, "session.ini")).Contains("=" + company)).OrderBy(d => int.Parse(Path.GetFileName(d))).Last();
@@ -145,17 +177,13 @@ namespace Syvetix.Tests.XLS
             WriteFolder("E1\t1001\t01/15/2026\tREG\t20.50\t80\t", "E2\t1002\t01/15/2026\tREG\t18\t80\t1");
             var connector = Connector();
             if (silent)
-            {
-                GOSyncWebServiceHandler.CreateWorkspaceIfNotExists(company, "Acme Inc", "12-3456789", () => { });
-                int syncID = GOSyncWebServiceHandler.StartSyncWithSource3(company, "", "pc1", "ann", "1.0", "Acme Inc", "12-3456789", "Generic", "", false);
-                connector.GetNewPaycheckData(0, syncID, connector.TheirCompaniesToSync[0], 0, 2026, new[] { "emp-paystub" }, new ProgressBar(), new Label(), new Button());
-            }
+                SilentSync(connector);
             else
             {
                 Control complexSync;
                 Assert.False(WizardSync(connector, out complexSync));
-                Assert.Equal("Finished", File.ReadAllLines(Path.Combine(SessionFolder(), "session.ini")).Single(l => l.StartsWith("Status=")).Substring(7));
             }
+            Assert.Equal("Finished", File.ReadAllLines(Path.Combine(SessionFolder(), "session.ini")).Single(l => l.StartsWith("Status=")).Substring(7));
             string session = SessionFolder(), id = Path.GetFileName(session);
             Assert.Equal(new[] { "BenefitDetailBase", "DeductionDetailBase", "EarningsDetailBase", "EmployeeDirectDepositHistory", "EmployeeDirectDepositInfo", "Employees", "PayRecordsBase", "TaxDetailBase", "TimeOffCodes", "TimeOffValues" }.Select(t => id + "_" + t + "_0.dat"), Directory.GetFiles(Path.Combine(session, "uploads")).Select(Path.GetFileName).OrderBy(f => f));
             Assert.Equal(new[] { "E1\t1001\t01/15/2026\tREG\t20.50\t80\t0\t" + company + "\t" + id + "\t1", "E2\t1002\t01/15/2026\tREG\t18\t80\t1\t" + company + "\t" + id + "\t2" },

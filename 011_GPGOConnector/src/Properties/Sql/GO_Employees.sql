@@ -28,6 +28,14 @@ CREATE VIEW dbo.GO_EmployeeCustomFields AS
 	UNION ALL
 	SELECT e.EmployeeID, '[dbo].[UPR00100].[USERDEF2]', e.UserDefinedTwo, e.CompanyID FROM dbo.GO_EmployeesToSync e
 GO
+IF OBJECT_ID('dbo.GO_UserDefinedDefinition') IS NOT NULL DROP VIEW dbo.GO_UserDefinedDefinition
+GO
+CREATE VIEW dbo.GO_UserDefinedDefinition AS
+	-- the employee card's user-defined fields, keyed as GO_EmployeeCustomFields sends them
+	SELECT '[dbo].[UPR00100].[USERDEF1]' AS LocalColumn, 'User Defined 1' AS Name
+	UNION ALL
+	SELECT '[dbo].[UPR00100].[USERDEF2]', 'User Defined 2'
+GO
 IF OBJECT_ID('dbo.GO_EmployeePrimaryPayCodeInfo') IS NOT NULL DROP VIEW dbo.GO_EmployeePrimaryPayCodeInfo
 GO
 CREATE VIEW dbo.GO_EmployeePrimaryPayCodeInfo AS

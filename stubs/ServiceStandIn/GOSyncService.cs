@@ -107,11 +107,12 @@ namespace ServiceStandIn
             return data.Table("cloud-settings", data.Setting("ParentCompanyID") ?? "0", Path.GetFileName(file)).Select(r => new COR_GetParentCompanySettingsResult { SettingKey = r["SettingKey"], SettingValue = r["SettingValue"] }).ToArray();
         }
 
+        /// <summary>A setting sent without a value (null) is not kept, so it reads back as null, not as an empty text.</summary>
         public void SaveParentCompanyCloudSyncSettings2(string machineName, COR_GetParentCompanySettingsResult[] cloudSettings)
         {
             string file = CloudSettingsFile(machineName);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, "SettingKey\tSettingValue" + Environment.NewLine + string.Concat((cloudSettings ?? new COR_GetParentCompanySettingsResult[0]).Select(c => DataFolder.Line(c.SettingKey, c.SettingValue))));
+            File.WriteAllText(file, "SettingKey\tSettingValue" + Environment.NewLine + string.Concat((cloudSettings ?? new COR_GetParentCompanySettingsResult[0]).Where(c => c.SettingValue != null).Select(c => DataFolder.Line(c.SettingKey, c.SettingValue))));
         }
 
         // Year-end forms: the ACA flag and the price per form come from service.ini, offline marks are recorded

@@ -133,8 +133,8 @@ namespace Syvetix.Tests.XLS
         static void SilentSync(XLSConnector connector)
         {
             // the program finds its connectors by "*connector*.dll" beside it: a lower-case link, as run-gosync.sh lays out
-            using (Process.Start("ln", "-sf \"" + typeof(XLSConnector).Assembly.Location + "\" \"" + Path.Combine(Path.GetDirectoryName(typeof(InvisibleFunctions).Assembly.Location), "xls_goconnector.dll") + "\"")) { }
-            Thread.Sleep(500);
+            using (Process ln = Process.Start("ln", "-sf \"" + typeof(XLSConnector).Assembly.Location + "\" \"" + Path.Combine(Path.GetDirectoryName(typeof(InvisibleFunctions).Assembly.Location), "xls_goconnector.dll") + "\""))
+                ln.WaitForExit();
             // the status is checked every 30 seconds; the stand-in moves a step at each check
             typeof(InvisibleFunctions).Assembly.GetType("GOSync.PaycheckSyncMethods").GetField("checkTheStatusEveryXSeconds", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 1);
             try

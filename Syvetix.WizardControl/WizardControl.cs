@@ -122,10 +122,10 @@ namespace Syvetix.WizardControl
             p.WizardControl = this;
             btnNext.Text = "Next";
             UpdatePage(p);
-            p.WizSetupPage(nd);
             body.Controls.Clear();
             p.Dock = DockStyle.Fill;
             body.Controls.Add(p);
+            p.WizSetupPage(nd);
             UpdatePage(p);
             p.WizPerformPageAction(nd);
         }

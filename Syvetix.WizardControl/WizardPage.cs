@@ -3,8 +3,8 @@ using System.Windows.Forms;
 namespace Syvetix.WizardControl
 {
     /// <summary>
-    /// One wizard screen. The host calls WizSetupPage before showing it, WizPerformPageAction once it
-    /// is shown, and WizLeavingPage before moving on (before going back too when NotifyOnBackwards);
+    /// One wizard screen. The host puts it in its body and then calls WizSetupPage, WizPerformPageAction
+    /// once it is set up, and WizLeavingPage before moving on (before going back too when NotifyOnBackwards);
     /// false keeps the page. The WizButtons* calls set which buttons this page allows.
     /// </summary>
     public class WizardPage : UserControl

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,9 +9,12 @@ using System.Threading;
 using System.Windows.Forms;
 using ElreNo;
 using GOSync;
+using GOSync.WizardPages;
 using ICSharpCode.SharpZipLib.Zip;
 using IGOConnector;
 using QuaraNo;
+using Syvetix.WizardControl;
+using Syvetix.WizardControl.WizardFactories;
 using XLS_GOConnector;
 using Xunit;
 
@@ -113,17 +115,28 @@ namespace Syvetix.Tests.XLS
             return connector;
         }
 
-        /// <summary>Runs the ComplexSync page's sync with the connector's own control, as the page hands it over.</summary>
-        static bool WizardSync(XLSConnector connector, out Control complexSync)
+        /// <summary>The factory's own routes, begun at the page it hands out after SelectDataSource.</summary>
+        class FromDataSourceSelected : IWizardFactory
         {
-            complexSync = connector.ComplexSync;
-            var children = complexSync.Controls.Cast<Control>().ToList();
-            var state = new GOWizState { AdministratorContactIDs = new List<int>(), EmailOnSyncContactIDs = new List<int>() };
-            var images = new ImageList();
-            images.Images.Add(SystemIcons.Error.ToBitmap());
-            images.Images.Add(SystemIcons.Information.ToBitmap());
-            return InvisibleFunctions.PerformSync(state, connector, children.OfType<ProgressBar>().ToArray(), children.OfType<Label>().Where(l => !(l is LinkLabel)).ToArray(),
-                children.OfType<LinkLabel>().ToArray(), children.OfType<PictureBox>().ToArray(), new List<QuaraNo.GOSyncWebSecureService.SyncValidationError>(), images);
+            readonly GOSyncWizFactory factory = new GOSyncWizFactory();
+            public FromDataSourceSelected(GOWizState state) { factory.SetState(state); }
+            public WizardState GetState() { return ((IWizardFactory)factory).GetState(); }
+            public WizardPage GetFirst() { return factory.GetNext("SelectDataSource"); }
+            public WizardPage GetNext(string id) { return factory.GetNext(id); }
+        }
+
+        /// <summary>Clicks Start on the wizard's ComplexSync page, shown in a window, and gives the page the wizard then shows.</summary>
+        static WizardPage WizardSync(XLSConnector connector, out WizardControl.WizardControl wizard)
+        {
+            var state = new GOWizState { IsComplexSync = true, selectedDataSource = connector, AdministratorContactIDs = new List<int>(), EmailOnSyncContactIDs = new List<int>() };
+            wizard = new WizardControl.WizardControl { Dock = DockStyle.Fill };
+            var form = new Form();
+            form.Controls.Add(wizard);
+            form.Show();
+            wizard.Init(new FromDataSourceSelected(state));
+            Assert.IsType<ComplexSync>(wizard.Controls.OfType<Panel>().First().Controls[0]);
+            wizard.ClickNextButton();
+            return (WizardPage)wizard.Controls.OfType<Panel>().First().Controls[0];
         }
 
         /// <summary>
@@ -180,8 +193,9 @@ namespace Syvetix.Tests.XLS
                 SilentSync(connector);
             else
             {
-                Control complexSync;
-                Assert.False(WizardSync(connector, out complexSync));
+                WizardControl.WizardControl wizard;
+                Assert.IsType<SyncResult>(WizardSync(connector, out wizard));
+                Assert.True(wizard.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Finish").Enabled);
             }
             Assert.Equal("Finished", File.ReadAllLines(Path.Combine(SessionFolder(), "session.ini")).Single(l => l.StartsWith("Status=")).Substring(7));
             string session = SessionFolder(), id = Path.GetFileName(session);
@@ -204,10 +218,10 @@ namespace Syvetix.Tests.XLS
                 message = "You are missing a required Data Column (Code) in your excel workbook.";
             }
             var connector = Connector();
-            Control complexSync;
-            Assert.True(WizardSync(connector, out complexSync));
+            WizardControl.WizardControl wizard;
+            Assert.IsType<ComplexSync>(WizardSync(connector, out wizard));
             Assert.Contains(((XLSConnectorSettings)connector.DataSourceSettings).errorList, e => e.Message.Contains(message) && e.TableName == "EarningsDetailBase");
-            Assert.True(complexSync.Controls.OfType<LinkLabel>().ToArray()[(int)errorLinkLabelType.potential].Visible);
+            Assert.True(connector.ComplexSync.Controls.OfType<LinkLabel>().ToArray()[(int)errorLinkLabelType.potential].Visible);
             Assert.Contains(message, File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Syvetix Software\Connector\Errors.htm")));
             Assert.False(Directory.Exists(Path.Combine(SessionFolder(), "uploads")));
         }

@@ -1,6 +1,6 @@
 IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_DownloadEmployees')
 	CREATE TABLE [dbo].[GO_DownloadEmployees] (SyncID int NOT NULL, EmployeeID varchar(15) NOT NULL, FirstName varchar(15) NULL, MiddleName varchar(15) NULL, LastName varchar(21) NULL, SocialSecurityNumber varchar(15) NULL,
-		BirthDate datetime NULL, Gender int NULL, HireDate datetime NULL, Department varchar(7) NULL, Position varchar(7) NULL, Location varchar(15) NULL, Class varchar(15) NULL, Active bit NULL, IsNew bit NULL)
+		BirthDate datetime NULL, Gender int NULL, HireDate datetime NULL, Department varchar(7) NULL, Position varchar(7) NULL, Location varchar(15) NULL, Class varchar(15) NULL, Active bit NULL, NewEmployee bit NULL)
 GO
 IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'GO_DownloadEmployeeAddresses')
 	CREATE TABLE [dbo].[GO_DownloadEmployeeAddresses] (SyncID int NOT NULL, EmployeeID varchar(15) NOT NULL, EmployeeAddressID varchar(15) NOT NULL, Address1 varchar(61) NULL, Address2 varchar(61) NULL, Address3 varchar(61) NULL,
@@ -31,7 +31,7 @@ BEGIN
 		RTRIM(e.SOCSCNUM) AS ExisitingEmployeeSSN, e.BRTHDATE AS ExistingEmployeeDateOfBirth
 	FROM dbo.GO_DownloadEmployees d
 	INNER JOIN dbo.UPR00100 e ON e.EMPLOYID = d.EmployeeID
-	WHERE d.SyncID = @SyncID AND d.IsNew = 1
+	WHERE d.SyncID = @SyncID AND d.NewEmployee = 1
 END
 GO
 IF OBJECT_ID('dbo.GO_SendEmployeesToGP') IS NOT NULL DROP PROCEDURE dbo.GO_SendEmployeesToGP

@@ -6,7 +6,8 @@ CREATE VIEW dbo.GO_EmployeesFull AS
 		RTRIM(e.SOCSCNUM) AS SocialSecurityNumber, e.BRTHDATE AS BirthDate, e.GENDER AS Gender, e.ETHNORGN AS EthnicOrigin, RTRIM(e.DIVISIONCODE_I) AS Division,
 		RTRIM(e.DEPRTMNT) AS Department, RTRIM(e.SUPERVISORCODE_I) AS NativeSupervisorID, RTRIM(e.LOCATNID) AS Location, RTRIM(e.JOBTITLE) AS Position,
 		e.STRTDATE AS HireDate, e.DEMPINAC AS DateInactivated, RTRIM(e.RSNEMPIN) AS ReasonEmployeeInactive, e.VACAVLBL AS VacationTimeAvailable,
-		e.SIKTIMAV AS SickTimeAvailable, RTRIM(e.USERDEF1) AS UserDefinedOne, RTRIM(e.USERDEF2) AS UserDefinedTwo, e.EMPLOYMENTTYPE AS EmploymentType,
+		e.SIKTIMAV AS SickTimeAvailable, RTRIM(e.USERDEF1) AS UserDefinedOne, RTRIM(e.USERDEF2) AS UserDefinedTwo, CASE e.EMPLOYMENTTYPE WHEN 1 THEN 'Full Time Regular' WHEN 2 THEN 'Full Time Temp'
+		WHEN 3 THEN 'Part Time Regular' WHEN 4 THEN 'Part Time Temp' WHEN 5 THEN 'Intern' WHEN 6 THEN 'Other' END AS EmploymentType,
 		e.MARITALSTATUS AS MaritalStatus, e.BENADJDATE AS BenefitAdjustedDate, e.LASTDAYWORKED_I AS LastDateWorked, RTRIM(e.SPOUSE) AS SpouseName,
 		RTRIM(e.SPOUSESSN) AS SpouseSSN, e.HRSTATUS AS HRStatus, e.BENEFITEXPIRE_I AS BenefitExpireDate, e.UNIONEMPLOYEE AS UnionEmployee,
 		RTRIM(e.LASTUSER) AS LastChangedBy, e.LSTDTEDT AS LastChangeDate, RTRIM(e.UNIONCD) AS UnionCode,

@@ -71,7 +71,7 @@ namespace Syvetix.AffordableCareAct
 		{
 			get
 			{
-				if (!_calculated || _calculatedHireDate < HireDate)
+				if (!_calculated || _calculatedHireDate == DateTime.MinValue)
 				{
 					return HireDate;
 				}
@@ -687,7 +687,7 @@ namespace Syvetix.AffordableCareAct
 				if (eventInfo != null && eventInfo.MemberOfFullTimeNewHireGroup)
 				{
 					//fill in automatic fulltime group info
-					_statusForThisMeasurementPeriod = _averageHours >=  (decimal) 30 ? AcaEmployeeStatus.FullTime : AcaEmployeeStatus.NonFullTime;
+					_statusForThisMeasurementPeriod = AcaEmployeeStatus.FullTime;
 					EmploymentType = eventInfo.EmploymentType;
 					EmployeeClass = eventInfo.EmployeeClass;
 					MemberOfAutomaticFullTimeGroup = true;
@@ -813,7 +813,7 @@ namespace Syvetix.AffordableCareAct
 				"measurement period start: \t " + _measurementPeriod.StartDate.ToShortDateString() + " \t end: \t " + _measurementPeriod.EndDate.ToShortDateString(),
 				"admin period start: \t\t " + _administrativePeriod.StartDate.ToShortDateString() + " \t end: \t " + _administrativePeriod.EndDate.ToShortDateString(),
 				"stability period start:    \t " + _stabilityPeriod.StartDate.ToShortDateString() + " \t end: \t " + _stabilityPeriod.EndDate.ToShortDateString(),
-			});
+			}) + measurementPeriodsDescription;
 
 			if (string.IsNullOrEmpty(employeeHireDateDescription))
 				employeeHireDateDescription = "HireDate:\t" + HireDate.ToShortDateString();

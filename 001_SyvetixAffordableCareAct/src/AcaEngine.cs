@@ -61,7 +61,7 @@ namespace Syvetix.AffordableCareAct
         case 2017:
           return 95M;
       }
-      return 100M;
+      return calendarYear >= 2016 ? 95M : 100M;
     }
   }
 }

@@ -338,7 +338,10 @@ namespace Syvetix.AffordableCareAct
 
         public override int GetHashCode()
         {
-            return UniqueIdentifier.GetHashCode();
+            return String.Format("S:{0} U:{1} SS:{2}",
+                String.Join(",", WorkLocationStates.Distinct().OrderBy(s => s, StringComparer.Ordinal).ToArray()),
+                String.Join(",", Unions.Distinct().OrderBy(s => s, StringComparer.Ordinal).ToArray()),
+                SalariedStatus).GetHashCode();
         }
 
         public bool IsGroupMember(String employmentGroup, String union, String workState)
@@ -458,7 +461,7 @@ namespace Syvetix.AffordableCareAct
                     }
                     else if (Unions.Count == other.Unions.Count)
                     {
-                        return SalariedStatus.CompareTo(other.SalariedStatus);
+                        return CompareSets(Unions, other.Unions);
                     }
                     else
                     {
@@ -478,13 +481,28 @@ namespace Syvetix.AffordableCareAct
                 }
                 else if (WorkLocationStates.Count == other.WorkLocationStates.Count)
                 {
-                    return -1;
+                    return CompareSets(WorkLocationStates, other.WorkLocationStates);
                 }
                 else
                 {
                     return WorkLocationStates.Count.CompareTo(other.WorkLocationStates.Count);
                 }
             }
+        }
+
+        private static int CompareSets(List<String> a, List<String> b)
+        {
+            String[] x = a.Distinct().OrderBy(s => s, StringComparer.Ordinal).ToArray();
+            String[] y = b.Distinct().OrderBy(s => s, StringComparer.Ordinal).ToArray();
+            for (int i = 0; i < Math.Min(x.Length, y.Length); i++)
+            {
+                int c = String.CompareOrdinal(x[i], y[i]);
+                if (c != 0)
+                {
+                    return c;
+                }
+            }
+            return x.Length.CompareTo(y.Length);
         }
 
         #endregion

@@ -32,7 +32,7 @@ namespace Syvetix.AffordableCareAct
             {
                 if (this._lastPeriodStartDate == DateTime.MinValue)
                 {
-                    this._lastPeriodStartDate = GetStartDateFromEndDate(this.StartDate.AddDays(-1));
+                    return GetStartDateFromEndDate(this.StartDate.AddDays(-1));
                 }
                 return this._lastPeriodStartDate; 
             }
@@ -127,7 +127,7 @@ namespace Syvetix.AffordableCareAct
 
         public override object Clone()
         {
-            return new AcaPeriodByPayPeriods(this.StartDate, this.PayFrequency, this.PayPeriods);
+            return new AcaPeriodByPayPeriods(this.StartDate, this.PayFrequency, this.PayPeriods) { WorkWeekDuration = this.WorkWeekDuration };
         }
     }
 
@@ -171,7 +171,7 @@ namespace Syvetix.AffordableCareAct
 
         public override object Clone()
         {
-            return new AcaPeriodByMonths(this.StartDate, this.Months);
+            return new AcaPeriodByMonths(this.StartDate, this.Months) { WorkWeekDuration = this.WorkWeekDuration };
         }
     }
 
@@ -213,7 +213,7 @@ namespace Syvetix.AffordableCareAct
 
         public override object Clone()
         {
-            return new AcaPeriodEndOfMonthAfterXDays(this.StartDate, this.Days);
+            return new AcaPeriodEndOfMonthAfterXDays(this.StartDate, this.Days) { WorkWeekDuration = this.WorkWeekDuration };
         }
     }
 
@@ -236,7 +236,7 @@ namespace Syvetix.AffordableCareAct
 
         public override object Clone()
         {
-            return new AcaPeriodFirstOfMonthAfterXDays(this.StartDate, this.Days);
+            return new AcaPeriodFirstOfMonthAfterXDays(this.StartDate, this.Days) { WorkWeekDuration = this.WorkWeekDuration };
         } 
     }
 
@@ -277,7 +277,7 @@ namespace Syvetix.AffordableCareAct
 
         public override object Clone()
         {
-            return new AcaPeriodXDays(this.StartDate, this.Days);
+            return new AcaPeriodXDays(this.StartDate, this.Days) { WorkWeekDuration = this.WorkWeekDuration };
         }
     }
 
@@ -297,11 +297,12 @@ namespace Syvetix.AffordableCareAct
         {
             get
             {
-                return (this.endDate - this.StartDate).Days;
+                return (this.endDate - this.StartDate).Days + 1;
             }
             set
             {
                 this.Days = value;
+                this.endDate = this.StartDate.AddDays(value - 1);
             }
         }
 
@@ -320,7 +321,7 @@ namespace Syvetix.AffordableCareAct
 
         public override object Clone()
         {
-            return new AcaPeriodRange(this.StartDate, this.EndDate);
+            return new AcaPeriodRange(this.StartDate, this.EndDate) { WorkWeekDuration = this.WorkWeekDuration };
         }
     }
 }

@@ -169,7 +169,7 @@ namespace Syvetix.AffordableCareAct
                 }
                 comm.Parameters.Clear();
 
-                foreach (string removeFromTheseDBs in companiesAlreadyInAggGroupTable.Except(CompaniesInGroup.Select(c => c.ID).ToList()))
+                foreach (string removeFromTheseDBs in companiesAlreadyInAggGroupTable.Except(CompaniesInGroup.Select(c => c.ID.Trim()).ToList()))
                 {
                     con.ChangeDatabase(removeFromTheseDBs);
                     comm.CommandText = "DELETE FROM GS_AcaMeasurementGroups";
@@ -374,17 +374,19 @@ values(@Name,
 
             foreach (DynamicsAcaMeasurementGroup availableMeasurementGroup in availableMeasurementGroups)
             {
+                DynamicsAcaMeasurementGroup group = null;
                 IEnumerable<DynamicsAcaEmployee> employeesWhoWorkCombined = availableMeasurementGroup.Employees.OfType<DynamicsAcaEmployee>().Where(de => employeesThatWorkInMultipleCompanies.Contains(de.SSN));
 
                 if (employeesWhoWorkCombined.Any())
                 {
-                    if (!groupsWithCombinedEmployeesThatNeedToBeCalculated.Any(g => g.AggMeasurementGroupID == availableMeasurementGroup.AggMeasurementGroupID && g.AggMeasurementGroupID > 0))
+                    group = groupsWithCombinedEmployeesThatNeedToBeCalculated.FirstOrDefault(g => g.AggMeasurementGroupID == availableMeasurementGroup.AggMeasurementGroupID && g.AggMeasurementGroupID > 0);
+                    if (group == null)
                     {
                         var tempCombinedGroup = availableMeasurementGroup.Clone();
                         tempCombinedGroup.Employees = new List<AcaEmployee>();
                         groupsWithCombinedEmployeesThatNeedToBeCalculated.Add(tempCombinedGroup);
+                        group = tempCombinedGroup;
                     }
-                    var group = groupsWithCombinedEmployeesThatNeedToBeCalculated.FirstOrDefault(g => g.AggMeasurementGroupID == availableMeasurementGroup.AggMeasurementGroupID);
                     foreach (DynamicsAcaEmployee employeeToCombine in employeesWhoWorkCombined)
                     {
                         var existingEmployee = group.Employees.OfType<DynamicsAcaEmployee>().FirstOrDefault(de => de.SSN == employeeToCombine.SSN);
@@ -408,7 +410,7 @@ values(@Name,
 
                 if (lastCompanyToCombine)
                 {
-                    var combinedGroup = groupsWithCombinedEmployeesThatNeedToBeCalculated.FirstOrDefault(g => g.AggMeasurementGroupID == availableMeasurementGroup.AggMeasurementGroupID);
+                    var combinedGroup = availableMeasurementGroup.AggMeasurementGroupID > 0 ? groupsWithCombinedEmployeesThatNeedToBeCalculated.FirstOrDefault(g => g.AggMeasurementGroupID == availableMeasurementGroup.AggMeasurementGroupID) : group;
                     if (combinedGroup != null)
                     {
                         if (saveReportingCompanies)

@@ -45,7 +45,8 @@ namespace Syvetix.AffordableCareAct
             }
             try
             {
-                using (var cmd = new SqlCommand("", con))
+                using (var tx = con.BeginTransaction())
+                using (var cmd = new SqlCommand("", con, tx))
                 {
                     cmd.CommandText = @"DELETE FROM GS_AcaEligibilitySettings WHERE [Name] like @name";
                     cmd.Parameters.AddWithValue("@name", name.Trim());
@@ -55,11 +56,12 @@ namespace Syvetix.AffordableCareAct
                     cmd.Parameters.AddWithValue("@name", name);
                     cmd.Parameters.AddWithValue("@value", value.ToString());
                     cmd.ExecuteNonQuery();
+                    tx.Commit();
                 }
             }
             catch
             {
-                //no-op
+                throw;
             }
         }
 
@@ -98,7 +100,8 @@ namespace Syvetix.AffordableCareAct
             }
             try
             {
-                using (var cmd = new SqlCommand("", con))
+                using (var tx = con.BeginTransaction())
+                using (var cmd = new SqlCommand("", con, tx))
                 {
                     cmd.CommandText = @"DELETE FROM GS_AcaEligibilitySettings WHERE [Name] like @name";
                     cmd.Parameters.AddWithValue("@name", name);
@@ -108,11 +111,12 @@ namespace Syvetix.AffordableCareAct
                     cmd.Parameters.AddWithValue("@name", name);
                     cmd.Parameters.AddWithValue("@value", value.ToString());
                     cmd.ExecuteNonQuery();
+                    tx.Commit();
                 }
             }
             catch
             {
-                //no-op
+                throw;
             }
         }
 

@@ -221,7 +221,7 @@ namespace Syvetix.AffordableCareAct
                        IsSelfInsuredCoverage = IsSelfInsuredCoverage,
                        IsSpousalOffered = IsSpousalOffered,
                        UseHigherNumberOfWeeksForCalculatingCost = UseHigherNumberOfWeeksForCalculatingCost,
-                       AssociatedCoverages = AssociatedCoverages,
+                       AssociatedCoverages = new List<CoverageCategory>(AssociatedCoverages),
                        HistoricalDefaultEEOnlyPrice = HistoricalDefaultEEOnlyPrice,
                        PlanGroupID = PlanGroupID
                    };

@@ -164,7 +164,7 @@ namespace Syvetix.AffordableCareAct
                         while (dr.Read())
                         {
                             var benCode = dr.GetString("BENEFIT");
-                            var existingCoverage = EmployeeCoverages.Coverages.Find(c => c.Coverage.Code == benCode);
+                            var existingCoverage = EmployeeCoverages.Coverages.Find(c => c.CompanyID == compID && c.Coverage.Code == benCode);
                             if (existingCoverage != null)
                             {
                                 // need an update
@@ -349,7 +349,7 @@ namespace Syvetix.AffordableCareAct
                         while (dr.Read())
                         {
                             var benCode = dr.GetString("DEDUCTON");
-                            var existingCoverage = EmployeeCoverages.Coverages.Find(c => c.Coverage.Code == benCode);
+                            var existingCoverage = EmployeeCoverages.Coverages.Find(c => c.CompanyID == compID && c.Coverage.Code == benCode);
                             if (existingCoverage != null)
                             {
                                 // need an update
@@ -538,7 +538,7 @@ namespace Syvetix.AffordableCareAct
                         while (dr.Read())
                         {
                             var benCode = dr.GetString("BENEFIT");
-                            var existingCoverage = EmployeeCoverages.Coverages.Find(c => c.Coverage.Code == benCode);
+                            var existingCoverage = EmployeeCoverages.Coverages.Find(c => c.CompanyID == compID && c.Coverage.Code == benCode);
                             if (existingCoverage != null)
                             {
                                 // need an update
@@ -822,6 +822,7 @@ namespace Syvetix.AffordableCareAct
                             cmd.Parameters["@benCode"].Value = coverage.Coverage.Code;
                             cmd.Parameters["@insertIndex"].Value = insertIndex;
                             cmd.ExecuteNonQuery();
+                            insertIndex++;
                             coveragesSaved.Add(coverage.Coverage.Code);
                         }
 

@@ -260,7 +260,7 @@ namespace Syvetix.AffordableCareAct
           covInputs.IsNonFullTimeEnrolledInSelfInsuredMec = nonFullTimeEnrolledInSelfInsuredMec;
           covInputs.IsOfferedButTerminated = offeredButTerminated;
           covInputs.IsSpousalConditionallyOffered = spousalOfferOfCoverage;
-          covInputs.WasEverFullTimeDuringYear = employeeCoverages.FullYearMonthlyBreakdown.EligibilityBreakdown.WasFullTimeThisYear;
+          covInputs.WasEverFullTimeDuringYear = employeeCoverages.FullYearMonthlyBreakdown.EligibilityBreakdown.WasFullTimeThisYear || memberOfFullTimeNewHireGroup;
           SafeHarborCodeInputs harborInputs = new SafeHarborCodeInputs();
           harborInputs.IsEnrolledInMEC = enrolledInOfferedMec;
           harborInputs.SafeHarbor = employeeCoverages.FullYearMonthlyBreakdown.SafeHarborMonthlyBreakdown[monthIndex];
@@ -273,6 +273,10 @@ namespace Syvetix.AffordableCareAct
 
           result.Add(lineInput);
         }
+      }
+      if (employeeCoverages.FullYearMonthlyBreakdown == null)
+      {
+        return new List<Aca1095Lines14To16Results>();
       }
       var finalResult = DynamicsAcaEngine.GetAca1095Lines14To16Results(result).ToList();
 		  return finalResult;

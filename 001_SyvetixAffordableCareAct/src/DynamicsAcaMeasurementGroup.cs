@@ -631,10 +631,8 @@ namespace Syvetix.AffordableCareAct
             public override int GetHashCode()
             {
                 int hashCode = -453287781;
-                hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Code);
+                hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ToString());
                 hashCode = hashCode * -1521134295 + CodeType.GetHashCode();
-                hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(CompanyID);
-                hashCode = hashCode * -1521134295 + AggregateDynCode.GetHashCode();
                 return hashCode;
             }
         }

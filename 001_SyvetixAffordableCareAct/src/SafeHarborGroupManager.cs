@@ -101,7 +101,7 @@ namespace Syvetix.AffordableCareAct
 
         public void AddNewGroupValue(SafeHarborGroupValues value)
         {
-            List<SafeHarborGroupValues> vals = this.GroupValues;
+            List<SafeHarborGroupValues> vals = this.GroupValues ?? new List<SafeHarborGroupValues>();
             vals.Add(value);
             this.GroupValues = vals;
         }

@@ -11,7 +11,10 @@ namespace Syvetix.DalvoBex
 
 		public BusinessPortalSyncInfo()
 		{
-            installPath = (string)GeneralProperties.SyvetixRegistryKey.OpenSubKey("BusinessPortal").GetValue("InstallPath");
+            using (var portalKey = GeneralProperties.SyvetixRegistryKey.OpenSubKey("BusinessPortal"))
+            {
+                installPath = (string)portalKey.GetValue("InstallPath");
+            }
 		}
 
 		#region ISupportedProductInfo Members

@@ -14,7 +14,8 @@ namespace Syvetix.DalvoBex
 
 		public CRM3Info()
 		{
-            clientpath = (string) GeneralProperties.SyvetixRegistryKey.OpenSubKey("CRM3").GetValue("InstallPath");
+            using (var crm3Key = GeneralProperties.SyvetixRegistryKey.OpenSubKey("CRM3"))
+                clientpath = (string) crm3Key.GetValue("InstallPath");
 		}
 
 

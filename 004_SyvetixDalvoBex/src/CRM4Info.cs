@@ -45,6 +45,11 @@ namespace Syvetix.DalvoBex
 			{
 				MultiLogger.WriteToLog("MASTER_LOG",e, "Encountered problem getting CRM Install Path from Registry");
 			}
+			finally
+			{
+				if (CRMkey != null)
+					CRMkey.Close();
+			}
 		}
 
 		#region ISupportedProductInfo Members
@@ -75,7 +80,8 @@ namespace Syvetix.DalvoBex
 			{
 				try
 				{
-					return GeneralProperties.SyvetixRegistryKey.OpenSubKey("CRM4").GetValue("InstallPath").ToString() + @"\SyvetixCRM.exe";
+					using (Microsoft.Win32.RegistryKey crmKey = GeneralProperties.SyvetixRegistryKey.OpenSubKey("CRM4"))
+						return crmKey.GetValue("InstallPath").ToString() + @"\SyvetixCRM.exe";
 				}
 				catch
 				{

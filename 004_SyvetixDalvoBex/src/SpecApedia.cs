@@ -8,7 +8,10 @@ namespace Syvetix.DalvoBex
 		string installPath;
 		public SpecApedia()
 		{
-            this.installPath = (string)GeneralProperties.SyvetixRegistryKey.OpenSubKey("SpecApedia").GetValue("InstallPath");
+            using (var key = GeneralProperties.SyvetixRegistryKey.OpenSubKey("SpecApedia"))
+            {
+                this.installPath = (string)key?.GetValue("InstallPath");
+            }
 		}
 
 		#region ISupportedProductInfo Members

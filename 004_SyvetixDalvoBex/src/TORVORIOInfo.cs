@@ -58,7 +58,7 @@ namespace Syvetix.DalvoBex
 					string compsPath = Syvetix.GSUtils.GeneralProperties.GetXmlValue(compsInfoFile, "Path");
 					string updateKey = Syvetix.GSUtils.GeneralProperties.GetXmlValue(compsInfoFile, "UpdateKey");
 
-					if (compsPath.ToLower().Contains("solomon"))
+					if (updateKey.ToLower().Contains("solomon"))
 						compsPath = Syvetix.GSUtils.Solomon.GetSolomonCompsPath();
 
 					if (compsPath.Length > 0)
@@ -79,6 +79,7 @@ namespace Syvetix.DalvoBex
 							updateDirs.Add(compkey.GetValue("Path"));
 							compkey.Close();
 						}
+						gpCompsKey.Close();
 					}
 				}
 			}
@@ -155,17 +156,20 @@ namespace Syvetix.DalvoBex
                     {
                         try
                         {
-                            Microsoft.Win32.RegistryKey compkey = gpCompsKey.OpenSubKey(subkey);
-                            string compPath = compkey.GetValue("Path").ToString();
-                            string updateKey = compkey.GetValue("UpdateKey").ToString();
+                            using (Microsoft.Win32.RegistryKey compkey = gpCompsKey.OpenSubKey(subkey))
+                            {
+                                string compPath = compkey.GetValue("Path").ToString();
+                                string updateKey = compkey.GetValue("UpdateKey").ToString();
 
-                            fileReqs.AddFileRequest(compPath, @"SyvetixCenter\" + updateKey);
+                                fileReqs.AddFileRequest(compPath, @"SyvetixCenter\" + updateKey);
+                            }
                         }
                         catch (Exception e)
                         {
                             GSUtils.MultiLogger.WriteToLog("MASTER_LOG", e, "Error while getting updates for " + subkey);
                         }
                     }
+                    gpCompsKey.Close();
                 } 
 
             }

@@ -14,7 +14,10 @@ namespace Syvetix.DalvoBex
 
 		public TypicaInfo()
 		{
-            this.clientpath = (string)GeneralProperties.SyvetixRegistryKey.OpenSubKey("LaborCenter").GetValue("InstallPath");
+            using (var laborCenterKey = GeneralProperties.SyvetixRegistryKey.OpenSubKey("LaborCenter"))
+            {
+                this.clientpath = (string)laborCenterKey?.GetValue("InstallPath");
+            }
 		}
 
 		#region ISupportedProductInfo Members

@@ -387,6 +387,10 @@ namespace Syvetix.TimeTools.Controls
         {
             // Both collections are emptied and Add New is put back first, so the rows loaded next
             // are placed before it and AddExistingPeriodToDisplay keeps it last.
+            foreach (Control oldRow in panelContents.Controls.OfType<Control>().Where(c => c is ITimelineRowUIElement<T>).ToList())
+            {
+                oldRow.Dispose();
+            }
             rows.Clear();
             panelContents.Controls.Clear();
             panelContents.Controls.Add(TimelinePanel.btnAddNew);

@@ -2,8 +2,7 @@
  * Hosts a RowManager's TimelinePanel in a fixed-size dialog window. Both constructors end in
  * AddPanel, which places the manager's panel at the origin, sizes it to the form and keeps a
  * reference. The Shown handler then docks the panel to fill the window. RowManager closes the form
- * and sets its result only through its TimelineForm property, which these constructors leave as it
- * is.
+ * and sets its result only through its TimelineForm property, which AddPanel points at this form.
  */
 using System;
 using System.ComponentModel;
@@ -49,6 +48,7 @@ namespace Syvetix.TimeTools.Controls
             panel.Location = new Point(0, 0);
             panel.Size = new Size(Width, Height);
             TimelinePanel = panel;
+            manager.TimelineForm = this;
         }
 
 

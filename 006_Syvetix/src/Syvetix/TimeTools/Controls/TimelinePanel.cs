@@ -35,9 +35,10 @@ namespace Syvetix.TimeTools.Controls
             // effect only when the control loads.
             ToggleSlimMode(Slim);
             // Disable horizontal scroll
-            panelContents.HorizontalScroll.Maximum = 0;
             panelContents.AutoScroll = false;
-            panelContents.VerticalScroll.Visible = false;
+            panelContents.HorizontalScroll.Enabled = false;
+            panelContents.HorizontalScroll.Visible = false;
+            panelContents.HorizontalScroll.Maximum = 0;
             // The scroll bars are adjusted while AutoScroll is off, and turning AutoScroll back on
             // restores automatic scrolling for rows that overflow the panel's height.
             panelContents.AutoScroll = true;
@@ -68,6 +69,7 @@ namespace Syvetix.TimeTools.Controls
                 pbHelpLink.Visible = ShowHelpButton;
                 button1.Visible = true;
                 btnSave.Visible = true;
+                timelinePanelHeader1.Visible = true;
                 timelinePanelHeader1.lblSubheader.Visible = true;
             }
 
@@ -256,7 +258,7 @@ namespace Syvetix.TimeTools.Controls
             this.buttonRemove.Text = "Remove";
             this.buttonRemove.UseVisualStyleBackColor = true;
             this.buttonRemove.Visible = false;
-            this.buttonRemove.MouseClick += new System.Windows.Forms.MouseEventHandler(this.buttonRemove_MouseClick);
+            this.buttonRemove.Click += delegate (object s, System.EventArgs ev) { this.buttonRemove_MouseClick(s, ev as System.Windows.Forms.MouseEventArgs); };
             // 
             // TimelinePanel
             // 

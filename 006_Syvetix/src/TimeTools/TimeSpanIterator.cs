@@ -67,7 +67,7 @@ namespace TimeTools
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return this.GetEnumerator(_startDate, _endDate);
+            return this.GetEnumerator();
         }
 
         public System.Collections.Generic.IEnumerator<T> GetEnumerator()

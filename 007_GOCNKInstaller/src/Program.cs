@@ -84,13 +84,23 @@ namespace GOCNKInstaller {
             if (regKey == null) {
                 return false; //couldn't determine if we are on GP2018 or GP2018R2
             }
-            string regDirectory = regKey.GetValue("AppPath").ToString();
-            if (NormalizeDirectory(regDirectory) != NormalizeDirectory(directory)) {
-                return false;
+            using (regKey) {
+                object appPathValue = regKey.GetValue("AppPath");
+                if (appPathValue == null) {
+                    return false;
+                }
+                string regDirectory = appPathValue.ToString();
+                if (NormalizeDirectory(regDirectory) != NormalizeDirectory(directory)) {
+                    return false;
+                }
+                Version versionToCompareTo = new Version("18.0.641.0");
+                object versionValue = regKey.GetValue("Version");
+                Version currentVersion;
+                if (versionValue == null || !Version.TryParse(versionValue.ToString(), out currentVersion)) {
+                    return false;
+                }
+                return currentVersion >= versionToCompareTo;
             }
-            Version versionToCompareTo = new Version("18.0.641.0");
-            Version currentVersion = new Version(regKey.GetValue("Version").ToString());
-            return currentVersion >= versionToCompareTo;
 
         }
         private static string NormalizeDirectory(string directory) {

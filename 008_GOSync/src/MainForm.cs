@@ -260,9 +260,10 @@ namespace GOSync
         }
 
         /// <summary>
-        /// Runs for every close. It marks silent syncing as allowed by the wizard page and saves
-        /// state. It then hides the tray icon so no stale icon remains, writes one status line to
-        /// standard output and asks the service to cancel any running sync.
+        /// Runs for every close and marks silent syncing as allowed by the wizard page. A real close
+        /// (Quit, the scheduled path, Application.Exit or Windows shutting down) saves state, hides
+        /// the tray icon so no stale icon remains, writes one status line to standard output and
+        /// asks the service to cancel any running sync; the window's close button sends it to the tray.
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -270,9 +271,8 @@ namespace GOSync
             {
                 ppState.AbleToDoSilentSyncBasedOnWizardPage = true;
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Hiding the form...");
-                reallyClose = true;
 
-                if (reallyClose || e.CloseReason == System.Windows.Forms.CloseReason.WindowsShutDown)
+                if (reallyClose || e.CloseReason == System.Windows.Forms.CloseReason.WindowsShutDown || e.CloseReason == System.Windows.Forms.CloseReason.ApplicationExitCall)
                 {
 
 
@@ -561,7 +561,7 @@ namespace GOSync
                 string installDirectory = ApplicationDeployment.CurrentDeployment.DataDirectory;
                 string version = "v" + ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
                 string appFilesLocation = InvisibleFunctions.AppFilesLocation;
-                string dataSourceName = ppState.selectedDataSource.DataSourceName ?? "Not Available";
+                string dataSourceName = ppState.selectedDataSource?.DataSourceName ?? "Not Available";
                 string integrationVersion = InvisibleFunctions.GetIntegrationVersion(ppState.selectedDataSource) ?? "Not Available";
                 AboutScreen form = new AboutScreen(installDirectory, version, appFilesLocation, dataSourceName, integrationVersion);
                 form.Show();
@@ -779,6 +779,7 @@ namespace GOSync
                                 // and report the sync mode.
                                 reallyClose = true;
                                 this.Close();
+                                return;
                             }
                         }
                     }

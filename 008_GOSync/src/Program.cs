@@ -359,8 +359,8 @@ namespace GOSync
         /// <summary>
         /// Lists the top-level files of the connector's install folder under Program Files whose
         /// names end in DLL or EXE, and writes each file's name and file version as one line. A
-        /// file whose version info cannot be read is skipped. If the folder is missing, GetFiles
-        /// throws, and because this runs early in Main, the outer catch ends startup.
+        /// file whose version info cannot be read is skipped. If the folder is missing, it
+        /// is not scanned and only the heading is logged.
         /// </summary>
         static void LogAssemblyVersions() {
             var sb = new StringBuilder();
@@ -369,6 +369,11 @@ namespace GOSync
             // ProgramFiles resolves to the 32-bit folder when the process runs as 32-bit on 64-bit
             // Windows, so the scanned folder follows the build's bitness.
             var loc = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + @"\Syvetix Software\Connector";
+            if (!Directory.Exists(loc))
+            {
+                MultiLogger.WriteToLog("ABRIDGED_LOG", sb.ToString());
+                return;
+            }
             // ToUpper makes the suffix test case-insensitive, so 'Setup.Exe' and 'lib.dll' both
             // match; the search does not enter subfolders.
             Directory.GetFiles(loc).Where(f => f.ToUpper().EndsWith("DLL") || f.ToUpper().EndsWith("EXE")).ToList().ForEach(f => {

@@ -141,7 +141,7 @@ namespace ElreNo
         public int LastPCID;
         public string LastSerialNumber;
         [OptionalField]
-        public string LastChannel;
+        public string LastChannel = "Live";
 
         [OnDeserializing]
         private void SetLastChannelDefault(StreamingContext sc)

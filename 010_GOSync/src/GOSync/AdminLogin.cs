@@ -31,7 +31,7 @@ namespace GOSync
       {
           try
           {
-              WizButtonsDisableNext();
+              checkUnameAndPasswordForText();
           }
           catch (Exception excp)
           {

@@ -78,6 +78,7 @@ namespace GOSync
 
                 //We are going to check the status of the sync job every 30 seconds
                 //This will be triggered from the elapsed event of the timer.
+                syncProcessStatusCheckFailures = 0;
                 if (syncStatusChecker == null)
                 {
                     syncStatusChecker = new System.Timers.Timer(checkTheStatusEveryXSeconds * 1000);

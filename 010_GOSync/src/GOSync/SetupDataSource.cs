@@ -45,6 +45,7 @@ namespace GOSync {
 				panConfigureDataSource.Controls.Add(ppState.selectedDataSource.ConfigurationControl);
 			} catch (Exception ex) {
 				MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, string.Format("Exception Occurred setting up DataSourceControl1. Is State null?: {0}, More info on exception: ", State == null ), ex);
+				MessageBox.Show("The data source configuration could not be loaded: " + ex.Message, "Data Source Selection", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			// always remember to call the base form!
@@ -87,6 +88,9 @@ namespace GOSync {
 			catch(Exception ex)
 			{
 				MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Error leaving setupdatasource page", ex);
+				if (nd == NavigationDirection.Back) return true;
+				MessageBox.Show("The data source settings could not be saved: " + ex.Message, "Data Source Selection", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
 			}
 
 			return true;

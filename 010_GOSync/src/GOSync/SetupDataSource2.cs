@@ -46,6 +46,7 @@ namespace GOSync {
 			}
 			catch (Exception ex) {
 				MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Error leaving setupdatasource2", ex);
+				return nd == NavigationDirection.Back;
 			}
 
 			return true;

@@ -58,6 +58,8 @@ namespace GOSync {
 			}
 			catch (Exception ex) {
 				MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Error leaving setupdatasource2", ex);
+				MessageBox.Show("Unable to verify the multi-company settings. Please see the log for details.");
+				return false;
 			}		
 
 			return true;

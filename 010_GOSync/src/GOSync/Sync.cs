@@ -46,11 +46,13 @@ namespace GOSync
 				//replace {DataSourceName} with the actual name:
 				labTitle.Text = labTitle.Text.Replace("{DataSourceName}", this.goState.SelectedDataSourceName);
 
-				llResetReplaceW2Option.Visible = this.goState.DoNotAskToReplaceW2s;
+				llResetReplaceW2Option.Visible = !this.goState.IsBinaryStream && this.goState.DoNotAskToReplaceW2s;
 
 				//NO LONGER SHOW THE CHECKBOXES.
 				this.ckSyncPaychecks.Checked = true;
+				this.ckSyncW2s.CheckedChanged -= new System.EventHandler(this.ckSyncW2s_CheckedChanged_1);
 				this.ckSyncW2s.Checked = this.goState.SyncingW2s;
+				this.ckSyncW2s.CheckedChanged += new System.EventHandler(this.ckSyncW2s_CheckedChanged_1);
 				cbYear.Visible = false;
 				if (ckSyncW2s.Checked)
 				{
@@ -75,6 +77,9 @@ namespace GOSync
 				{
 					cbYear.Items.Add(i);
 				}
+
+				//hide that bad boy
+				btnCancelSync.Visible = false;
 				if (cbYear.Items.Count > 0)
 				{
 					cbYear.SelectedIndex = 0;
@@ -92,9 +97,6 @@ namespace GOSync
 				goState.AbleToDoSilentSyncBasedOnWizardPage = false;
 				WizButtonsEnablePrev();
 				WizButtonsEnableNext();
-
-				//hide that bad boy
-				btnCancelSync.Visible = false;
 			}
 			catch (Exception ex)
 			{

@@ -129,7 +129,18 @@ namespace GOSync
             try
             {
                     syncStatusChecker.Stop();
-                    Invoke(new SyncStatusDelegate(SetSyncCompleteControls));
+                    switch (CheckSyncProcessStatus())
+                    {
+                        case SyncStatus.Complete:
+                            Invoke(new SyncStatusDelegate(SetSyncCompleteControls));
+                            break;
+                        case SyncStatus.Processing:
+                            syncStatusChecker.Start();
+                            break;
+                        default:
+                            Invoke(new SyncStatusDelegate(SetSyncErrorControls));
+                            break;
+                    }
             }
             catch (Exception ex)
             {

@@ -51,6 +51,9 @@ namespace GOSync
                 }
             }
 
+            if (this.ppState.selectedDataSource == null)
+                return;
+
             foreach (String db in this.ppState.selectedDataSource.GetCurrentlySyncingDatabaseNames())
             {
                 using (SqlConnection con = this.ppState.selectedDataSource.GetCompanySqlConnection(db))
@@ -65,7 +68,7 @@ namespace GOSync
 
                     };
 
-                    bool tableExist = cmd.ExecuteNonQuery() == 0;
+                    bool tableExist = cmd.ExecuteScalar() == null;
 
                     if (tableExist)
                     {
@@ -146,6 +149,9 @@ namespace GOSync
                     Application.DoEvents();
                 }
             }
+
+            if (this.ppState.selectedDataSource == null)
+                return;
 
             foreach (String db in this.ppState.selectedDataSource.GetCurrentlySyncingDatabaseNames())
             {
@@ -375,7 +381,7 @@ namespace GOSync
             try
             { 
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Gathering Logs for upload...");
-                if (pUploadFiles.Count > 0)
+                if (pUploadFiles.Count > 0 || isData)
                 {
                     lbTransmit.Text = "Transferring Files...";
                     Application.DoEvents();

@@ -75,6 +75,7 @@ namespace GOSync
                 contacts = ss.GetAllContacts(ssoWebKey, CertManager.Instance.SelectedCert.ParentCompanyID, ckIncludeResellers.Checked, true);
 
                 grid.DataSource = contacts;
+                grid.CurrentCell = null;
                 if (page.AdministratorContactIDs != null)
                 {
                     for (int i = 0; i < grid.Rows.Count; i++)
@@ -142,8 +143,14 @@ namespace GOSync
                     if (grid.Columns[e.ColumnIndex].Name == "columnEmail")
                     {
                         Cursor = Cursors.WaitCursor;
-
-                        Process.Start("https://sso.example/SSO/admin/default.aspx#password-reset-request");
+                        try
+                        {
+                            Process.Start("https://sso.example/SSO/admin/default.aspx#password-reset-request");
+                        }
+                        finally
+                        {
+                            Cursor = Cursors.Default;
+                        }
                     }
                     else if (grid.Columns[e.ColumnIndex].Name == "columnDelete")
                     {
@@ -225,7 +232,29 @@ namespace GOSync
 
         private void ckIncludeResellers_CheckedChanged(object sender, EventArgs e)
         {
+            var s = (GOWizState) base.State;
+            if (!s.IncludeDealer)
+            {
+                KeepSelections(s);
+            }
             InitContactsTable();
+        }
+
+        private void KeepSelections(GOWizState s)
+        {
+            s.AdministratorContactIDs = new List<int>();
+            s.EmailOnSyncContactIDs = new List<int>();
+            for (int i = 0; i < grid.Rows.Count; i++)
+            {
+                if (grid[1, i].Value is bool && (bool)grid[1, i].Value)
+                {
+                    s.AdministratorContactIDs.Add((int)grid[0, i].Value);
+                }
+                if (grid[2, i].Value is bool && (bool)grid[2, i].Value)
+                {
+                    s.EmailOnSyncContactIDs.Add((int)grid[0, i].Value);
+                }
+            }
         }
 
         private void linkLabelRefreshContacts_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -76,6 +76,7 @@ namespace GOSync.WizardPages
             catch (Exception ex)
             {
                 MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, string.Format("Exception Occurred setting up ComplexSync.  Is State null?: {0}, More info on exception: ", base.State == null), ex);
+                base.WizButtonsDisableNext();
             }
         }
 
@@ -131,8 +132,11 @@ namespace GOSync.WizardPages
                     }
                 }
             }
-            isSyncing = false;
-            base.WizButtonsEnablePrev();
+            finally
+            {
+                isSyncing = false;
+                base.WizButtonsEnablePrev();
+            }
 
             if (errored)
             {

@@ -51,6 +51,7 @@ namespace GOSync.WizardPages
                                               "administrator to fix these issue as soon as possible.  ";
 
             this.lblContactSupport.Text = "Please contact our support department at support@helpdesk.example if you have any questions.";
+            this.dgvConflicts.Rows.Clear();
             this.dgvConflicts.Rows.Add(CompanyID, "Employee Onboarding", "Critical");
         }
 

@@ -337,7 +337,7 @@ namespace Syvetix.Sync
             if (state.AdministratorContactIDs != null)
                 dicPairs["GOWizState.AdministratorContactIDs"] = jss.Serialize(state.AdministratorContactIDs);
             dicPairs["GOWizState.AlreadyAcceptedEULA"] = state.AlreadyAcceptedEULA.ToString();
-            dicPairs["GOWizState.AutoSyncDailyTime"] = state.AutoSyncDailyTime.ToString();
+            dicPairs["GOWizState.AutoSyncDailyTime"] = state.AutoSyncDailyTime.ToString("o");
             dicPairs["GOWizState.CurrentlySyncingTheirCompanyID"] = state.CurrentlySyncingTheirCompanyID;
             if (state.CurretlySyncingSyncIds != null)
                 dicPairs["GOWizState.CurretlySyncingSyncIds"] = jss.Serialize(state.CurretlySyncingSyncIds);
@@ -385,7 +385,7 @@ namespace Syvetix.Sync
             dicPairs["GOWizState.isManualStartUp"] = state.isManualStartUp.ToString();
             dicPairs["GOWizState.IsManyToOne"] = state.IsManyToOne.ToString();
             dicPairs["GOWizState.IsOneToMany"] = state.IsOneToMany.ToString();
-            dicPairs["GOWizState.LastLongLookAtData"] = state.LastLongLookAtData.ToString();
+            dicPairs["GOWizState.LastLongLookAtData"] = state.LastLongLookAtData.ToString("o");
             dicPairs["GOWizState.CompanyLastLongLookAtData"] = jss.Serialize(state.CompanyLastLongLookAtData);
             dicPairs["GOWizState.minutesAfterPostToSync"] = state.minutesAfterPostToSync.ToString();
             if (state.ModulesToSync != null)

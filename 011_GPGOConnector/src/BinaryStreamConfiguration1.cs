@@ -57,6 +57,10 @@ namespace GP_GOConnector
         /// rebuilds the list from these without querying the database.
         /// </summary>
         private Dictionary<GP_BS_CompanyInfo, List<GPBinaryStreamFacility>> GPFacilityCache = new Dictionary<GP_BS_CompanyInfo, List<GPBinaryStreamFacility>>();
+        /// <summary>
+        /// True while Select All and the item checks are being updated from code.
+        /// </summary>
+        private bool updatingChecks = false;
 
         public BinaryStreamConfiguration1(GPConnectorSettings settings)
         {
@@ -425,9 +429,12 @@ namespace GP_GOConnector
             }
 
 
-            // The settings list is replaced by the contents of SyncingFacilitiesPerCompany alone,
-            // so the new list holds facilities only for companies that have an entry there.
-            settings.CurrentlySyncingGPIDs = SyncingFacilities.OfType<IGOConnector.TheirCompany>().ToList();
+            // The settings list is rebuilt from SyncingFacilitiesPerCompany plus the saved
+            // facilities of databases that have no entry there.
+            List<string> visitedDatabases = SyncingFacilitiesPerCompany.Keys.Select(k => k.Database).ToList();
+            settings.CurrentlySyncingGPIDs = settings.CurrentlySyncingGPIDs.OfType<GPBinaryStreamFacility>()
+                .Where(f => !visitedDatabases.Contains(f.Database, StringComparer.OrdinalIgnoreCase))
+                .Concat(SyncingFacilities).OfType<IGOConnector.TheirCompany>().ToList();
         }
 
         /// <summary>
@@ -501,7 +508,17 @@ namespace GP_GOConnector
         /// </summary>
         private void cmbCompanies_ItemCheck(object sender, EventArgs e)
         {
+            if (updatingChecks)
+            {
+                return;
+            }
+            updatingChecks = true;
             selectAllBox.Checked = false;
+            updatingChecks = false;
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(() => clbBSCompanies_SelectedIndexChanged(clbBSCompanies, EventArgs.Empty)));
+            }
         }
 
         /// <summary>
@@ -510,13 +527,19 @@ namespace GP_GOConnector
         /// </summary>
         private void selectAll_CheckedChanged(object sender, EventArgs e)
         {
+            if (updatingChecks)
+            {
+                return;
+            }
             CheckBox selectAll = (CheckBox)sender;
             if (selectAll.Checked)
             {
+                updatingChecks = true;
                 for (int i = 0; i < clbBSCompanies.Items.Count; i++)
                 {
                     clbBSCompanies.SetItemChecked(i, true);
                 }
+                updatingChecks = false;
             }
             else
             {
@@ -537,6 +560,7 @@ namespace GP_GOConnector
                     }
                 }
             }
+            clbBSCompanies_SelectedIndexChanged(clbBSCompanies, EventArgs.Empty);
         }
 
         private void cb_MapSpecialTaxCodes_CheckedChanged(object sender, EventArgs e)

@@ -67,6 +67,7 @@ namespace GP_GOConnector
         {
             this.settings = settings;
             InitializeComponent();
+            clbLimitingValues.ItemCheck += (s, ev) => { if (!settingUpTheScreen && IsHandleCreated) BeginInvoke(new MethodInvoker(() => clbLimitingValues_SelectedIndexChanged(s, ev))); };
         }
 
         // This is called when the screen initialized and when the company changes (a different database).
@@ -97,7 +98,7 @@ namespace GP_GOConnector
                 // Dictionary while enumerating its Keys throws InvalidOperationException.
                 foreach (string db in settings.LimitingFactor2.DBNameAndLimitingValues.Keys)
                 {
-                    if (!settings.CurrentlySyncingGPIDs.Select(tc => tc.TheirCompanyID).Contains(db))
+                    if (!settings.CurrentlySyncingGPIDs.Select(tc => tc is GP_GOConnector.GPCombinedCompany ? (tc as GP_GOConnector.GPCombinedCompany).Database : tc.TheirCompanyID).Contains(db))
                         emptyList.Add(db);
                 }
                 foreach (string db in emptyList)

@@ -176,6 +176,7 @@ namespace GP_GOConnector
                 this.Connected = false;
                 return "Could not connect to Dynamics";
               }
+              this.Connected = true;
               return null;
             }
           }

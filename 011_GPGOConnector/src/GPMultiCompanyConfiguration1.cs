@@ -57,6 +57,8 @@ namespace GP_GOConnector
                     }
                 }
             }
+            // Check state changes after ItemCheck returns, so the rebuild is queued to run afterwards.
+            clbMultiCompany.ItemCheck += (s, ev) => BeginInvoke(new MethodInvoker(() => clbMultiCompany_SelectedIndexChanged(s, ev)));
         }
         /// <summary>
         /// Both settings lists are cleared and refilled on every change. They then always hold the

@@ -744,6 +744,7 @@ namespace GP_GOConnector
                     // changes the tree order on redraw.
                     settings.CurrentlySyncingMultiCompanyCompanies.Remove(multiComp);
                     settings.CurrentlySyncingMultiCompanyCompanies.Add(multiComp);
+                    SetCompaniesToSync();
 
                     using (SqlConnection conn = new SqlConnection(settings.CompanyConnectionString(reduxComp.Database)))
                     {
@@ -823,6 +824,7 @@ namespace GP_GOConnector
         {
             ShowSetupPanelSetup1State();
             ShowMultiCompanyPanel();
+            ((Syvetix.WizardControl.WizardPage)Parent.Parent).WizButtonsEnableNext();
         }
 
         /// <summary>

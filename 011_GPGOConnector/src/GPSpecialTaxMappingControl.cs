@@ -497,13 +497,16 @@ namespace GP_GOConnector
 
             //Configure the mapping DGV relative to the selected company.
             mappingsDataGridView.Rows.Clear();
-            // A different company means a different database. The code list is emptied and is not
-            // refilled here, and the grid is reloaded from that company's table.
+            // A different company means a different database. The code list is emptied and
+            // refilled below, and the grid is reloaded from that company's table.
             using (var cn = new SqlConnection(CompanyConnectionString))
             {
                 cn.Open();
                 LoadMappingDGV(cn);
             }
+
+            // Refill the code list for the current source type from the newly selected company.
+            comboBox2_SelectedIndexChanged(sender, e);
         }
 
         /// <summary>
@@ -576,7 +579,7 @@ namespace GP_GOConnector
                         SqlCommand cmd = new SqlCommand();
                         cmd.Connection = con;
                         cmd.CommandText = "Delete from GO_TAXCODEMAPPING where LocalMapping = @LocalMapping";
-                        cmd.Parameters.AddWithValue("@LocalMapping", row.Cells[1].Value ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@LocalMapping", row.Cells[0].Value ?? string.Empty);
                         cmd.ExecuteNonQuery();
 
                         //Reload the mapping DGV.

@@ -230,6 +230,10 @@ namespace GP_GOConnector
 
                             foreach (TheirCompany subCompany in settings.CurrentlySyncingGPIDs)
                             {
+                                if (!(subCompany is GPCombinedCompany))
+                                {
+                                    continue;
+                                }
                                 cmd.CommandText = "INSERT INTO GO_CombinedCompanyInfo values ( @childCompany, @mainCompany )";
                                 cmd.Parameters.Clear();
                                 cmd.Parameters.AddWithValue("@childCompany", ((GPCombinedCompany)subCompany).Database);

@@ -526,11 +526,13 @@ namespace GP_GOConnector
         {
             try
             {
-                SqlConnection con = new SqlConnection(connectionString);
+                using (SqlConnection con = new SqlConnection(connectionString))
+                {
                 if (con.State != ConnectionState.Open)
                     con.Open();
 
-                SqlCommand command = new SqlCommand();
+                using (SqlCommand command = new SqlCommand())
+                {
                 command.Connection = con;
 
                 #region Create bulk to sync tables
@@ -545,6 +547,8 @@ namespace GP_GOConnector
                 #endregion
 
                 return true;
+                }
+                }
             }
             catch (Exception ex)
             {

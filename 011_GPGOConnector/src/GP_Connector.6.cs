@@ -41,7 +41,8 @@ namespace GP_GOConnector
 
             var con2 = GetCompanySqlConnection(database);
 
-
+            try
+            {
             if (con.State != ConnectionState.Open)
             {
                 con.Open();
@@ -163,7 +164,10 @@ namespace GP_GOConnector
                             }
                             else if (table == "GO_DownloadDirectDeposit")
                             {
-                                DownloadDirectDepositLines(syncID, con, con2, GetCompanySqlConnection(database));
+                                using (var con3 = GetCompanySqlConnection(database))
+                                {
+                                    DownloadDirectDepositLines(syncID, con, con2, con3);
+                                }
                             }
                             else if (table == "GO_DownloadEmployeeRetirementElectionTiers")
                             {
@@ -315,6 +319,12 @@ namespace GP_GOConnector
             UpdateWaitingForDownloadBit(companyToSync.TheirCompanyID, syncID, erredempty.ToArray());
 
             return errorOccurred;
+            }
+            finally
+            {
+                con2.Dispose();
+                con.Dispose();
+            }
         }
 
         private List<SyncObject> GetObjectsToSyncDownCustom(List<SyncObject> downwardSyncObjects)
@@ -470,6 +480,7 @@ namespace GP_GOConnector
 
         private static void DoCustomFieldsDownsync(int syncID, SqlConnection con, SqlConnection con2)
         {
+            bool updateFailed = false;
             try
             {
                 string check = $"SELECT * FROM GO_DownloadEmployeeCustomFields WHERE SyncID = {syncID}";
@@ -520,6 +531,7 @@ namespace GP_GOConnector
                                 catch (Exception ex2)
                                 {
                                     MultiLogger.WriteToLog("ABRIDGED_LOG", "Exception updating GP custom fields, ex2", ex2);
+                                    updateFailed = true;
                                 }
                             }
                         }
@@ -529,6 +541,11 @@ namespace GP_GOConnector
             catch (Exception ex1)
             {
                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Exception updating GP custom fields, ex1", ex1);
+                throw;
+            }
+            if (updateFailed)
+            {
+                throw new Exception("One or more GP custom field updates failed.");
             }
         }
 

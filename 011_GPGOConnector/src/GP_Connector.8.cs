@@ -489,6 +489,7 @@ namespace GP_GOConnector
                                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Error Running GO_DownloadBenefitsProcedures. Logging and moving on.\r\nInfo: " + results);
                             }
                         }
+                        results = null;
                         if (parentCompanyID == 15792)
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "This is Tristar Leasing. Need to recreate their settlements view");
@@ -498,6 +499,7 @@ namespace GP_GOConnector
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "Error running Tristar Leasing settlements update.. " + results);
                         }
+                        results = null;
                         if (parentCompanyID == 17631)
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "This is Delta Holdings.  Need to recreate their settlements view new");
@@ -507,6 +509,7 @@ namespace GP_GOConnector
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "Error running Delta Holdings settlements update.. " + results);
                         }
+                        results = null;
                         if (parentCompanyID == 18578)
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "This is Evermore Health. Need to recreate their expense proc");
@@ -516,6 +519,7 @@ namespace GP_GOConnector
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "Error running Evermore Health proc update.. " + results);
                         }
+                        results = null;
                         if (parentCompanyID == 17838)
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "This is Braralix. Need to recreate their time sheets downsync proc");
@@ -525,6 +529,7 @@ namespace GP_GOConnector
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "Error running Braralix proc update.. " + results);
                         }
+                        results = null;
                         if (parentCompanyID == 18521 || parentCompanyID == 45834)
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "This is Pinnacle. Need to recreate their employees downsync proc");
@@ -534,6 +539,7 @@ namespace GP_GOConnector
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "Error running Pinnacle proc update.. " + results);
                         }                        
+                        results = null;
                         if (parentCompanyID == 30443 || parentCompanyID == 30293 || parentCompanyID == 28372)
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "This is Keystone Distribution. This contains a fix for percent of deduction downsync for 401K and 403B retirement benefits.");
@@ -543,6 +549,7 @@ namespace GP_GOConnector
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "Error running Keystone Distribution proc update.. " + results);
                         }
+                        results = null;
                         if (parentCompanyID == 43883)
                         {
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "This is Jalnonix Pizza. This contains a fix for percent of deduction downsync for 401K retirement benefits.");

@@ -130,8 +130,8 @@ namespace GP_GOConnector
                     command.Parameters.AddWithValue("@sutaid", row.Cells[3].Value ?? DBNull.Value);
                     command.Parameters.AddWithValue("@company", currentCompany ?? string.Empty);
 
-                    // A failure in the first delete is only logged. Execution still continues to
-                    // the gsSutaInfo delete below.
+                    // A failure in the first delete is logged and shown, and the gsSutaInfo delete
+                    // below is skipped.
                     try
                     {
                         command.ExecuteNonQuery();
@@ -139,6 +139,8 @@ namespace GP_GOConnector
                     catch (Exception SQLE)
                     {
                         MultiLogger.WriteToLog("ABRIDGED_LOG", SQLE.Message);
+                        MessageBox.Show(SQLE.Message);
+                        return;
                     }
 
 

@@ -188,7 +188,12 @@ namespace GP_GOConnector
             }
             catch( Exception ex )
             {
-
+                MultiLogger.WriteToLog( "ABRIDGED_LOG", "Error filling truncate tree", ex );
+                labMessage.Text = ex.Message;
+                if( treeView1.Nodes.Count == 0 )
+                {
+                    treeView1.Nodes.Add( new TreeNode( "Full" ) );
+                }
             }
         }
 
@@ -216,6 +221,11 @@ namespace GP_GOConnector
             {
                 List<string> tables = new List<string>();
                 GetTableToTruncate( treeView1.Nodes[0], tables );
+                if( tables.Count == 0 )
+                {
+                    labMessage.Text = "Please select a table to truncate";
+                    return;
+                }
                 MultiLogger.WriteToLog( "ABRIDGED_LOG", $"Truncating tables: {string.Join(", ",tables)}" );
                 if( cb_all_companies.Checked )
                 {
@@ -226,13 +236,14 @@ namespace GP_GOConnector
                         MultiLogger.WriteToLog( "ABRIDGED_LOG", $"Truncating on DB {dbItem}" );
                         try
                         {
-                            // A failure here is only logged; the table loop below still runs on
-                            // the connection's current database.
+                            // A failure here is logged and ends the run through the outer catch,
+                            // so no table is emptied in the wrong database.
                             con.ChangeDatabase( dbItem.ToString() );
                         }
                         catch( Exception ex )
                         {
                             MultiLogger.WriteToLog( "ABRIDGED_LOG", "Error changing database", ex );
+                            throw;
                         }
                         foreach( var table in tables )
                         {
@@ -272,6 +283,8 @@ namespace GP_GOConnector
                 }
                 else
                 {
+                    // An all-databases run leaves the connection on the last listed database.
+                    con.ChangeDatabase( cbDatabases.SelectedItem.ToString() );
                     MultiLogger.WriteToLog( "ABRIDGED_LOG", $"Truncating on DB {con.Database}" );
                     // No existence check here: these names were read from this database's schema
                     // when the tree was built.
@@ -285,15 +298,15 @@ namespace GP_GOConnector
                         {
                             if( ex.Message.ToLower().Contains( "published for replication" ) )
                             {
-                                // If one evaluation table hits the replication error, all five are
-                                // emptied with DELETE, including ones not checked or already
-                                // truncated. The loop then goes on with the remaining checked
-                                // tables.
+                                // If one evaluation table hits the replication error, all five that
+                                // exist in this database are emptied with DELETE, including ones
+                                // not checked or already truncated. The loop then goes on with the
+                                // remaining checked tables.
                                 if( TablesThatAllMustBeTruncatedTogether.Contains( tb.ToString() ) )
                                 {
                                     foreach( var forcedTB in TablesThatAllMustBeTruncatedTogether )
                                     {
-                                        SqlUtils.ExecuteNonQuery( $"DELETE FROM {QuoteIdentifier( forcedTB )}", con );
+                                        SqlUtils.ExecuteNonQuery( $"IF EXISTS(SELECT 1 FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = '{forcedTB.Replace( "'", "''" )}') DELETE FROM {QuoteIdentifier( forcedTB )}", con );
                                     }
                                 }
                                 else

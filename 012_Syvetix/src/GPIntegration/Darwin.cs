@@ -329,9 +329,9 @@ namespace Syvetix.GPIntegration
 							}
 							else if (Darwin.darVersion == null)  //means we could not figure out the darwin version
 							{
-								if (Darwin.gpVersion.Major >= 9) //gp 9 is darwin 8. So if we have gp 9, divide by 10 mil.
+								if (Darwin.gpVersion.Major > 9) //gp 9 is darwin 8. So only if we have gp later than 9, divide by 10 mil.
 								{
-									Logger.WriteToLog("Don't know our darwin version, but GP is 9 or later, so i'm using 10 mil for the sutataxrate.");
+									Logger.WriteToLog("Don't know our darwin version, but GP is later than 9, so i'm using 10 mil for the sutataxrate.");
 									divideBy *= 10;
 								}
 							}
@@ -581,6 +581,7 @@ namespace Syvetix.GPIntegration
 			{
 				foreach (DataRow row in mds.EmployeeInfoTable.Rows)
 				{
+					if (row["EmployeeID"].ToString().Length < 5) continue;
 					string compid = DarwinClient(row["EmployeeID"].ToString());
 					DataRow companyrow = mds.CompanyInfoTable.NewRow();
 					companyrow["CompanyID"] = compid;
@@ -611,16 +612,16 @@ namespace Syvetix.GPIntegration
 					)
 				{
 					string company = mds.CompanyInfoTable.Rows[i]["CompanyID"].ToString();
-					if (mds.EmployeeInfoTable.Select("CompanyID = '" + company + "'").Length == 0)
+					if (mds.EmployeeInfoTable.Select("CompanyID = '" + company.Replace("'", "''") + "'").Length == 0)
 					{
 						foreach (DataTable dt in mds.Tables)
 						{
 							if (dt.TableName != "CompanyInfo" && dt.TableName.Contains("Company"))
 							{
-								DataRow[] drowsToDelete = mds.Tables[dt.TableName].Select("CompanyID = '" + company + "'");
-								if (drowsToDelete.Length == 1)
+								DataRow[] drowsToDelete = mds.Tables[dt.TableName].Select("CompanyID = '" + company.Replace("'", "''") + "'");
+								foreach (DataRow drowToDelete in drowsToDelete)
 								{
-									drowsToDelete[0].Delete();
+									drowToDelete.Delete();
 								}
 							}
 						}

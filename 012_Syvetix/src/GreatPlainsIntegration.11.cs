@@ -434,8 +434,11 @@ namespace Syvetix
                 					fedrow = foundrows[0];
                 				}
 
-                				fedrow["Box14Label" + (EmptyBox14(fedrow) + 1)] = "ORSTTT";
-                				fedrow["Box14Amount" + (EmptyBox14(fedrow) + 1)] = reader.GetDecimal("ORSTTT");
+                				if (EmptyBox14(fedrow) < 10)
+                				{
+                					fedrow["Box14Label" + (EmptyBox14(fedrow) + 1)] = "ORSTTT";
+                					fedrow["Box14Amount" + (EmptyBox14(fedrow) + 1)] = reader.GetDecimal("ORSTTT");
+                				}
                 			}
 
                         }
@@ -508,6 +511,7 @@ namespace Syvetix
                             catch (Exception ex)
                             {
                                 Logger.WriteToLog(ex, "Unable to properly set annual state wages for " + reader.GetString("EMPLOYID") + " in " + reader.GetString("STATECD"));
+                                IntegrationErrors.Add("Unable to properly set annual state wages for " + reader.GetString("EMPLOYID") + " in " + reader.GetString("STATECD") + ".  Error: " + ex.Message);
                             }
                         }
                     }
@@ -609,7 +613,7 @@ namespace Syvetix
                                     }
                                     else
                                     {
-                                        MagData.EmployeeLocalW2.AddandCombine(emplocrow);
+                                        MagData.EmployeeLocalOther.AddandCombine(emplocrow);
                                     }
                                 }
                             }
@@ -740,7 +744,7 @@ namespace Syvetix
 
             using(SqlConnection cn = GSUtils.GreatPlains.GetSqlConnection(sqlserver, companyID, userid, password))
             {
-                SqlCommand cmd = new SqlCommand(SqlUtils.GetCountSql("select LocalMapping, Type from GO_TAXCODEMAPPING WHERE SpecialTaxCode = 'ORSTT2'"), cn);
+                SqlCommand cmd = new SqlCommand("select LocalMapping, Type from GO_TAXCODEMAPPING WHERE SpecialTaxCode = 'ORSTT2'", cn);
 
                 using (GSSqlDataReader reader = (GSSqlDataReader)cmd.ExecuteReader())
                 {
@@ -761,7 +765,7 @@ namespace Syvetix
 
            using (SqlConnection cn = GSUtils.GreatPlains.GetSqlConnection(sqlserver, companyID, userid, password))
            {
-               SqlCommand cmd = new SqlCommand(SqlUtils.GetCountSql("select [VALUE] from GSHASH WHERE [KEY] = 'FromFormsWizard'"), cn);
+               SqlCommand cmd = new SqlCommand("select [VALUE] from GSHASH WHERE [KEY] = 'FromFormsWizard'", cn);
 
                using (GSSqlDataReader reader = (GSSqlDataReader)cmd.ExecuteReader())
                {
@@ -782,7 +786,7 @@ namespace Syvetix
             int result = 0;
             bool breakout = false;
 
-            while (result < 11 && !breakout)
+            while (result < 10 && !breakout)
             {
                 if (string.IsNullOrEmpty(fedrow["Box14Amount" + (result + 1)].ToString()))
                 {

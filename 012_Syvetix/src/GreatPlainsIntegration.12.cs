@@ -275,10 +275,8 @@ ORDER BY ph.PYRLRTYP DESC, ph.EMPLOYID
                                 IntegrationErrors.Add("NON PROFIT Employee (" + employee + ") has a negative wage amount of " + shh.QuarterlySutaWages.ToString("c") + " for state " + state + " and will have this amount zeroed out.");
                                 shh.QuarterlySutaWages = 0;
                             }
-                            if (!sutawagebase.ContainsKey(state + mdsrow["CompanyID"].ToString()))
+                            if (sutawagebase.ContainsKey(state + mdsrow["CompanyID"].ToString()))
                             {
-                                continue;
-                            }
                             decimal sutabase = (decimal)sutawagebase[state + mdsrow["CompanyID"].ToString()];
                             decimal otherQuartersWages = shh.AnnualSutaWages - shh.QuarterlySutaWages;
                             decimal taxableWages = ((Math.Min(Math.Max(sutabase - otherQuartersWages, 0), shh.QuarterlySutaWages)));
@@ -303,6 +301,7 @@ ORDER BY ph.PYRLRTYP DESC, ph.EMPLOYID
                             mdsrow["WorkedOn12th3"] = false;
 
                             MagData.EmployeeSutaInfo.AddRow(mdsrow);
+                            }
                         }
                         catch (Exception ex)
                         {

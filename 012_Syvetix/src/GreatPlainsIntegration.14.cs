@@ -166,11 +166,11 @@ namespace Syvetix
 				int bizdaysbefore = 0;				
 				DateTime curdate = perstart;
 				TimeSpan span = perend - perstart;
-				// Walks span.TotalDays days from perstart, so with midnight dates the day perend
-				// itself is not counted. Weekend days are only stepped over. For example, a
+				// Walks from perstart through perend, so with midnight dates the day perend itself
+				// is counted. Weekend days are only stepped over. For example, a
 				// Monday-to-Monday span of 14 days whose range ends on the first Friday counts 5
-				// weekdays in and 5 out, giving 0.5.
-				for (int i=0; i<span.TotalDays; i++) {
+				// weekdays in and 6 out, giving 5/11.
+				for (int i=0; i<=span.TotalDays; i++) {
 					if (curdate.DayOfWeek==DayOfWeek.Sunday || curdate.DayOfWeek==DayOfWeek.Saturday)
 						curdate = curdate.AddDays(1);
 					else {
@@ -329,14 +329,17 @@ namespace Syvetix
             {
                 ReportingDate = reportingdate;
 
-                // A date already in a quarter-end month skips this loop and is used as given for
-                // EndOfQuarter.
+                // A date already in a quarter-end month skips this loop and is then pushed to its
+                // month's last day for EndOfQuarter.
                 while (reportingdate.Month % 3 != 0) {
 					reportingdate = reportingdate.AddMonths (1);
 
 					while (reportingdate.Day < DateTime.DaysInMonth (reportingdate.Year, reportingdate.Month))
 						reportingdate = reportingdate.AddDays (1);
 				}
+
+				while (reportingdate.Day < DateTime.DaysInMonth (reportingdate.Year, reportingdate.Month))
+					reportingdate = reportingdate.AddDays (1);
 
 				Quarter = reportingdate.Month / 3;
 				BeginDateRange = begdr;

@@ -196,7 +196,7 @@ namespace Syvetix
 
 						if (BoolInfo("chkSuta"))
 						{
-							if (otherinfo["NMWorkersComp"].ToString().Length > 0)
+							if (otherinfo["NMWorkersComp"] != null && otherinfo["NMWorkersComp"].ToString().Length > 0)
 							{
 								FillWorkersCompHash();
 							}

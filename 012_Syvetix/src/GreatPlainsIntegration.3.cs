@@ -41,7 +41,11 @@ namespace Syvetix
                                      && dr["FieldName"].ToString() == "EmploymentTrainingTaxRate"
                                      && dr["Value"] != DBNull.Value)
                                  {
-                                     decimal.TryParse(dr["Value"].ToString(), out employmentTrainingTaxRate);
+                                     if (!decimal.TryParse(dr["Value"].ToString(), out employmentTrainingTaxRate))
+                                     {
+                                         IntegrationErrors.Add("Employment training tax rate in special info is not a valid number: " +
+                                             dr["Value"].ToString());
+                                     }
                                  }
 
                                  MagData.SpecialTable.AddRow(dr);

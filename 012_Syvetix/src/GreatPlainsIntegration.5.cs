@@ -68,9 +68,9 @@ namespace Syvetix {
                     using (GSSqlDataReader reader2 = (GSSqlDataReader)comm2.ExecuteReader()) {
                         while (reader2.Read()) {
                             if (reader2.GetString("FUTASUTA") == "FED") {
-                                string filter = "CompanyID = '" + companyID + "'";
+                                string filter = "CompanyID = '" + companyID.Replace("'", "''") + "'";
                                 if (binaryStream && reader2.GetString("BSSI_Facility_ID").Length > 0) {
-                                    filter = "CompanyID = '" + reader2.GetString("BSSI_Facility_ID") + "'";
+                                    filter = "CompanyID = '" + reader2.GetString("BSSI_Facility_ID").Replace("'", "''") + "'";
                                 }
                                 DataRow[] fedrows = MagData.CompanyInfoTable.Select(filter);
                                 string fedid = reader2.GetString("EPRIDNBR");
@@ -137,7 +137,8 @@ namespace Syvetix {
                                         break;
                                 }
                                 if (BoolInfo("NonProfit")) {
-                                    sutawagebase.Add(reader2.GetString("FUTASUTA") + compid, reader2.GetDecimal("FUSUWLMT"));
+                                    if (!sutawagebase.ContainsKey(reader2.GetString("FUTASUTA") + compid))
+                                        sutawagebase.Add(reader2.GetString("FUTASUTA") + compid, reader2.GetDecimal("FUSUWLMT"));
                                 }
                                 sutarow["SutaWageBase"] = reader2.GetDecimal("FUSUWLMT");
 

@@ -41,7 +41,7 @@ namespace Syvetix
                             "                    WHERE ENDDATE = " + SqlUtils.SqlPrep(ReportingDate) + "\n" +
                             "                    AND STRTDATE = " + SqlUtils.SqlPrep(begDate);
             if (state != null)
-                sqlsuta += " AND SUTASTATE = @state";
+                sqlsuta += " AND SUTASTAT = @state";
         }
 
         ////////////////////////////////

@@ -81,6 +81,10 @@ namespace Syvetix
                             if(binaryStream)
                             {
                                 facID = reader.GetString("FacID");
+                                if (String.IsNullOrEmpty(facID))
+                                {
+                                    facID = companyID;
+                                }
                                 if(!additionalMedTaxableWagesByFacility.ContainsKey(facID))
                                 {
                                     additionalMedTaxableWagesByFacility.Add(facID, 0);
@@ -321,7 +325,7 @@ namespace Syvetix
             {
                 return .006M;
             }
-            return .008M;
+            return .006M;
 
         }
 

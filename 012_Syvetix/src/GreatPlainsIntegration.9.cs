@@ -658,11 +658,11 @@ d.EmployeeID,
                                         row1095c[string.Format("CoverageMonth{0}Indicator", i)] = rdr.GetBool(string.Format("CoveredMonth_{0}", i)).ToString();
                                 }
                                 var EE1095Row = MagData.Employee1095C.NewRow();
-                                EE1095Row["CompanyID"] = companyID;
+                                EE1095Row["CompanyID"] = row["CompanyID"];
                                 EE1095Row["EmployeeID"] = EmployeeID;
 
                                 var DEPRow = MagData.EmployeeDependent.NewRow();
-                                DEPRow["CompanyID"] = companyID;
+                                DEPRow["CompanyID"] = row["CompanyID"];
                                 DEPRow["EmployeeID"] = EmployeeID;
                                 DEPRow["DependentID"] = dependentQualifiedChildID;
                                 //NOTE #2: We only estabish employee table if there is a related 1095 table (this is a foreign key dependency)

@@ -241,7 +241,10 @@ namespace Syvetix
                 #region // p6.2.0.0 - Updated the system database so it changes based on the GP version.
                 using (SqlConnection sqlServerConnection = GSUtils.GreatPlains.GetSqlConnection(sqlserver, companyID, userid, password))
                 {
-                    systemdb = GSUtils.GreatPlains.GetSystemDB(companyID, sqlServerConnection);
+                    if (!fake)
+                    {
+                        systemdb = GSUtils.GreatPlains.GetSystemDB(companyID, sqlServerConnection);
+                    }
                     sqlServerConnection.ChangeDatabase(systemdb);
                     this.gpcompanyid = GetGPCompanyID(companyID);
                     gpVersion = new Version(this.gpcompanyid, sqlServerConnection, edition);

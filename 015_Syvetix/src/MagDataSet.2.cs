@@ -306,7 +306,7 @@ namespace Syvetix
 
 			try
 			{
-				string value = avalue.ToString();
+				string value = avalue.ToString().Trim();
                 
 				if (value.Trim().Length > 0)
 				{

@@ -53,6 +53,8 @@ namespace Syvetix
 			}
 
 			MagDataSet retMDS = new MagDataSet();
+			try
+			{
 			retMDS.combined = true;
 			totbar.Maximum = retMDS.Tables.Count * mdstocombine.Length;
 
@@ -74,13 +76,13 @@ namespace Syvetix
 						{
 							
 							//get a list of all the CompanyInfo Rows with the same CompanyID
-							DataRow[] tester = retMDS.CompanyInfoTable.Select("CompanyID = '" + dr["CompanyID"].ToString() + "'");
+							DataRow[] tester = retMDS.CompanyInfoTable.Select("CompanyID = '" + dr["CompanyID"].ToString().Replace("'", "''") + "'");
 
 							//if there are any, choose a new CompanyID
 							while(tester.Length != 0)
 							{
 								dr["CompanyID"] = dr["CompanyID"].ToString() + "+";
-								tester = retMDS.CompanyInfoTable.Select("CompanyID = '" + dr["CompanyID"].ToString() + "'");
+								tester = retMDS.CompanyInfoTable.Select("CompanyID = '" + dr["CompanyID"].ToString().Replace("'", "''") + "'");
 							}
 						}
 							//if we are not referencing a CompanyInfo table, then make sure that references are kept
@@ -122,8 +124,12 @@ namespace Syvetix
 					dr["IsSubmitter"] = "0";
 				}
 			}
-			log.Close();
 			return retMDS;
+			}
+			finally
+			{
+				log.Close();
+			}
 		}
 		public static void WriteFullXmlAndSchema(string outfile)
 		{
@@ -149,6 +155,10 @@ namespace Syvetix
 
 		public static void MakeLog(string fbase)
 		{
+			if(logwriter != null)
+			{
+				try{logwriter.Close();}catch{}
+			}
 			int resourcenum = 1;
 			//find the new log to delete;
 			while(File.Exists(fbase + resourcenum.ToString() + ".log"))
@@ -342,7 +352,7 @@ namespace Syvetix
 					DataTable ctable = dr.ChildTable;
 					if(ctable.TableName.IndexOf("Company") == -1 && ctable.TableName != "SpecialInfo" && ctable.TableName!="PayrollTaxDeposits")
 					{
-						DataRow[] badrows = ctable.Select("CompanyID = '" + combinefrom + "'");
+						DataRow[] badrows = ctable.Select("CompanyID = '" + combinefrom.Replace("'", "''") + "'");
 
 						if(badrows.Length > 0)
 						{
@@ -387,7 +397,7 @@ namespace Syvetix
 					}
 					else if(ctable.TableName != "SpecialInfo" && ctable.TableName != "CompanyInfo")
 					{
-						DataRow[] combrows = ctable.Select("CompanyID = '" + combinefrom + "'");
+						DataRow[] combrows = ctable.Select("CompanyID = '" + combinefrom.Replace("'", "''") + "'");
 						if(combrows.Length > 0)
 						{
 							progbar.Value = 0;
@@ -403,7 +413,7 @@ namespace Syvetix
 								if(key.ColumnName != "CompanyID")
 									keys +=	 " and " + key.ColumnName + " = '" + dr1[key].ToString() + "'";
 							}
-							DataRow[] tocomb = ctable.Select("CompanyID = '" + combineto + "'" + keys);
+							DataRow[] tocomb = ctable.Select("CompanyID = '" + combineto.Replace("'", "''") + "'" + keys);
 							if(tocomb.Length == 0)
 							{
 								//the row does not exist, so just change the company id to combine
@@ -442,7 +452,7 @@ namespace Syvetix
 					}
 				}
 			}
-			DataRow[] combrow = this.CompanyInfoTable.Select("CompanyID = '" + combinefrom + "'");
+			DataRow[] combrow = this.CompanyInfoTable.Select("CompanyID = '" + combinefrom.Replace("'", "''") + "'");
 			try
 			{
 				combrow[0].Delete();
@@ -665,7 +675,8 @@ namespace Syvetix
 								{
 									//we are dealing with an element that is an internal table element
 									string field = xtr.Name;
-									xtr.Read();
+									if(!xtr.IsEmptyElement)
+										xtr.Read();
 									try
 									{
 										dr[field] = xtr.Value;

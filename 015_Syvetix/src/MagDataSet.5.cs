@@ -31,13 +31,13 @@ namespace Syvetix
             foreach (DataRow r in Vendor1099Info.Rows)
             {
                 // A blank Type cell reads back as DBNull.Value, which is not null, so such a row
-                // passes this test. It matches no case below, yet its Box columns are still
-                // blanked when deletePriorValues is true.
+                // passes this test. It matches no case below, so its Box columns are left as they
+                // are.
                 if (r["Type"] != null)
                 {
                     // Matching is exact and case-sensitive on the Type text. A value such as
                     // "misc" or "1099-MISC" matches no case, so no named field is filled for it,
-                    // but its boxes are still cleared by the step after the switch.
+                    // and its boxes are not cleared by the step after the switch.
                     switch (r["Type"].ToString())
                     {
                         // Every assignment in every case follows one rule: a named field that is
@@ -245,6 +245,10 @@ namespace Syvetix
                             r["GraduateStudentIndicator"] = r["GraduateStudentIndicator"] == null || r["GraduateStudentIndicator"].ToString() == string.Empty ? r["Box9"] : r["GraduateStudentIndicator"];
                             r["ReimbursementsOfQualifiedTuitionFromInsurance"] = r["ReimbursementsOfQualifiedTuitionFromInsurance"] == null || r["ReimbursementsOfQualifiedTuitionFromInsurance"].ToString() == string.Empty ? r["Box10"] : r["ReimbursementsOfQualifiedTuitionFromInsurance"];
                             break;
+
+                        // A Type that matches no case keeps its Box columns untouched.
+                        default:
+                            continue;
                     }
 
                     // This runs after the switch so the boxes are read before they are blanked;

@@ -69,7 +69,7 @@ namespace Syvetix
 		{
 			try
 			{
-				DataTable dt = CompanyStateW2;
+				DataTable dt = PayrollTaxTable;
 				foreach (DataRow dr in dt.Select("CompanyID = '" + compid.Replace("'", "''") + "'"))
 				{
 					this.ox.WriteStartElement("TaxDeposit");

@@ -53,6 +53,7 @@ namespace SL_GOConnector
         {
             InitializeComponent();
             this.settings = settings;
+            clbLimitingValues.ItemCheck += (s, ev) => { if (!settingsUpTheScreen && IsHandleCreated) BeginInvoke(new MethodInvoker(() => clbLimitingValues_SelectedIndexChanged_1(s, ev))); };
         }
 
 
@@ -234,6 +235,7 @@ namespace SL_GOConnector
             catch (Exception ex)
             {
                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Error Loading SLConfigControl2", ex);
+                settingsUpTheScreen = false;
             }
 
 
@@ -270,7 +272,8 @@ namespace SL_GOConnector
         {
             try
             {
-                SqlConnection cn = new SqlConnection(settings.CompanyConnectionString(company.Database));
+                using (SqlConnection cn = new SqlConnection(settings.CompanyConnectionString(company.Database)))
+                {
                 cn.Open();
                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Deleting LookBack date because the client wants to upload a new stub type or has changed filter settings...");
 
@@ -286,6 +289,7 @@ namespace SL_GOConnector
                     command.CommandType = CommandType.Text;
                     command.ExecuteNonQuery();
                     cn.Close();
+                }
                 }
                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Successfully truncated pay run checksums");
             }

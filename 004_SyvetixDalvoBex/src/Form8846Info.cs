@@ -14,7 +14,8 @@ namespace Syvetix.DalvoBex
 
 		public Form8846Info()
 		{
-            this.clientpath = (string)GeneralProperties.SyvetixRegistryKey.OpenSubKey("Form8846").GetValue("InstallPath");
+            using (var form8846Key = GeneralProperties.SyvetixRegistryKey.OpenSubKey("Form8846"))
+                this.clientpath = (string)form8846Key.GetValue("InstallPath");
 		}
 
 		#region ISupportedProductInfo Members

@@ -9,7 +9,8 @@ namespace Syvetix.DalvoBex
 
 		public GarnishmentsConfigure()
 		{
-            this.installPath = (string)GeneralProperties.SyvetixRegistryKey.OpenSubKey("Garnishment Configure").GetValue("InstallPath");
+            using (var garnKey = GeneralProperties.SyvetixRegistryKey.OpenSubKey("Garnishment Configure"))
+                this.installPath = (string)garnKey.GetValue("InstallPath");
 		}
 		#region ISupportedProductInfo Members
 

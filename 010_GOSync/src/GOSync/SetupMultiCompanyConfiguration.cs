@@ -53,6 +53,7 @@ namespace GOSync {
 			}
 			catch (Exception ex) {
 				MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Error leaving SetupMultiCompanyConfiguration", ex);
+				return false;
 			}
 
 			return true;

@@ -37,5 +37,18 @@ namespace Syvetix.Tests.ACA {
       Assert.Equal(80m, coverages.LowestEmployeeCostPerMonthThatProvidesMinimumValue[11]);
       Assert.Contains(AcaCoverageStatus.SelfNotCovered, coverages.CompleteCoverageStatus);
     }
+
+    [Fact]
+    public void FullTimeNewHireGroupMemberEnrolledInSelfInsuredPlanIsReportedAsOffered() {
+      var eligibility = new AcaMonthlyEligibilityBreakdown(2019);
+      var plan = new CoverageInformation { Code = "MED", Category = CoverageCategory.EmployeeOnly, ProvidesMinimumValue = true,
+        IsSelfInsuredCoverage = true, DefaultEmployeeCost = 80m, DefaultFrequency = AcaFrequency.Monthly };
+      var offer = new EmployeeCoverageInformation(new DateTime(2019, 1, 1), new DateTime(1900, 1, 1), plan) { EnrollmentOption = AcaCoverageEnrollmentOption.Enrolled };
+      var coverages = new EmployeeCoverageCollection { Coverages = { offer }, MaximumAffordablePrice = 100m };
+      coverages.FullYearMonthlyBreakdown = new AcaEmployeeCoverageMonthlyBreakdowns(eligibility, false, new DateTime(2010, 1, 1));
+      var results = DynamicsAcaEngine.GetAca1095Lines14To16ResultsFromBreakdown(coverages, null, true);
+      Assert.Equal(12, results.Count);
+      Assert.All(results, r => Assert.Equal(("1B", "2C"), (r.Line14Code, r.Line16Code)));
+    }
   }
 }

@@ -57,6 +57,25 @@ namespace Syvetix.Tests.Engine
 		}
 
 		[Fact]
+		public void CombiningCompanyIdsWithAnApostropheMatchesThemLiterally()
+		{
+			MagDataSet a = new MagDataSet(), b = new MagDataSet();
+			Add(a.CompanyInfoTable, "CompanyID", "O'B");
+			Add(b.CompanyInfoTable, "CompanyID", "O'B");
+			MagDataSet both = MagDataSet.CombineMagDataSets(new[] { a, b }, "O'B");
+			Assert.Equal(new[] { "O'B", "O'B+" }, both.CompanyInfoTable.Select().Select(r => r["CompanyID"].ToString()));
+
+			MagDataSet mds = TwoCompanies();
+			Add(mds.CompanyInfoTable, "CompanyID", "O'B", "IsSubmitter", "0");
+			Add(mds.EmployeeInfoTable, "CompanyID", "O'B", "EmployeeID", "1");
+			Add(mds.CompanyStateW2, "CompanyID", "O'B", "State", "CA", "AmountWithheld", "5");
+			mds.CombineCompanies("A", new ArrayList { "O'B" }, new StreamWriter(new MemoryStream()), new ProgressBar(), new Label(), false);
+			Assert.Equal("A", mds.EmployeeInfoTable.Rows[0]["CompanyID"]);
+			Assert.Equal("A", mds.CompanyStateW2.Rows[0]["CompanyID"]);
+			Assert.Empty(mds.CompanyInfoTable.Select("CompanyID = 'O''B'"));
+		}
+
+		[Fact]
 		public void CombineSSNWagesMergesEmployeesSharingAnSSN()
 		{
 			MagDataSet mds = TwoCompanies();
@@ -85,6 +104,32 @@ namespace Syvetix.Tests.Engine
 			mds.EmployeeStateW2.AddandCombine(r);
 
 			Assert.Equal(rows, mds.EmployeeStateW2.Rows.Count);
+		}
+
+		[Fact]
+		public void ReadXmlKeepsARowWhoseLastFieldIsAnEmptyElement()
+		{
+			string tmp = Path.GetTempFileName();
+			File.WriteAllText(tmp, "<?xml version=\"1.0\"?><NewDataSet>"
+				+ "<EmployeeInfo><CompanyID>A</CompanyID><EmployeeID>1</EmployeeID><SSN/></EmployeeInfo>"
+				+ "<EmployeeInfo><CompanyID>A</CompanyID><EmployeeID>2</EmployeeID><SSN>9</SSN></EmployeeInfo></NewDataSet>");
+			var mds = new MagDataSet();
+
+			mds.ReadXml(tmp, new ProgressBar());
+			File.Delete(tmp);
+
+			Assert.Equal(new[] { "1", "2" }, mds.EmployeeInfoTable.Select().Select(r => r["EmployeeID"].ToString()));
+		}
+
+		[Fact]
+		public void Copy1099InfoLeavesTheBoxesOfAnUnlistedTypeAlone()
+		{
+			MagDataSet mds = TwoCompanies();
+			Add(mds.Vendor1099Info, "CompanyID", "A", "VendorID", "V", "Type", "misc", "State", "", "Box1", "100");
+
+			mds.Copy1099InfoFromBoxesToNewColumns();
+
+			Assert.Equal("100", mds.Vendor1099Info.Rows[0]["Box1"].ToString());
 		}
 
 		[Fact]

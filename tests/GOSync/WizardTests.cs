@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using GOSync;
+using GOSync.WizardPages;
 using Syvetix.WizardControl;
 using Xunit;
 
@@ -97,6 +98,31 @@ namespace Syvetix.Tests.GOSync
 			wizard.ClickNextButton();
 			Assert.IsType<VerifyRegKey>(Current(wizard));
 			Assert.True(state.AlreadyAcceptedEULA);
+		}
+
+		[Fact]
+		public void SetupDataSource2RefusesNextButAllowsBackAfterFailedSetup()
+		{
+			var page = new SetupDataSource2();
+			typeof(WizardPage).GetProperty("State").SetValue(page, new GOWizState());
+			page.WizSetupPage(NavigationDirection.Next);
+
+			Assert.False(page.WizLeavingPage(NavigationDirection.Next));
+			Assert.True(page.WizLeavingPage(NavigationDirection.Back));
+		}
+
+		[Fact]
+		public void DownsyncErrorShowsOneConflictRowOnRepeatedVisits()
+		{
+			var state = new GOWizState { CurrentlySyncingTheirCompanyID = "TWO" };
+			state.DownSyncErrors.Add(new QuaraNo.GOSyncWebSecureService.DownsyncErrorResult { Module = "Employee Onboarding" });
+			var page = new DownsyncError();
+			typeof(WizardPage).GetProperty("State").SetValue(page, state);
+			page.WizSetupPage(NavigationDirection.Next);
+			page.WizSetupPage(NavigationDirection.Next);
+
+			var grid = (DataGridView)page.Controls.Find("dgvConflicts", true).Single();
+			Assert.Equal("TWO", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells[0].Value);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Syvetix.Tests.GSUtils
@@ -37,6 +38,23 @@ namespace Syvetix.Tests.GSUtils
 			finally
 			{
 				Directory.Delete(root, true);
+			}
+		}
+
+		// AppPath is relative so that it names the GP folder under the installer's working folder.
+		[Fact]
+		public void InstallsGoCnkWhenTheGpSetupKeyHasNoVersion()
+		{
+			const string setup = @"SOFTWARE\Microsoft\Business Solutions\Great Plains\v18.0\1033\DEFAULT\SETUP";
+			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(setup))
+				k.SetValue("AppPath", Path.Combine("Microsoft Dynamics", "GP2016"));
+			try
+			{
+				InstallsGoCnkUnlessDynamicsSetListsSyvetix("Microsoft Dynamics GP", true, "CNK file installed");
+			}
+			finally
+			{
+				Registry.LocalMachine.DeleteSubKeyTree(setup, false);
 			}
 		}
 	}

@@ -108,5 +108,30 @@ namespace Syvetix.Tests.Updater
 			form.NewLoad();
 			Assert.Null(form.neededUpdates);
 		}
+
+		[Fact]
+		public void SolomonComponentsFolderIsAnUpdateDir()
+		{
+			string core = Path.Combine(root, "core"), sl = Path.Combine(root, "sl");
+			Write(core, "ComponentsInfo.xml", @"<Info><Path>/other</Path><UpdateKey>SyvetixCenter\SolomonComps</UpdateKey></Info>");
+			using (RegistryKey center = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Syvetix\SyvetixCenter"))
+			{
+				object installPath = center.GetValue("InstallPath");
+				center.SetValue("InstallPath", core);
+				try
+				{
+					using (RegistryKey k = center.CreateSubKey(@"Components\Solomon"))
+						k.SetValue("Path", sl);
+					string[] dirs = new TORVORIOInfo().GetUpdateDirs();
+					Assert.Contains(sl, dirs);
+					Assert.DoesNotContain("/other", dirs);
+				}
+				finally
+				{
+					if (installPath == null) center.DeleteValue("InstallPath", false); else center.SetValue("InstallPath", installPath);
+					center.DeleteSubKeyTree(@"Components\Solomon", false);
+				}
+			}
+		}
 	}
 }

@@ -995,9 +995,9 @@ namespace ElreNo
                         createTempUpdatesTable += string.Format(", CONSTRAINT [PK_{0}]", updatesTempTableName) + checkSumTablePrimaryKey + ") ON [PRIMARY]) ON [PRIMARY]";
                         createTempAdditionsTable += string.Format(", CONSTRAINT [PK_{0}]", additionsTempTableName) + checkSumTablePrimaryKey + ") ON [PRIMARY]) ON [PRIMARY]";
 
-                        using (MemoryStream windex = new MemoryStream())
+                        using (MemoryStream sqlLog = new MemoryStream())
                         {
-                            using (StreamWriter swlog = new StreamWriter(windex))
+                            using (StreamWriter swlog = new StreamWriter(sqlLog))
                             {
                                 try
                                 {
@@ -1311,9 +1311,9 @@ namespace ElreNo
                 createUploadTrack += string.Format(", CONSTRAINT [PK_{0}]", uploadTrackTableName) + checkSumTablePrimaryKey + ") ON [PRIMARY]) ON [PRIMARY]";
                 createTempAdditionsTable += string.Format(", CONSTRAINT [PK_{0}]", additionsTempTableName) + checkSumTablePrimaryKey + ") ON [PRIMARY]) ON [PRIMARY]";
 
-                using (MemoryStream windex = new MemoryStream())
+                using (MemoryStream sqlLog = new MemoryStream())
                 {
-                    using (StreamWriter swlog = new StreamWriter(windex))
+                    using (StreamWriter swlog = new StreamWriter(sqlLog))
                     {
                         try
                         {
@@ -1580,9 +1580,9 @@ namespace ElreNo
 
         public static void InsertSyncDataTableIntoDatabase(SqlConnection con, DataTable dataTable, string tableName, ColumnMap[] columnMappings, int syncID, bool checkIfKeysTableNeeded)
         {
-            using (MemoryStream windex = new MemoryStream())
+            using (MemoryStream sqlLog = new MemoryStream())
             {
-                using (StreamWriter swlog = new StreamWriter(windex))
+                using (StreamWriter swlog = new StreamWriter(sqlLog))
                 {
                     DateTime start = DateTime.Now;
                     DateTime commandSliceStart = DateTime.Now;
@@ -1911,7 +1911,7 @@ namespace ElreNo
                     swlog.WriteLine("Sync {0} - Finished InsertSyncDataTableIntoDatabase() for table {1} with {2} rows in {3}.", syncID, tableName, dataTable.Rows.Count, DateTime.Now - start);
                     
                     swlog.Flush();
-                    windex.Flush();
+                    sqlLog.Flush();
                 }
             }
         }

@@ -298,10 +298,10 @@ namespace GP_GOConnector
         /// </summary>
         private bool CheckForDuplicateEmployeeID()
         {
-            // techados maps each employee ID to the first database it was seen in. conflicts maps
+            // firstDatabaseByEmployeeID maps each employee ID to the first database it was seen in. conflicts maps
             // a repeated ID to every database that holds it. Both span all combined groups
             // together, not one group at a time.
-            Dictionary<string, string> techados = new Dictionary<string, string>();
+            Dictionary<string, string> firstDatabaseByEmployeeID = new Dictionary<string, string>();
             Dictionary<string, List<string>> conflicts = new Dictionary<string, List<string>>();
             List<string> employIDs = new List<string>();
             string query = "SELECT EMPLOYID FROM UPR00100";
@@ -357,7 +357,7 @@ namespace GP_GOConnector
                                     // Example: EMP01 found in A, then B, then C. A is recorded on
                                     // the first read, conflicts gets [A, B] on the second, and C
                                     // is appended on the third.
-                                    if (techados.ContainsKey(empID))
+                                    if (firstDatabaseByEmployeeID.ContainsKey(empID))
                                     {
                                         if (conflicts.ContainsKey(empID))
                                         {
@@ -366,7 +366,7 @@ namespace GP_GOConnector
                                         else
                                         {
                                             List<string> temp = new List<string>();
-                                            temp.Add(techados[empID]);
+                                            temp.Add(firstDatabaseByEmployeeID[empID]);
                                             temp.Add(curDatabase);
 
                                             conflicts.Add(empID, temp);
@@ -374,7 +374,7 @@ namespace GP_GOConnector
                                     }
                                     else
                                     {
-                                        techados.Add(empID, curDatabase);
+                                        firstDatabaseByEmployeeID.Add(empID, curDatabase);
                                     }
                                 }
                             }

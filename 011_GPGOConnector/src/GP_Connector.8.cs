@@ -809,16 +809,16 @@ namespace GP_GOConnector
                                             Calculate941 f94 = new Calculate941(mainCon, q.Quarter, q.Year, true, prog, true, "", innerCo.GroupingValues.ToArray(), splitOn);
 
                                             // remove all record of this quarter
-                                            string deleteTheOldShitSomeSortOfCleanup = @"DELETE mc FROM GS941MULTI mc 
+                                            string deleteQuarterRowsSql = @"DELETE mc FROM GS941MULTI mc 
 															LEFT JOIN GO_Extras ex on ex.Name = 'CompanyID'
 															LEFT JOIN GO_Extras aex on aex.Name = 'altCompanyID'
 															WHERE (ISNULL(aex.[Value], ISNULL(ex.[Value], DB_NAME())) = mc.[CompanyID] 
 																	OR ISNULL(ex.[Value], ISNULL(aex.[Value], DB_NAME())) = mc.[CompanyID])
 															 AND mc.[QuarterEnd] = @QuarterEnd";
-                                            using (SqlCommand cdsf = new SqlCommand(deleteTheOldShitSomeSortOfCleanup, mainCon))
+                                            using (SqlCommand deleteCommand = new SqlCommand(deleteQuarterRowsSql, mainCon))
                                             {
-                                                cdsf.Parameters.AddWithValue("@QuarterEnd", q.QuarterEndDate);
-                                                cdsf.ExecuteNonQuery();
+                                                deleteCommand.Parameters.AddWithValue("@QuarterEnd", q.QuarterEndDate);
+                                                deleteCommand.ExecuteNonQuery();
                                             }
 
                                             // now insert it. 

@@ -35,15 +35,15 @@ namespace Syvetix {
 
             try {
 
-                string mesiwta = "";
-                string mesawn = "";
+                string maineSeasonalIndicator = "";
+                string maineSeasonalAccountNumber = "";
                 using (SqlConnection conn = GreatPlains.GetSqlConnection(sqlserver, companyID, userid, password)) {
 
                     SqlCommand comm = new SqlCommand("SELECT [VALUE] FROM GSHASH WHERE [KEY] = 'MESeasonalIndicator'", conn);
                     comm.CommandTimeout = COMMANDTIMEOUT;
                     using (SqlDataReader reader = comm.ExecuteReader()) {
                         while (reader.Read()) {
-                            mesiwta = reader.GetString(0);
+                            maineSeasonalIndicator = reader.GetString(0);
                         }
                         reader.Close();
                     }
@@ -51,7 +51,7 @@ namespace Syvetix {
                     comm.CommandText = "SELECT [VALUE] FROM GSHASH WHERE [KEY] = 'MESeasonalAccountNumber'";
                     using (SqlDataReader reader = comm.ExecuteReader()) {
                         while (reader.Read()) {
-                            mesawn = reader.GetString(0);
+                            maineSeasonalAccountNumber = reader.GetString(0);
                         }
                         reader.Close();
                     }
@@ -128,9 +128,9 @@ namespace Syvetix {
                                         }
                                         break;
                                     case "ME":
-                                        sutarow["EmployerSeasonalIndicator"] = mesiwta;
-                                        if (mesiwta == "1") {                                            
-                                            sutarow["SeasonalAccountNumber"] = mesawn;
+                                        sutarow["EmployerSeasonalIndicator"] = maineSeasonalIndicator;
+                                        if (maineSeasonalIndicator == "1") {                                            
+                                            sutarow["SeasonalAccountNumber"] = maineSeasonalAccountNumber;
                                         }
                                         break;
                                     default:

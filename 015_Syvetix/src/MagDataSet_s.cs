@@ -474,21 +474,21 @@ namespace Syvetix
 					string masterempid = ((DataRow)combinevens[0])["VendorID"].ToString();
 
 					//what ones to combine?
-					Dictionary<StateTypeKey, List<DataRow>> typethings = new Dictionary<StateTypeKey, List<DataRow>>();
+					Dictionary<StateTypeKey, List<DataRow>> vendorRowsByStateAndType = new Dictionary<StateTypeKey, List<DataRow>>();
 					foreach (DataRow venrow in combinevens) {
 						foreach (DataRow vendorrecord in tocombine.Select("CompanyID = '" + (venrow["CompanyID"]?.ToString() ?? "").Replace("'", "''") + "' and VendorID = '" + (venrow["VendorID"]?.ToString() ?? "").Replace("'", "''") + "'"))
 						{
 							//group by state and type
 							StateTypeKey stkey = new StateTypeKey(vendorrecord["State"]?.ToString() ?? "", vendorrecord["Type"]?.ToString() ?? "");
-							if (!typethings.ContainsKey(stkey)) {
-								typethings.Add(stkey, new List<DataRow>());
+							if (!vendorRowsByStateAndType.ContainsKey(stkey)) {
+								vendorRowsByStateAndType.Add(stkey, new List<DataRow>());
 							}
-							typethings[stkey].Add(vendorrecord);
+							vendorRowsByStateAndType[stkey].Add(vendorrecord);
 						}
 					}
 
-					foreach (StateTypeKey key in typethings.Keys) {
-						List<DataRow> toCombineForStateType = typethings[key];
+					foreach (StateTypeKey key in vendorRowsByStateAndType.Keys) {
+						List<DataRow> toCombineForStateType = vendorRowsByStateAndType[key];
 						if (toCombineForStateType.Count < 2) {
 							toCombineForStateType[0]["VendorID"] = masterempid;
 							continue;

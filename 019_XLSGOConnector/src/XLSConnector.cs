@@ -329,9 +329,9 @@ namespace XLS_GOConnector
                             ret = new string[11];
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "Current company was null");
                             string headers = "";
-                            using (TableFileTabDelimitedReader2 readerz = new TableFileTabDelimitedReader2(files, '\t'))
+                            using (TableFileTabDelimitedReader2 companyReader = new TableFileTabDelimitedReader2(files, '\t'))
                             {
-                                Dictionary<string, string> values = readerz.ReadLine();
+                                Dictionary<string, string> values = companyReader.ReadLine();
                                 foreach (string key in values.Keys)
                                 {
                                     switch (key)
@@ -452,8 +452,8 @@ namespace XLS_GOConnector
                                 extension = ".tab";
                             }
                             MultiLogger.WriteToLog("ABRIDGED_LOG", "Current tab location: " + files);
-                            TableFileTabDelimitedReader2 readerz = new TableFileTabDelimitedReader2(files, '\t');
-                            Dictionary<string, string> values = readerz.ReadLine();
+                            TableFileTabDelimitedReader2 companyReader = new TableFileTabDelimitedReader2(files, '\t');
+                            Dictionary<string, string> values = companyReader.ReadLine();
                             string headers = "";
                             foreach (string key in values.Keys)
                             {
@@ -628,9 +628,9 @@ namespace XLS_GOConnector
                         comapnyFile = BuildTabDelimitedFile(comapnyFile, true, null);
                         extension = ".tab";
                     }
-                    using (TableFileTabDelimitedReader2 readerz = new TableFileTabDelimitedReader2(comapnyFile, '\t'))
+                    using (TableFileTabDelimitedReader2 companyReader = new TableFileTabDelimitedReader2(comapnyFile, '\t'))
                     {
-                        Dictionary<string, string> values = readerz.ReadLine();
+                        Dictionary<string, string> values = companyReader.ReadLine();
                         return values["CompanyID"];
                     }
                 }

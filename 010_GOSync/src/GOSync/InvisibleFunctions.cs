@@ -1963,13 +1963,8 @@ namespace GOSync
 
                                     }
                                     Application.DoEvents();
-                                    string twtemp = company.TheirCompanyID;
-                                    int[] noIDsHack = ppState.EmailOnSyncContactIDs.ToArray();
-                                    Guid guidHack = Guid.Empty;
-                                    ElreNo.GOSyncWebServiceHandler.StartDownloadSync2(twtemp, noIDsHack, guidHack.ToString());
-                                    string CompanyIDhack = company.TheirCompanyID;
-                                    Guid guidHack2 = Guid.Empty;
-                                    ElreNo.GOSyncWebServiceHandler.FinishSync(CompanyIDhack, guidHack2.ToString());
+                                    ElreNo.GOSyncWebServiceHandler.StartDownloadSync2(company.TheirCompanyID, ppState.EmailOnSyncContactIDs.ToArray(), Guid.Empty.ToString());
+                                    ElreNo.GOSyncWebServiceHandler.FinishSync(company.TheirCompanyID, Guid.Empty.ToString());
                                     break;
                                 case "Finished":
                                     try

@@ -193,10 +193,10 @@ namespace Syvetix.Sync
                             state.scheduledSyncTime = DateTime.Parse(keyValue.Value).ToLocalTime();
                             break;
                         case "GOWizState.ScheduledSyncEnabled":
-                            bool blah;
-                            if (!bool.TryParse(keyValue.Value, out blah))
-                                blah = false;
-                            state.ScheduledSyncEnabled = blah;
+                            bool scheduledSyncEnabled;
+                            if (!bool.TryParse(keyValue.Value, out scheduledSyncEnabled))
+                                scheduledSyncEnabled = false;
+                            state.ScheduledSyncEnabled = scheduledSyncEnabled;
                             break;
                         case "GOWizState.selectedDataSource":
                             if (selectedDataSourceType != null)

@@ -5,15 +5,15 @@ namespace Syvetix.AffordableCareAct
 {
   public class DynamicsAcaEngine
   {
-    private static int MecSelfBinary = (int)0x01;
-    private static int MecDepBinary = (int)0x02;
-    private static int MinimumValueBinary = (int)0x04;
-    private static int AffordableBinary = (int)0x08;
-    private static int MecSpouseBinary = (int)0x10;
-    private static int EnrolledInOfferedMecBinary = (int)0x20;  // Dynamics only for 1095 calcs.
-    public static int NeverFullTimeThisYearBinary = (int)0x40;
-    private static int NonFullTimeEnrolledInSelfInsuredMecBinary = (int)0x80;
-    private static int OffersConditionalSpousalCoverageBinary = (int)0x100;
+    private static int MecSelfBinary = 0x01;
+    private static int MecDepBinary = 0x02;
+    private static int MinimumValueBinary = 0x04;
+    private static int AffordableBinary = 0x08;
+    private static int MecSpouseBinary = 0x10;
+    private static int EnrolledInOfferedMecBinary = 0x20;  // Dynamics only for 1095 calcs.
+    public static int NeverFullTimeThisYearBinary = 0x40;
+    private static int NonFullTimeEnrolledInSelfInsuredMecBinary = 0x80;
+    private static int OffersConditionalSpousalCoverageBinary = 0x100;
     private static Dictionary<int, string> _dpiCodeTo1095Box14Mapping; // Instantiated on first use.
     private static Dictionary<int, String> DpiCodeTo1095Box14Mapping
     {
@@ -278,8 +278,7 @@ namespace Syvetix.AffordableCareAct
       {
         return new List<Aca1095Lines14To16Results>();
       }
-      var finalResult = DynamicsAcaEngine.GetAca1095Lines14To16Results(result).ToList();
-		  return finalResult;
+      return DynamicsAcaEngine.GetAca1095Lines14To16Results(result).ToList();
     }
 
     public static string Aca1095CoverageCodeFromDPICoverage(Int32 dpiValue, bool IsEmployed = true) {

@@ -539,7 +539,7 @@ namespace Syvetix.AffordableCareAct
                     // user didn't specify where to update, don't update anything
                     return null;
                 }
-                object value = status == AcaEmployeeStatus.FullTime ? (object)"Full Time" : (object)"Not Full Time";
+                object value = status == AcaEmployeeStatus.FullTime ? "Full Time" : "Not Full Time";
                 if (FieldName.ToUpper().Contains("CHECK"))
                 {
                     // user has whats likely to be a checkbox, pass true or false

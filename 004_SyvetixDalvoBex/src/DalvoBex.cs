@@ -573,7 +573,7 @@ namespace Syvetix.DalvoBex
 				Syvetix.GSUtils.MultiLogger.WriteToLog("MASTER_LOG", "I'm updating a service. Attempting to stop service name " + info.GetAppsToClose()[0]);
 				System.ServiceProcess.ServiceController s = new System.ServiceProcess.ServiceController(info.GetAppsToClose()[0]);
                 string svcstatus = s.Status.ToString();
-                if (s.Status.Equals((object)System.ServiceProcess.ServiceControllerStatus.Stopped) || s.Status.Equals((object)System.ServiceProcess.ServiceControllerStatus.StopPending))
+                if (s.Status.Equals(System.ServiceProcess.ServiceControllerStatus.Stopped) || s.Status.Equals(System.ServiceProcess.ServiceControllerStatus.StopPending))
                 {
                     // do nothing.
                 }
@@ -671,8 +671,8 @@ namespace Syvetix.DalvoBex
                 string svcstatus = s.Status.ToString();
                 // Start is called only from Stopped or StopPending, so a service that is already
                 // running is left alone.
-                if (s.Status.Equals((object)System.ServiceProcess.ServiceControllerStatus.Stopped) ||
-                    s.Status.Equals((object) System.ServiceProcess.ServiceControllerStatus.StopPending))
+                if (s.Status.Equals(System.ServiceProcess.ServiceControllerStatus.Stopped) ||
+                    s.Status.Equals(System.ServiceProcess.ServiceControllerStatus.StopPending))
                 {
                     s.Start();
                 }

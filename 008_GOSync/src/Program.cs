@@ -92,9 +92,7 @@ namespace GOSync
                             ws.Persist = true;
                             ws.SaveState();
                         }
-                        // The cast throws if the loaded state is of another type, and that lands
-                        // in the outer catch.
-                        GOWizState goWs = (GOWizState)ws;
+                        GOWizState goWs = ws;
 
                         GOSyncWizFactory factory;
                         MainForm mainForm;

@@ -2390,7 +2390,7 @@ namespace ElreNo
                 using (DataSet ds = new DataSet("compressed"))
                 {
                     ds.Tables.Add(uncompressedDataTable.Copy());
-                    using (XmlTextWriter xmlWt = new XmlTextWriter(memOut, (System.Text.Encoding)encoding))
+                    using (XmlTextWriter xmlWt = new XmlTextWriter(memOut, encoding))
                     {
                         xmlWt.Formatting = System.Xml.Formatting.None;
                         ds.WriteXml(xmlWt, XmlWriteMode.WriteSchema);

@@ -255,7 +255,7 @@ namespace Syvetix
                                         string id = locationreader.GetString("LOCATNID");
                                         if (workSiteHis != null && workSiteHis.ContainsKey(id))
                                         {
-                                            WorkSiteHist hist = (WorkSiteHist)workSiteHis[id];
+                                            WorkSiteHist hist = workSiteHis[id];
                                             DataRow crow = MagData.CompanyCurrentEmploymentStatisticsInfo.NewRow();
                                             crow["CompanyID"] = this.companyID;
                                             crow["WorksiteID"] = id;

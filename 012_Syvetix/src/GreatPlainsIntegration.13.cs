@@ -192,8 +192,8 @@ WHERE CHEKDATE >= " + SqlUtils.SqlPrep(beginDate);
             {
                 ProcHis his = (ProcHis)emphis[employeeID];
 
-                DataRow drSuta = ((DataTable)MagData.EmployeeSutaInfo).NewRow();
-                DataRow drEmployeeInfo = ((DataTable)MagData.EmployeeInfoTable).NewRow();
+                DataRow drSuta = MagData.EmployeeSutaInfo.NewRow();
+                DataRow drEmployeeInfo = MagData.EmployeeInfoTable.NewRow();
 
                 drSuta["CompanyID"] = companyID;
                 drEmployeeInfo["CompanyID"] = companyID;
@@ -287,7 +287,7 @@ WHERE CHEKDATE >= " + SqlUtils.SqlPrep(beginDate);
 
                 foreach (string bank in banks)
                 {
-                    DataRow dr = ((DataTable)MagData.EmployeeContribution401k).NewRow();
+                    DataRow dr = MagData.EmployeeContribution401k.NewRow();
                     dr["CompanyID"] = companyID;
                     if (binaryStream &&
                         binaryStreamEmpFacilities.ContainsKey(employeeID))
@@ -425,7 +425,7 @@ WHERE CHEKDATE >= " + SqlUtils.SqlPrep(beginDate);
 
                     try
                     {
-                        DataRow drUpdate = ((DataTable)MagData.EmployeeInfoTable).NewRow();
+                        DataRow drUpdate = MagData.EmployeeInfoTable.NewRow();
                         drUpdate["CompanyID"] = dr["CompanyID"].ToString();
                         drUpdate["EmployeeID"] = dr["EmployeeID"].ToString();
                         if (MagData.EmployeeInfoTable.GetUpdateRows(drUpdate).Length > 0)

@@ -341,7 +341,7 @@ namespace Syvetix
                                 break;
                         }
 
-                        decimal ra = (decimal)rdr.GetInt("SUTARATE") / (decimal)1000000;
+                        decimal ra = rdr.GetInt("SUTARATE") / 1000000m;
                         if (gpVersion.Major >= 8)   // Darwin has an extra 0 at the end before the decimal (0216 would be 2.16)
                             ra /= 10;  // remove the extra 0 in Darwin
 
@@ -370,17 +370,17 @@ namespace Syvetix
 
                         if (!BoolInfo("chkMonthlySuta"))
                         {
-                            newRow["QuarterlySutaWages"] = BoolInfo("chkMonthlySuta") ? (decimal)0 : sw;
-                            newRow["QuarterlyTaxableWages"] = BoolInfo("chkMonthlySuta") ? (decimal)0 : tw;
+                            newRow["QuarterlySutaWages"] = BoolInfo("chkMonthlySuta") ? 0m : sw;
+                            newRow["QuarterlyTaxableWages"] = BoolInfo("chkMonthlySuta") ? 0m : tw;
 
-                            newRow["QuarterlySutaExcessWages"] = BoolInfo("chkMonthlySuta") ? (decimal)0 : sw - tw;
+                            newRow["QuarterlySutaExcessWages"] = BoolInfo("chkMonthlySuta") ? 0m : sw - tw;
                         }
                         else
                         {
-                            newRow["PeriodSutaWages"] = !BoolInfo("chkMonthlySuta") ? (decimal)0 : sw;
-                            newRow["PeriodTaxableWages"] = !BoolInfo("chkMonthlySuta") ? (decimal)0 : tw;
+                            newRow["PeriodSutaWages"] = !BoolInfo("chkMonthlySuta") ? 0m : sw;
+                            newRow["PeriodTaxableWages"] = !BoolInfo("chkMonthlySuta") ? 0m : tw;
 
-                            newRow["PeriodSutaExcessWages"] = !BoolInfo("chkMonthlySuta") ? (decimal)0 : sw - tw;
+                            newRow["PeriodSutaExcessWages"] = !BoolInfo("chkMonthlySuta") ? 0m : sw - tw;
                         }
 
                         /********************

@@ -1218,11 +1218,9 @@ namespace Syvetix{
                     string hash = GetHashCode(dr);
                     DataRow got = (DataRow) opthash[hash];
                     if (got != null){
-                        DataRow[] returner = {got};
-                        return returner;
+                        return new[] { got };
                     } else{
-                        DataRow[] returner = {};
-                        return returner;
+                        return new DataRow[0];
                     }
                 }
 

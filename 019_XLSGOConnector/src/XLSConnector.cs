@@ -844,7 +844,7 @@ namespace XLS_GOConnector
             {
                 if (l.Name == "uploadLabel")
                 {
-                    statusLabel2 = l as Label;
+                    statusLabel2 = l;
                     break;
                 }
             }
@@ -855,7 +855,7 @@ namespace XLS_GOConnector
             {
                 if (pb.Name == "uploadProg")
                 {
-                    fileProgressBar = pb as ProgressBar;
+                    fileProgressBar = pb;
                     break;
                 }
             }

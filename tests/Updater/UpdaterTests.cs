@@ -27,7 +27,7 @@ namespace Syvetix.Tests.Updater
 			Write(updates, "lib.dll", "same");
 			Write(updates, "Spec-apedia.exe", "new");
 			Write(updates, "help.chm", "added");
-			routes = new HttpRoutes(new DataFolder(Path.Combine(root, "data")), null, "http://127.0.0.1:44302/"); // appSetting TransmitServiceUrl in tests/App.config
+			routes = new HttpRoutes(new DataFolder(Path.Combine(root, "data")), null, StandIn.HttpUrl); // appSetting TransmitServiceUrl in tests/App.config
 			routes.Start();
 			using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Syvetix\SpecApedia"))
 				k.SetValue("InstallPath", app);

@@ -44,8 +44,7 @@ namespace TimeTools
             var classInput = input as TimelineOfferAndEnrollment<Tuple<String, Decimal>>;
             if (classInput == null) return null;
 
-            var returnVal = new Tuple<String, Decimal>(classInput.cbPlanCode.Text, Decimal.Parse(classInput.tbValue.Text, style, culture));
-            return returnVal;
+            return new Tuple<String, Decimal>(classInput.cbPlanCode.Text, Decimal.Parse(classInput.tbValue.Text, style, culture));
         }
 
         public static ExampleImplementationComplex GetExampleImplementationTimeline(String nameOfImplementation, Tuple<String, Decimal> defaultValue)

@@ -42,7 +42,7 @@ namespace Syvetix.Sync
                 return (T)(object)CloudSettingsMapper.ToSyncSettings(settings, wizState);
             else if (typeof(T) == typeof(GOWizState))
                 return (T)(object)wizState;
-            return (T)(object)null;
+            return default(T);
         }
 
         public void Save(SyncSettings settings)

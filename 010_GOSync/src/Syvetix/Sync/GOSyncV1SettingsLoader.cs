@@ -33,7 +33,7 @@ namespace Syvetix.Sync
             else if (typeof(T) == typeof(GOWizState))
                 return (T)(object)v2Settings.OldState;
 
-            return (T)(object)null;
+            return default(T);
         }
         public void Save(SyncSettings settings)
         {

@@ -1,6 +1,6 @@
 /*
  * The Dynamics SL (Solomon) GO Connector: the data source the host lists and drives, with the SL
- * connection and configuration screens. The first commit holds no Solomon sync (no extraction or
+ * connection and configuration screens. This source holds no Solomon sync (no extraction or
  * upload of SL payroll data), so every sync member reports that through a PPSyncException, which
  * the host's sync paths catch, log and show.
  */
@@ -168,7 +168,7 @@ namespace SL_GOConnector
             get { return null; }
         }
 
-        // No SL company is ever chosen (the first commit has no SL company picker), and a sync over
+        // No SL company is ever chosen (this source has no SL company picker), and a sync over
         // an empty list would claim success, so the host's sync paths get the report here.
         public List<TheirCompany> TheirCompaniesToSync
         {

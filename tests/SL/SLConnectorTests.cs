@@ -38,7 +38,7 @@ namespace Syvetix.Tests.SL
 			Assert.Equal("Dynamics SL", connector.ToString());
 		}
 
-		// The first commit holds no Solomon sync: sync members say so through the host's sync error path.
+		// This source holds no Solomon sync: sync members say so through the host's sync error path.
 		[Fact]
 		public void SyncMembersReportThatThereIsNoSolomonSync()
 		{

@@ -1,5 +1,5 @@
 /*
- * Rebuilt tail of the generated GSService web reference (lost from the first commit): the
+ * Rebuilt tail of the generated GSService web reference (missing from this source): the
  * helper and the three async members the slices call, one completion delegate per operation, the
  * typed completion arguments and the SOAP data types the declarations name.
  */

@@ -1,4 +1,4 @@
-// Rebuilt settings class of the web reference (lost from the first commit). The default points at
+// Rebuilt settings class of the web reference (missing from this source). The default points at
 // this machine; the host's .config (applicationSettings/XLS_GOConnector.Properties.Settings) overrides it.
 namespace XLS_GOConnector.Properties {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -1,4 +1,4 @@
-// Completion argument types the web reference delegates name (the proxy class is not in the first commit; nothing calls it).
+// Completion argument types the web reference delegates name (the proxy class is not in this source; nothing calls it).
 namespace IxleVex.com.syvetix.www {
     using System;
     using System.ComponentModel;

@@ -98,7 +98,7 @@ namespace Syvetix
 		}
 	}
 
-	/// <summary>SqlUtils under the name 001 uses.</summary>
+	/// <summary>SqlUtils under the name Syvetix.AffordableCareAct uses.</summary>
 	public static class SqlUtils2
 	{
 		public static int ExecuteScalarInt(string sql, SqlConnection con)
@@ -173,7 +173,7 @@ namespace Syvetix
 
 namespace SqlUtils2
 {
-	/// <summary>GSSqlDataReader under the name 001 uses (GetDateTime is its GetDate).</summary>
+	/// <summary>GSSqlDataReader under the name Syvetix.AffordableCareAct uses (GetDateTime is its GetDate).</summary>
 	public class GSSqlDataReader2 : Syvetix.GSSqlDataReader
 	{
 		public GSSqlDataReader2(System.Data.SqlClient.SqlDataReader reader) : base(reader)

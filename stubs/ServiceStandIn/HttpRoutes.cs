@@ -1,5 +1,5 @@
 // Stand-in for outside services (not part of the product): the plain HTTP routes of the transfer/update
-// service behind Syvetix.GSUtils.Transmit (/transmit/...) and of the GS REST API used by 013 (/gsapi/torvorio/...).
+// service behind Syvetix.GSUtils.Transmit (/transmit/...) and of the GS REST API used by TORVORIO.Messenger.Manager (/gsapi/torvorio/...).
 using System;
 using System.IO;
 using System.Linq;

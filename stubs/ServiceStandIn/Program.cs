@@ -1,5 +1,5 @@
 // Stand-in for the outside services GO Connector calls (not part of the product). Serves on this machine:
-//   https://localhost:44300/GOSyncWebService.asmx  GOSync web service (the 009 handler's "Local" channel)
+//   https://localhost:44300/GOSyncWebService.asmx  GOSync web service (the ElreNo handler's "Local" channel)
 //   http://127.0.0.1:44301/ZalsaNex.asmx           ZalsaNex (appSetting ZalsaNexUrl)
 //   http://127.0.0.1:44301/SignOnService.asmx      sign-on service (appSetting SignOnServiceUrl)
 //   http://127.0.0.1:44302/transmit                transfer/update routes (appSetting TransmitServiceUrl)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Syvetix.Tests.GOSync
 {
-	// Runs GOSync.exe through its start script (008_GOSync/run-gosync.sh) with each startup
+	// Runs GOSync.exe through its start script (GOSync/run-gosync.sh) with each startup
 	// argument and reads what the run logged; no certificate is installed, so nothing syncs.
 	public class StartupTests
 	{
@@ -20,7 +20,7 @@ namespace Syvetix.Tests.GOSync
 		{
 			string root = Path.Combine(Path.GetTempPath(), "gosync" + Guid.NewGuid().ToString("N"));
 			string log = Path.Combine(root, "Syvetix Software", "Syvetix Online", "GO.log");
-			string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "008_GOSync", "run-gosync.sh"));
+			string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "GOSync", "run-gosync.sh"));
 			var psi = new ProcessStartInfo("sh", "\"" + script + "\" " + arg) { UseShellExecute = false };
 			psi.EnvironmentVariables["GOSYNC_ROOT"] = root;
 			string text = "";

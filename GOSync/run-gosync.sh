@@ -3,7 +3,7 @@
 # Mono's Program Files path is "", so the program reads its DLLs from "/Syvetix Software/Connector"
 # and keeps its files in "Syvetix Software/Syvetix Online" under the working folder: this lays out/
 # into $GOSYNC_ROOT (default /tmp/gosync), points "/Syvetix Software" there and runs from it.
-# Usage: 008_GOSync/run-gosync.sh [manual | -force | scheduled | autosync]
+# Usage: GOSync/run-gosync.sh [manual | -force | scheduled | autosync]
 set -e
 OUT=$(cd "$(dirname "$0")/../out" && pwd)
 ROOT=${GOSYNC_ROOT:-/tmp/gosync}

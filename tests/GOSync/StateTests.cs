@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using GOSync;
+using GP_GOConnector;
 using QuaraNo;
 using Syvetix.Sync;
 using Xunit;
@@ -41,6 +42,38 @@ namespace Syvetix.Tests.GOSync
 			Assert.True(loaded.DoScheduledSyncs);
 			Assert.Equal("XLS,CSV,TAB", loaded.SelectedDataSourceName);
 			Assert.Equal(new[] { "Monday", "Friday" }, loaded.scheduledDaysToSync);
+		}
+
+		// The saved state's own, connector and framework types load; a file holding any other type is refused.
+		[Fact]
+		public void SavedStateLoadsButAFileWithAnotherTypeIsRefused()
+		{
+			var state = new GOWizState { ParentCompanyID = 4242, localTimeZone = TimeZoneInfo.Local,
+				CompanyLastLongLookAtData = new Dictionary<string, DateTime> { { "TWO", DateTime.Now } } };
+			state.SaveState();
+			var loader = new GOSyncV1SettingsLoader();
+			Assert.True(loader.HasSettings());
+			Assert.Equal(state.localTimeZone, loader.Load<GOWizState>().localTimeZone);
+
+			var settings = new GPConnectorSettings { Server = "gpsql" };
+			settings.LimitingFactors2["TWO"] = new List<LimitingFactor2> { new LimitingFactor2() };
+			var connector = new GP_Connector();
+			connector.InitializeFromSettings(settings);
+			var stream = new MemoryStream();
+			new BinaryFormatter().Serialize(stream, connector);
+			stream.Position = 0;
+			Assert.Equal("gpsql", ((GPConnectorSettings)((GP_Connector)new BinaryFormatter { Binder = new TypeConverter() }.Deserialize(stream)).DataSourceSettings).Server);
+
+			try
+			{
+				using (var fs = File.Create(GOSyncV1SettingsLoader.GOSyncV1SettingsPath))
+					new BinaryFormatter().Serialize(fs, new System.Collections.ArrayList { 4242 });
+				Assert.Throws<SerializationException>(() => new GOSyncV1SettingsLoader().HasSettings());
+			}
+			finally
+			{
+				state.SaveState();
+			}
 		}
 
 		[Fact]
@@ -94,16 +127,16 @@ namespace Syvetix.Tests.GOSync
 			{
 				if (certPcid != 0)
 					CertManager.Instance.SwapSelectedInstalledCert(new CompanyInstalledCert(certPcid, null));
-				InvisibleFunctions.SaveEncryptedDataSourceSettings(new FakeSettings { UserName = "sa", SpecialMapping = true });
+				InvisibleFunctions.SaveEncryptedDataSourceSettings(new GPConnectorSettings { Username = "sa", _showSpecialMapping = true });
 			}
 			finally
 			{
 				CertManager.Instance.ClearSelectedCert();
 			}
-			var settings = InvisibleFunctions.DecryptDataSourceSettings(readPcid, "NOTTHEKEY") as FakeSettings;
+			var settings = InvisibleFunctions.DecryptDataSourceSettings(readPcid, "NOTTHEKEY") as GPConnectorSettings;
 			Assert.Equal(found, settings != null);
 			if (found)
-				Assert.True(settings.UserName == "sa" && settings.showSpecialMapping());
+				Assert.True(settings.Username == "sa" && settings.showSpecialMapping());
 		}
 	}
 }

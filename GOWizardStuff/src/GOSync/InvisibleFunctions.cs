@@ -511,7 +511,7 @@ namespace GOSync
                     {
                         byte[] binaryStreamSerializedWizardState = File.ReadAllBytes(wizardStatePath);
                         MemoryStream memStream = new MemoryStream(binaryStreamSerializedWizardState, 0, binaryStreamSerializedWizardState.Length);
-                        BinaryFormatter binForm = new BinaryFormatter();
+                        BinaryFormatter binForm = new BinaryFormatter { Binder = new TypeConverter() };
                         return (GOWizState)binForm.Deserialize(memStream);
                     }
                     catch (Exception ex)
@@ -549,7 +549,7 @@ namespace GOSync
                         binaryStreamSerializedConnectorSettings = Syvetix.GSUtils.Crypto.DecompressToBytes(encryptedStreamSerializedConnectorSettings, regkey, out UNCMPRESSED_SIZE);
                     }
                     MemoryStream memStream = new MemoryStream(binaryStreamSerializedConnectorSettings, 0, binaryStreamSerializedConnectorSettings.Length - UNCMPRESSED_SIZE);
-                    BinaryFormatter binForm = new BinaryFormatter();
+                    BinaryFormatter binForm = new BinaryFormatter { Binder = new TypeConverter() };
                     return (IGOConnectorDataSourceSettings)binForm.Deserialize(memStream);
                 }
                 catch (Exception ex)

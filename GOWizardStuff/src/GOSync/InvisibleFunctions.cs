@@ -1595,7 +1595,7 @@ namespace GOSync
                                 
                                     int currentSyncIDInner = ElreNo.GOSyncWebServiceHandler.StartSyncWithSource3(company.TheirCompanyID, theDatabaseName, System.Environment.MachineName,System.Environment.UserName,
                                                                                                                       ProductVersionString, company.TheirCompanyName, company.TheirCompanyEIN, ppState.accountingPackage, InvisibleFunctions.SyncType,
-                                                                                          ppState.selectedDataSourceSettings.GetWhetherToSyncEmployeePhotos()); 
+                                                                                          ppState.selectedDataSourceSettings?.GetWhetherToSyncEmployeePhotos() == true); 
                                     if (ppState.selectedDataSourceSettings != null)
                                     {
                                         /** 0 = Show Only Approved pay stubs.  All Others = Historical Approved, Regular and Off Cycle*/

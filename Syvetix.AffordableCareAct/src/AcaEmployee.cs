@@ -697,7 +697,7 @@ namespace Syvetix.AffordableCareAct
 						                         : CalculatedHireDate;
 
 					// measurement period 13 month rule
-					_measurementPeriod = new AcaPeriodXDays(period13MonthStart,0);
+					_measurementPeriod = new AcaPeriodXDays(period13MonthStart,1);
 					DateTime stabilityPeriodIsOut = _measurementPeriod.EndDate.AddMonths(CalculatedHireDate.Day == 1 ? 3 : 4);
 					stabilityPeriodIsOut = new DateTime(stabilityPeriodIsOut.Year,
 					                                      stabilityPeriodIsOut.Month, 1);

@@ -271,7 +271,7 @@ namespace Syvetix.AffordableCareAct
         {
             get
             {
-                return this.StartDate.AddDays(this.Days);
+                return this.StartDate.AddDays(this.Days).AddDays(-1);
             }
         }
 

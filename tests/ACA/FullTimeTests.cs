@@ -44,5 +44,15 @@ namespace Syvetix.Tests.ACA {
       Assert.Equal(new DateTime(2018, 3, 5), employee.CalculatedHireDate);
       Assert.Equal(new DateTime(2018, 3, 5), employee.MeasurementPeriod.StartDate);
     }
+
+    [Fact]
+    public void StabilityPeriodStartsTheDayAfterAnAdministrativePeriodOfNinetyDays() {
+      var group = new DynamicsAcaMeasurementGroup { MeasurementPeriod = new AcaPeriodByMonths(new DateTime(2018, 1, 1), 12),
+        AdministrativePeriod = new AcaPeriodXDays(new DateTime(2019, 1, 1), 90), StabilityPeriodForFullTimeStatus = new AcaPeriodByMonths(new DateTime(2019, 4, 2), 12),
+        StabilityPeriodForNonFullTimeStatus = new AcaPeriodByMonths(new DateTime(2019, 4, 2), 12) };
+      group.SetMeasurementGroupStartDate(new DateTime(2018, 1, 1));
+      Assert.Equal(new DateTime(2019, 3, 31), group.AdministrativePeriod.EndDate);
+      Assert.Equal(new DateTime(2019, 4, 1), group.StabilityPeriodForFullTimeStatus.StartDate);
+    }
   }
 }

@@ -1140,13 +1140,13 @@ namespace ElreNo
 
                                             tcommand = DateTime.Now;
 
-                                            dtTemplate = CompressDataTable(dtTemplate, toTable, out rbs, out cbs, System.Text.Encoding.ASCII);
+                                            DataTable dtCompressed = CompressDataTable(dtTemplate, toTable, out rbs, out cbs, System.Text.Encoding.ASCII);
 
                                             swlog.WriteLine(string.Format("-- Compressed DataTable in {0}.  Raw Bytes {1}.  Compressed Bytes {2}.",
                                                 DateTime.Now.Subtract(tcommand).ToString(), rbs, cbs));
 
                                             tcommand = DateTime.Now;
-                                            GOSyncWebServiceHandler.UploadDataTable(syncID, dtTemplate, true, toTable, columnMapping);
+                                            GOSyncWebServiceHandler.UploadDataTable(syncID, dtCompressed, true, toTable, columnMapping);
                                             swlog.WriteLine(string.Format("-- Uploaded Compressed DataTable in {0}", DateTime.Now.Subtract(tcommand).ToString()));
                                         }
                                         catch(Exception ex)
@@ -1415,13 +1415,13 @@ namespace ElreNo
 
                                     tcommand = DateTime.Now;
 
-                                    dtTemplate = CompressDataTable(dtTemplate, toTable, out rbs, out cbs, System.Text.Encoding.ASCII);
+                                    DataTable dtCompressed = CompressDataTable(dtTemplate, toTable, out rbs, out cbs, System.Text.Encoding.ASCII);
 
                                     swlog.WriteLine(string.Format("-- Compressed DataTable in {0}.  Raw Bytes {1}.  Compressed Bytes {2}.",
                                         DateTime.Now.Subtract(tcommand).ToString(), rbs, cbs));
 
                                     tcommand = DateTime.Now;
-                                    GOSyncWebServiceHandler.UploadDataTable(syncID, dtTemplate, true, toTable, columnMapping);
+                                    GOSyncWebServiceHandler.UploadDataTable(syncID, dtCompressed, true, toTable, columnMapping);
 
                                     swlog.WriteLine(string.Format("-- Uploaded Compressed DataTable in {0}", DateTime.Now.Subtract(tcommand).ToString()));
 

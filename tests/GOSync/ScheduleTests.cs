@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using GOSync;
 using Syvetix.Sync;
 using Syvetix.WizardControl;
@@ -18,9 +19,13 @@ namespace Syvetix.Tests.GOSync
 	{
 		public ScheduleTests(Syvetix.Tests.Stubs.StandInFixture fx) { }
 
-		[Fact]
-		public void ScheduleMySyncSavesTheDaysAndTime()
+		// Without the sync service, the schedule is a Windows scheduled task, which this machine can't create.
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void ScheduleMySyncSavesTheDaysAndTime(bool syncServiceInstalled)
 		{
+			const string serviceKey = @"SYSTEM\CurrentControlSet\Services\GSSyncService";
 			string path = GOSyncV1SettingsLoader.GOSyncV1SettingsPath;
 			byte[] backup = File.Exists(path) ? File.ReadAllBytes(path) : null;
 			var shown = new List<string>();
@@ -36,6 +41,9 @@ namespace Syvetix.Tests.GOSync
 			try
 			{
 				File.Delete(path);
+				if (syncServiceInstalled)
+					using (RegistryKey service = Registry.LocalMachine.CreateSubKey(serviceKey))
+						service.SetValue("ImagePath", "SyncService.exe");
 				var page = new ActivateAutoSync();
 				typeof(WizardPage).GetProperty("State").SetValue(page, new GOWizState());
 				page.WizSetupPage(NavigationDirection.Next);
@@ -47,6 +55,12 @@ namespace Syvetix.Tests.GOSync
 				timer.Start();
 				typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Button>(page, "btnCreateSchedSync"), new object[] { EventArgs.Empty });
 
+				if (!syncServiceInstalled)
+				{
+					Assert.DoesNotContain("Sync Time Scheduled", shown);
+					Assert.False(File.Exists(path));
+					return;
+				}
 				Assert.Equal(new[] { "Sync Time Scheduled" }, shown);
 				var loader = new GOSyncV1SettingsLoader();
 				Assert.True(loader.HasSettings());
@@ -58,6 +72,7 @@ namespace Syvetix.Tests.GOSync
 			finally
 			{
 				timer.Dispose();
+				Registry.LocalMachine.DeleteSubKeyTree(serviceKey, false);
 				File.Delete(path);
 				if (backup != null) File.WriteAllBytes(path, backup);
 			}

@@ -41,7 +41,8 @@ namespace GOSync
                 {
                     MultiLogger.WriteToLog(LogFilePaths.ABRIDGED_LOG, "Error trying to find the sync service's exe path.", ex);
                 }
-                syncServiceExePath = syncServiceExePath ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Syvetix Software\\SyncService");
+                string defaultSyncServicePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Syvetix Software\\SyncService");
+                syncServiceExePath = syncServiceExePath ?? (Directory.Exists(defaultSyncServicePath) ? defaultSyncServicePath : null);
 
                 return syncServiceExePath;
             }

@@ -644,7 +644,7 @@ namespace GP_GOConnector
 
 					com.Parameters.Remove(pageParam);
 
-					page++;
+					// The insert leaves out rows that already have a checksum, so the next batch starts at page 0 again.
 				} while (rowsEffected > 0); //If we got some records, we should continue to try. If no rows were affected - we've later on.
 			}
 			catch(Exception ex)

@@ -128,7 +128,7 @@ namespace Syvetix.AffordableCareAct
                 cmd.Parameters.AddWithValue("@Active", this.Active);
                 cmd.Parameters.AddWithValue("@FirstName", this.FirstName ?? "");
                 cmd.Parameters.AddWithValue("@LastName", this.LastName ?? "");
-                cmd.Parameters.AddWithValue("@MiddleName", ""); 
+                cmd.Parameters.AddWithValue("@MiddleName", this.MiddleName ?? ""); 
                 cmd.Parameters.AddWithValue("@SocialSecurityNumber", this.SocialSecurityNumber ?? "");
                 cmd.Parameters.AddWithValue("@BirthDate", new DateTime(this.BirthDate.Year, this.BirthDate.Month, this.BirthDate.Day));
                 cmd.Parameters.AddWithValue("@Gender", this.Gender ?? "");
@@ -418,7 +418,7 @@ END
                 cmd.Parameters.AddWithValue("@Active", this.Active);
                 cmd.Parameters.AddWithValue("@FirstName", this.FirstName ?? "");
                 cmd.Parameters.AddWithValue("@LastName", this.LastName ?? "");
-                cmd.Parameters.AddWithValue("@MiddleName", "");
+                cmd.Parameters.AddWithValue("@MiddleName", this.MiddleName ?? "");
                 cmd.Parameters.AddWithValue("@SocialSecurityNumber", this.SocialSecurityNumber ?? "");
                 cmd.Parameters.AddWithValue("@BirthDate", new DateTime(this.BirthDate.Year, this.BirthDate.Month, this.BirthDate.Day));
                 cmd.Parameters.AddWithValue("@Gender", this.Gender ?? "");
@@ -496,6 +496,7 @@ HOMEPHONE, WORKPHONE, EXTENSION, ADDRESS1, ADDRESS2,CITY,STATE,ZIPCODE,FLTMSTDNT
            ,@ZipCode
            ,@FullTimeStudent)
 ";
+                cmd.Parameters["@MiddleName"].Value = string.IsNullOrEmpty(this.MiddleName) ? "" : this.MiddleName.Substring(0, 1);
                 cmd.Parameters.AddWithValue("@gpRelationship", rel);
                 cmd.Parameters.AddWithValue("@gpGender", gpGender);
                 cmd.ExecuteNonQuery();

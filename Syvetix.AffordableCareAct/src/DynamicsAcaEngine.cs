@@ -269,6 +269,7 @@ namespace Syvetix.AffordableCareAct
           lineInput.CoverageCodeInputs = covInputs;
           lineInput.SafeHarborCodeInputs = harborInputs;
           lineInput.DPICoverageCode = dynamicsCoverageCode;
+          lineInput.LowestMVCost = employeeCoverages.LowestEmployeeCostPerMonthThatProvidesMinimumValue[monthIndex];
           lineInput.MonthIndex = monthIndex;
 
           result.Add(lineInput);

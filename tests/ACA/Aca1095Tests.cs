@@ -33,7 +33,7 @@ namespace Syvetix.Tests.ACA {
       coverages.FullYearMonthlyBreakdown = new AcaEmployeeCoverageMonthlyBreakdowns(eligibility, false, new DateTime(2010, 1, 1));
       var results = DynamicsAcaEngine.GetAca1095Lines14To16ResultsFromBreakdown(coverages, null);
       Assert.Equal(Enumerable.Repeat("1H", 6).Concat(Enumerable.Repeat("1B", 6)), results.Select(r => r.Line14Code));
-      Assert.Equal("2C", results[11].Line16Code);
+      Assert.Equal(("2C", "80"), (results[11].Line16Code, results[11].Line15Amount));
       Assert.Equal(80m, coverages.LowestEmployeeCostPerMonthThatProvidesMinimumValue[11]);
       Assert.Contains(AcaCoverageStatus.SelfNotCovered, coverages.CompleteCoverageStatus);
     }

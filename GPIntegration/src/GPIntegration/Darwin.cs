@@ -661,15 +661,10 @@ namespace Syvetix.GPIntegration
 						r = drows[0];
 						string clienttype = (string)r["PeoAsoDyn"];
 
-						bool peoAsAso = false;
-						bool officerPeoAsAso = false;
-						bool isOfficer = false;
-						if (mds.EmployeeSutaInfo.Rows.Count > 0)
-						{
-							peoAsAso = PEOAsASOStates.Contains(state);
-							officerPeoAsAso = OfficerPEOAsASOStates.Contains(state);
-							isOfficer = Officers.Contains(emp);
-						}
+						// The PEO-as-ASO state and officer rules hold for W-2 rows whether or not any SUTA rows were selected.
+						bool peoAsAso = PEOAsASOStates.Contains(state);
+						bool officerPeoAsAso = OfficerPEOAsASOStates.Contains(state);
+						bool isOfficer = Officers.Contains(emp);
 
 						bool treatThisClientAsASO = (clienttype == "ASO") || peoAsAso || (isOfficer && officerPeoAsAso);
 

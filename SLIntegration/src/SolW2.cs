@@ -571,6 +571,7 @@ namespace Syvetix
             catch (Exception ex)
             {
                 GSUtils.Logger.WriteToLog("Error while filling 940 EEs", ex);
+                throw;
             }
 
             if (thisEmp.EmployeeId != "")

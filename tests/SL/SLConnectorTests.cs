@@ -73,5 +73,17 @@ namespace Syvetix.Tests.SL
 			Assert.Equal(2, list.Count);
 			Assert.All(list, e => Assert.Equal(new[] { 125m, 125m, 125m, 125m }, new[] { e.Qtr1FICA, e.Qtr2FICA, e.Qtr3FICA, e.Qtr4FICA }));
 		}
+
+		[Fact]
+		public void AnUnreadableRowFailsInsteadOfReturningAShortList()
+		{
+			var table = new DataTable();
+			foreach (var c in new[] { "EmployeeId", "EmployeeEndDate", "RptYr", "RptQtr", "QTDFICAWages", "YTDFICAWages" })
+				table.Columns.Add(c);
+			table.Rows.Add("A", "2030-01-01", 2025, 1, 100m, 500m);
+			table.Rows.Add("B", "2030-01-01", 2025, 1, "n/a", 500m);
+
+			Assert.ThrowsAny<Exception>(() => Employee940Info.Fill940Employees(new GSSqlDataReader(table.CreateDataReader())));
+		}
 	}
 }

@@ -218,9 +218,9 @@ namespace Syvetix.AffordableCareAct
                             comm.Parameters.Add("@AggMeasurementGroupID", SqlDbType.Int).Value = group.AggMeasurementGroupID;
 
                             int count = (int)comm.ExecuteScalar();
+                            comm.Parameters.Clear();
                             if (count == 0)
                             {
-                                comm.Parameters.Clear();
                                 comm.CommandText = @"INSERT into GS_AcaMeasurementGroups (
 Name,
 CalculationPeriodUnits,
@@ -245,57 +245,73 @@ values(@Name,
         @StabilityLengthFullTime,
         @StabilityLengthNonFullTime,
         @AggMeasurementGroupID)";
+                            }
+                            else
+                            {
+                                comm.CommandText = @"UPDATE GS_AcaMeasurementGroups SET Name = @Name,
+CalculationPeriodUnits = @CalculationPeriodUnits,
+PeriodLength = @PeriodLength,
+StartDate = @StartDate,
+WeekdayStart = @WeekdayStart,
+AdministrativePeriodLength = @AdministrativePeriodLength,
+StabilityStartOnMonthAfterAdminLength = @StabilityStartOnMonthAfterLength,
+StabilityLengthFullTime = @StabilityLengthFullTime,
+StabilityLengthNonFullTime = @StabilityLengthNonFullTime
+OUTPUT INSERTED.GroupID
+WHERE AggMeasurementGroupID = @AggMeasurementGroupID";
+                            }
 
-                                comm.Parameters.Add("@Name", SqlDbType.VarChar, 75).Value = group.Name;
-                                comm.Parameters.Add("@CalculationPeriodUnits", SqlDbType.VarChar, 25).Value = group.CalculationPeriodUnits;
-                                comm.Parameters.Add("@PeriodLength", SqlDbType.Int).Value = group.PeriodLength;
-                                comm.Parameters.Add("@StartDate", SqlDbType.DateTime).Value = group.StartDate;
-                                comm.Parameters.Add("@WeekdayStart", SqlDbType.VarChar, 10).Value = group.WeekdayStart;
-                                comm.Parameters.Add("@AdministrativePeriodLength", SqlDbType.Int).Value = group.AdministrativePeriodLength;
-                                comm.Parameters.Add("@StabilityStartOnMonthAfterLength", SqlDbType.Bit).Value = group.StabilityStartOnMonthAfterLength;
-                                comm.Parameters.Add("@StabilityLengthFullTime", SqlDbType.Int).Value = group.StabilityLengthFullTime;
-                                comm.Parameters.Add("@StabilityLengthNonFullTime", SqlDbType.Int).Value = group.StabilityLengthNonFullTime;
-                                comm.Parameters.Add("@AggMeasurementGroupID", SqlDbType.Int).Value = group.AggMeasurementGroupID;
+                            comm.Parameters.Add("@Name", SqlDbType.VarChar, 75).Value = group.Name;
+                            comm.Parameters.Add("@CalculationPeriodUnits", SqlDbType.VarChar, 25).Value = group.CalculationPeriodUnits;
+                            comm.Parameters.Add("@PeriodLength", SqlDbType.Int).Value = group.PeriodLength;
+                            comm.Parameters.Add("@StartDate", SqlDbType.DateTime).Value = group.StartDate;
+                            comm.Parameters.Add("@WeekdayStart", SqlDbType.VarChar, 10).Value = group.WeekdayStart;
+                            comm.Parameters.Add("@AdministrativePeriodLength", SqlDbType.Int).Value = group.AdministrativePeriodLength;
+                            comm.Parameters.Add("@StabilityStartOnMonthAfterLength", SqlDbType.Bit).Value = group.StabilityStartOnMonthAfterLength;
+                            comm.Parameters.Add("@StabilityLengthFullTime", SqlDbType.Int).Value = group.StabilityLengthFullTime;
+                            comm.Parameters.Add("@StabilityLengthNonFullTime", SqlDbType.Int).Value = group.StabilityLengthNonFullTime;
+                            comm.Parameters.Add("@AggMeasurementGroupID", SqlDbType.Int).Value = group.AggMeasurementGroupID;
 
-                                groupIDAggMeasurementGroupJoinID = (int)comm.ExecuteScalar();
+                            groupIDAggMeasurementGroupJoinID = (int)comm.ExecuteScalar();
 
-                                // Insert any's
-                                comm.Parameters.Clear();
-                                comm.Parameters.Add("@GroupID", SqlDbType.Int).Value = groupIDAggMeasurementGroupJoinID;
-                                comm.Parameters.Add("@ValueCategory", SqlDbType.VarChar, 10);
+                            // Write any's
+                            comm.Parameters.Clear();
+                            comm.Parameters.Add("@GroupID", SqlDbType.Int).Value = groupIDAggMeasurementGroupJoinID;
+                            comm.CommandText = "DELETE FROM GS_AcaMeasurementGroupValues WHERE GroupID = @GroupID and Value = 'Any'";
+                            comm.ExecuteNonQuery();
+                            comm.Parameters.Add("@ValueCategory", SqlDbType.VarChar, 10);
 
-                                if (group.IsAnySalaryStatus)
-                                {
-                                    comm.Parameters["@ValueCategory"].Value = "EmpClass";
+                            if (group.IsAnySalaryStatus)
+                            {
+                                comm.Parameters["@ValueCategory"].Value = "EmpClass";
 
-                                    comm.CommandText = "DELETE FROM GS_AcaMeasurementGroupValues WHERE GroupID = @GroupID and ValueCategory = @ValueCategory";
-                                    comm.ExecuteNonQuery();
-
-
-                                    comm.CommandText = "INSERT into GS_AcaMeasurementGroupValues(GroupID, ValueCategory, Value) values (@GroupID, @ValueCategory, 'Any')";
-                                    comm.ExecuteNonQuery();
-                                }
+                                comm.CommandText = "DELETE FROM GS_AcaMeasurementGroupValues WHERE GroupID = @GroupID and ValueCategory = @ValueCategory";
+                                comm.ExecuteNonQuery();
 
 
-                                if (group.IsAnyUnionCode)
-                                {
-                                    comm.Parameters["@ValueCategory"].Value = "UnionCode";
-                                    comm.CommandText = "DELETE FROM GS_AcaMeasurementGroupValues WHERE GroupID = @GroupID and ValueCategory = @ValueCategory";
-                                    comm.ExecuteNonQuery();
+                                comm.CommandText = "INSERT into GS_AcaMeasurementGroupValues(GroupID, ValueCategory, Value) values (@GroupID, @ValueCategory, 'Any')";
+                                comm.ExecuteNonQuery();
+                            }
 
-                                    comm.CommandText = "INSERT into GS_AcaMeasurementGroupValues(GroupID, ValueCategory, Value) values (@GroupID, @ValueCategory, 'Any')";
-                                    comm.ExecuteNonQuery();
-                                }
 
-                                if (group.IsAnyWorkState)
-                                {
-                                    comm.Parameters["@ValueCategory"].Value = "WorkState";
-                                    comm.CommandText = "DELETE FROM GS_AcaMeasurementGroupValues WHERE GroupID = @GroupID and ValueCategory = @ValueCategory";
-                                    comm.ExecuteNonQuery();
+                            if (group.IsAnyUnionCode)
+                            {
+                                comm.Parameters["@ValueCategory"].Value = "UnionCode";
+                                comm.CommandText = "DELETE FROM GS_AcaMeasurementGroupValues WHERE GroupID = @GroupID and ValueCategory = @ValueCategory";
+                                comm.ExecuteNonQuery();
 
-                                    comm.CommandText = "INSERT into GS_AcaMeasurementGroupValues(GroupID, ValueCategory, Value) values (@GroupID, @ValueCategory, 'Any')";
-                                    comm.ExecuteNonQuery();
-                                }
+                                comm.CommandText = "INSERT into GS_AcaMeasurementGroupValues(GroupID, ValueCategory, Value) values (@GroupID, @ValueCategory, 'Any')";
+                                comm.ExecuteNonQuery();
+                            }
+
+                            if (group.IsAnyWorkState)
+                            {
+                                comm.Parameters["@ValueCategory"].Value = "WorkState";
+                                comm.CommandText = "DELETE FROM GS_AcaMeasurementGroupValues WHERE GroupID = @GroupID and ValueCategory = @ValueCategory";
+                                comm.ExecuteNonQuery();
+
+                                comm.CommandText = "INSERT into GS_AcaMeasurementGroupValues(GroupID, ValueCategory, Value) values (@GroupID, @ValueCategory, 'Any')";
+                                comm.ExecuteNonQuery();
                             }
                             comm.Parameters.Clear();
                         }

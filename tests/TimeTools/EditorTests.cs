@@ -28,6 +28,20 @@ namespace Syvetix.Tests.TimeTools {
     }
 
     [Fact]
+    public void APanelBuiltOnATimelineShowsItsRowsAndAddsNewOnes() {
+      var timeline = new Timeline<decimal>();
+      timeline.Add(95.50m, new DateTime(2018, 1, 1), new DateTime(2018, 12, 31, 23, 59, 59));
+      using(var form = new System.Windows.Forms.Form()) {
+        var panel = new TimelinePanel<decimal>(timeline);
+        form.Controls.Add(panel);
+        form.Show();
+        Assert.Equal(new[] { "$95.50" }, panel.panelContents.Controls.OfType<TimelineRowDecimal<decimal>>().Select(r => r.tbValue.Text));
+        panel.btnAddNew.PerformClick();
+        Assert.Equal(2, panel.panelContents.Controls.OfType<TimelineRowDecimal<decimal>>().Count());
+      }
+    }
+
+    [Fact]
     public void ComplexEditorShowsPlanCodeRows() {
       var timeline = ExampleImplementationComplex.GetExampleImplementationTimeline("Plans", Tuple.Create("Option 1", 0m));
       timeline.Add(Tuple.Create("Option 2", 110m), new DateTime(2019, 1, 1), new DateTime(2019, 12, 31, 23, 59, 59));

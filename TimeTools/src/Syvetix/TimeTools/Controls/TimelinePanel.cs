@@ -22,7 +22,7 @@ namespace Syvetix.TimeTools.Controls
         public TimelinePanel(Timeline<T> timeline)
         {
             InitializeComponent();
-            manager = new RowManager<T>(timeline);
+            manager = new RowManager<T>(timeline, this);
             lblError.Visible = false;
         }
 

@@ -111,7 +111,7 @@ namespace Syvetix.TimeTools {
     private void HandleGapFilling() {
       ListeningEnabled = false;
       timeline = timeline.OrderBy(x => x.Start).ToList();
-      if(GapPreventionMethod != GapPreventionMethod.DoNothing && timeline.Count == 1) {
+      if((GapPreventionMethod == GapPreventionMethod.FillEndsForward || GapPreventionMethod == GapPreventionMethod.FillStartsBackward) && timeline.Count == 1) {
         timeline[0].Start = MinValue;
         timeline[0].End = MaxValue;
         ListeningEnabled = true;
@@ -150,6 +150,7 @@ namespace Syvetix.TimeTools {
                 newVal.Start = MinValue;
                 newVal.End = timeline[0].Start.AddSeconds(-1);
                 timeline.Add(newVal);
+                newVal.PeriodUpdated += UpdateEventListener;
                 timeline = timeline.OrderBy(x => x.Start).ToList();
               }
             }
@@ -159,6 +160,7 @@ namespace Syvetix.TimeTools {
                 newVal.Start = timeline[i].End.AddSeconds(1);
                 newVal.End = MaxValue;
                 timeline.Add(newVal);
+                newVal.PeriodUpdated += UpdateEventListener;
               }
               break;
             }
@@ -173,6 +175,7 @@ namespace Syvetix.TimeTools {
           TimelinePeriod<T> currentPeriod = timeline[0];
           if(timeline[0].Start != MinValue) {
             timeline.Add(new TimelinePeriod<T>(DefaultValue, MinValue, timeline[0].Start.AddSeconds(-1), true));
+            timeline[timeline.Count - 1].PeriodUpdated += UpdateEventListener;
             timeline = timeline.OrderBy(x => x.Start).ToList();
           }
           for(int i = 0; i < timeline.Count; i++) {
@@ -185,16 +188,18 @@ namespace Syvetix.TimeTools {
             if(currentPeriod == null) {
               var nextPeriodStart = timeline.Where(x => x.Start >= previousPeriod.End.AddSeconds(1))
                 .OrderBy(x => x.Start)
-                .FirstOrDefault()?.Start ?? MaxValue;
+                .FirstOrDefault()?.Start ?? MaxValue.AddSeconds(1);
               currentPeriod = new TimelinePeriod<T>(DefaultValue, previousPeriod.End.AddSeconds(1), 
                 nextPeriodStart.AddSeconds(-1), true);
               timeline.Add(currentPeriod);
+              currentPeriod.PeriodUpdated += UpdateEventListener;
               timeline = timeline.OrderBy(x => x.Start).ToList();
               i = timeline.IndexOf(currentPeriod);
             }
           }
           if(timeline[timeline.Count-1].End != MaxValue) {
             timeline.Add(new TimelinePeriod<T>(DefaultValue, timeline[timeline.Count-1].End.AddSeconds(1), MaxValue, true));
+            timeline[timeline.Count - 1].PeriodUpdated += UpdateEventListener;
             timeline = timeline.OrderBy(x => x.Start).ToList();
           }
           break;
@@ -226,6 +231,7 @@ namespace Syvetix.TimeTools {
             oldVal.End = newStart.AddSeconds(-1);
             newPeriod.Start = newEnd.AddSeconds(1);
             timeline.Add(newPeriod);
+            newPeriod.PeriodUpdated += UpdateEventListener;
           }
           if(oldStart < newEnd && oldEnd >= newStart) {
             if(newStart.AddSeconds(-1) <= MinValue) {
@@ -296,8 +302,13 @@ namespace Syvetix.TimeTools {
       var clone = new Timeline<T>();
       clone.MaxValue = MaxValue;
       clone.MinValue = MinValue;
+      clone.DefaultValue = DefaultValue;
+      clone.UseDefaultValue = UseDefaultValue;
+      clone.SmartMode = SmartMode;
       foreach(var period in timeline) {
-        clone.TimelinePeriods.Add(period.Clone() as TimelinePeriod<T>);
+        var periodClone = period.Clone() as TimelinePeriod<T>;
+        periodClone.PeriodUpdated += clone.UpdateEventListener;
+        clone.TimelinePeriods.Add(periodClone);
       }
       clone.GapPreventionMethod = GapPreventionMethod;
       clone.OverlapPreventionMethod = OverlapPreventionMethod;

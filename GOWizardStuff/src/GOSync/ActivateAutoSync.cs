@@ -165,7 +165,7 @@ namespace GOSync
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.CreateNoWindow = false;
             startInfo.UseShellExecute = false;
-            startInfo.FileName = string.Format("{0}\\Syvetix Software\\Connector\\test.bat\"", Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
+            startInfo.FileName = string.Format("{0}\\Syvetix Software\\Connector\\test.bat", Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
             Process p = new Process();
             p.StartInfo = startInfo;
             p.Start();
@@ -665,6 +665,7 @@ namespace GOSync
                         ProcessStartInfo verifyInfo = new ProcessStartInfo();
                         verifyInfo.Arguments = string.Format("{0}|{1}|{2}|{3}|{4}|{5}",username,password,domain,Proxy, "https://sync.online.example/webservices/gosyncservice/gosyncwebservice.asmx", ppState.ParentCompanyID);
                         verifyInfo.FileName = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + @"\Syvetix Software\Connector\ConnectionVerfier.exe";
+                        verifyInfo.UseShellExecute = false;
                         verifyInfo.RedirectStandardOutput = true;
                         verifyInfo.CreateNoWindow = true;
                         verificationProcess.StartInfo = verifyInfo;

@@ -746,6 +746,10 @@ DROP TABLE [dbo].[{0}]", tableName);
 				else
 					newCommand += line + "\r\n";
 			}
+			if (!string.IsNullOrWhiteSpace(newCommand))
+			{
+				commands.Add(newCommand);
+			}
 			try
 			{
 				using (SqlConnection con = new SqlConnection(settings.CompanyConnectionString(db)))
@@ -916,6 +920,10 @@ DROP TABLE [dbo].[{0}]", tableName);
 				}
 				else
 					newCommand += line + "\r\n";
+			}
+			if (!string.IsNullOrEmpty(newCommand))
+			{
+				commands.Add(newCommand);
 			}
 
 			MultiLogger.WriteToLog(MultiLogger.ABRIDGED_LOG, "Running SqlFile on: " + database);

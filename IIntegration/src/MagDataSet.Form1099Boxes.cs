@@ -130,7 +130,7 @@ namespace Syvetix
                             break;
 
                         // Here state tax withheld comes from Box12 and the state payer number from
-                        // Box13, the opposite of DIV, and Box4 is not read. Suffixed boxes such as
+                        // Box13, the opposite of DIV, and Box4 feeds FederalIncomeTaxWithheld. Suffixed boxes such as
                         // Box7b, Box8b, Box9a and Box9b each feed their own field.
                         case "R":
                             r["GrossDistribution"] = r["GrossDistribution"] == null || r["GrossDistribution"].ToString() == string.Empty ? r["Box1"] : r["GrossDistribution"];
@@ -138,6 +138,7 @@ namespace Syvetix
                             r["TaxableAmountNotDeterminedIndicator"] = r["TaxableAmountNotDeterminedIndicator"] == null || r["TaxableAmountNotDeterminedIndicator"].ToString() == string.Empty ? r["Box2b"] : r["TaxableAmountNotDeterminedIndicator"];
                             r["TotalDistributionIndicator"] = r["TotalDistributionIndicator"] == null || r["TotalDistributionIndicator"].ToString() == string.Empty ? r["Box2c"] : r["TotalDistributionIndicator"];
                             r["CapitalGain"] = r["CapitalGain"] == null || r["CapitalGain"].ToString() == string.Empty ? r["Box3"] : r["CapitalGain"];
+                            r["FederalIncomeTaxWithheld"] = r["FederalIncomeTaxWithheld"] == null || r["FederalIncomeTaxWithheld"].ToString() == string.Empty ? r["Box4"] : r["FederalIncomeTaxWithheld"];
                             r["EmployeeContributions"] = r["EmployeeContributions"] == null || r["EmployeeContributions"].ToString() == string.Empty ? r["Box5"] : r["EmployeeContributions"];
                             r["NetUnrealizedAppreciation"] = r["NetUnrealizedAppreciation"] == null || r["NetUnrealizedAppreciation"].ToString() == string.Empty ? r["Box6"] : r["NetUnrealizedAppreciation"];
                             r["DistributionCodes"] = r["DistributionCodes"] == null || r["DistributionCodes"].ToString() == string.Empty ? r["Box7"] : r["DistributionCodes"];

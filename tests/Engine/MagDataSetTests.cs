@@ -122,14 +122,17 @@ namespace Syvetix.Tests.Engine
 		}
 
 		[Fact]
-		public void Copy1099InfoLeavesTheBoxesOfAnUnlistedTypeAlone()
+		public void Copy1099InfoFillsNamedFieldsAndLeavesTheBoxesOfAnUnlistedTypeAlone()
 		{
 			MagDataSet mds = TwoCompanies();
 			Add(mds.Vendor1099Info, "CompanyID", "A", "VendorID", "V", "Type", "misc", "State", "", "Box1", "100");
+			Add(mds.Vendor1099Info, "CompanyID", "A", "VendorID", "V", "Type", "R", "State", "", "Box1", "900", "Box4", "90");
 
 			mds.Copy1099InfoFromBoxesToNewColumns();
 
 			Assert.Equal("100", mds.Vendor1099Info.Rows[0]["Box1"].ToString());
+			DataRow r = mds.Vendor1099Info.Rows[1];
+			Assert.Equal(new[] { "900", "90", "" }, new[] { r["GrossDistribution"].ToString(), r["FederalIncomeTaxWithheld"].ToString(), r["Box4"].ToString() });
 		}
 
 		[Fact]

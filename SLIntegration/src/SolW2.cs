@@ -470,10 +470,11 @@ namespace Syvetix
                                 else
                                 {
                                     // YYYY32C - don't customize the spreading when is spreads over 4 quarters - this is taken care of in other processing.
-                                    if (zeroedQtrs.Count > 0)
+                                    int lastQtr = thisEmp.employeeEndQuarter == 0 ? 4 : thisEmp.employeeEndQuarter;
+                                    if (zeroedQtrs.Count > 0 && zeroedQtrs.Count < lastQtr)
                                     {
-                                        decimal dif = difference / (4 - zeroedQtrs.Count);
-                                        for (int q = 1; q < 5; q++)
+                                        decimal dif = difference / (lastQtr - zeroedQtrs.Count);
+                                        for (int q = 1; q <= lastQtr; q++)
                                         {
                                             if (!zeroedQtrs.Contains(q))
                                             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using GOSync;
 using IGOConnector;
@@ -72,6 +73,23 @@ namespace Syvetix.Tests.SL
 
 			Assert.Equal(2, list.Count);
 			Assert.All(list, e => Assert.Equal(new[] { 125m, 125m, 125m, 125m }, new[] { e.Qtr1FICA, e.Qtr2FICA, e.Qtr3FICA, e.Qtr4FICA }));
+		}
+
+		// A year-end total below the quarters is taken from the quarters worked, not those after the employee ended.
+		[Fact]
+		public void AnExcessIsTakenOnlyFromTheQuartersBeforeTheEndDate()
+		{
+			var table = new DataTable();
+			foreach (var c in new[] { "EmployeeId", "EmployeeEndDate", "RptYr", "RptQtr", "QTDFICAWages", "YTDFICAWages" })
+				table.Columns.Add(c);
+			table.Rows.Add("A", "2025-05-15", 2025, 1, 0m, 240m);
+			table.Rows.Add("A", "2025-05-15", 2025, 2, 300m, 240m);
+			table.Rows.Add("A", "2025-05-15", 2025, 3, 0m, 240m);
+			table.Rows.Add("A", "2025-05-15", 2025, 4, 0m, 240m);
+
+			Employee940Info e = Employee940Info.Fill940Employees(new GSSqlDataReader(table.CreateDataReader())).Single();
+
+			Assert.Equal(new[] { 0m, 240m, 0m, 0m }, new[] { e.Qtr1FICA, e.Qtr2FICA, e.Qtr3FICA, e.Qtr4FICA });
 		}
 
 		[Fact]

@@ -42,6 +42,7 @@ namespace ElreNo
                 availableThreadCount = totalThreadCount;
                 queuedWork = new Queue<KeyValuePair<Object, Delegate>>();
                 queuedManagementThread = new Thread(ManageThreadQueue);
+                queuedManagementThread.IsBackground = true;
                 queuedManagementThread.Start();
             }
             catch (Exception ex)

@@ -64,7 +64,7 @@ namespace GOSync
                     SqlCommand cmd = new SqlCommand
                     {
                         Connection = con,
-                        CommandText = "SELECT * FROM GOExtras WHERE VALUE like 'CheckLookbackDate%'"
+                        CommandText = "SELECT * FROM GO_Extras WHERE Name like 'CheckLookbackDate%'"
 
                     };
 

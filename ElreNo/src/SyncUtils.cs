@@ -667,7 +667,7 @@ namespace ElreNo
             {
                 MultiLogger.WriteToLog("ABRIDGED_LOG", "Finished getting datatypes");
             }
-            byte[] bytes = Encoding.ASCII.GetBytes(sb.ToString());
+            byte[] bytes = Encoding.UTF8.GetBytes(sb.ToString());
             string path = string.Format("{0}\\{1}_{2}_{3}.dat", Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Syvetix Software"), "Connector"), syncid, destinationTableName, segment);
 
             using (MemoryStream source = new MemoryStream(bytes))

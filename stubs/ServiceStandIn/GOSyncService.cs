@@ -301,7 +301,7 @@ namespace ServiceStandIn
             {
                 string text;
                 using (var zip = new ZipArchive(File.OpenRead(Path.Combine(s.UploadFolder, u["File"])), ZipArchiveMode.Read))
-                using (var r = new StreamReader(zip.Entries[0].Open(), Encoding.ASCII))
+                using (var r = new StreamReader(zip.Entries[0].Open(), Encoding.UTF8))
                     text = r.ReadToEnd();
                 foreach (string line in text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
                     yield return new KeyValuePair<string, string[]>(u["Table"], line.Split('\t'));

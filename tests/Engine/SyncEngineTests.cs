@@ -82,7 +82,7 @@ namespace Syvetix.Tests.Engine
 			src.Columns.Add("Big", typeof(long));
 			src.Columns.Add("Photo", typeof(byte[]));
 			src.Columns.Add("Name", typeof(string));
-			src.Rows.Add(0, 12345678901L, new byte[] { 1, 23 }, "Ann\tLee");
+			src.Rows.Add(0, 12345678901L, new byte[] { 1, 23 }, "Zoë\tLee");
 			src.Rows.Add(7, 5L, new byte[] { 12, 3 }, "");
 			Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Syvetix Software", "Connector"));
 
@@ -92,9 +92,9 @@ namespace Syvetix.Tests.Engine
 				Assert.EndsWith("41_GO_Pays_3.dat", path);
 				var zin = new ZipInputStream(File.OpenRead(path));
 				Assert.Equal("GO_Pays", zin.GetNextEntry().Name);
-				string text = new StreamReader(zin, Encoding.ASCII).ReadToEnd();
+				string text = new StreamReader(zin, Encoding.UTF8).ReadToEnd();
 				zin.Close();
-				Assert.Equal("0\t12345678901\tARc=\t\tAnn Lee\t41\tC1" + Environment.NewLine + "7\t5\tDAM=\t\t \t41\tC1" + Environment.NewLine, text);
+				Assert.Equal("0\t12345678901\tARc=\t\tZoë Lee\t41\tC1" + Environment.NewLine + "7\t5\tDAM=\t\t \t41\tC1" + Environment.NewLine, text);
 			}
 			finally
 			{

@@ -58,13 +58,19 @@ namespace Syvetix.Tests.SL
 
 	public class Employee940Tests
 	{
-		// Each employee's year-end FICA wages not matched by its quarters are spread over the quarters, the last employee's too.
-		[Fact]
-		public void EveryEmployeeGetsItsQuarterlyCorrection()
+		static DataTable QuarterRows()
 		{
 			var table = new DataTable();
 			foreach (var c in new[] { "EmployeeId", "EmployeeEndDate", "RptYr", "RptQtr", "QTDFICAWages", "YTDFICAWages" })
 				table.Columns.Add(c);
+			return table;
+		}
+
+		// Each employee's year-end FICA wages not matched by its quarters are spread over the quarters, the last employee's too.
+		[Fact]
+		public void EveryEmployeeGetsItsQuarterlyCorrection()
+		{
+			DataTable table = QuarterRows();
 			foreach (var emp in new[] { "A", "B" })
 				for (int q = 1; q <= 4; q++)
 					table.Rows.Add(emp, "2030-01-01", 2025, q, 100m, 500m);
@@ -79,9 +85,7 @@ namespace Syvetix.Tests.SL
 		[Fact]
 		public void AnExcessIsTakenOnlyFromTheQuartersBeforeTheEndDate()
 		{
-			var table = new DataTable();
-			foreach (var c in new[] { "EmployeeId", "EmployeeEndDate", "RptYr", "RptQtr", "QTDFICAWages", "YTDFICAWages" })
-				table.Columns.Add(c);
+			DataTable table = QuarterRows();
 			table.Rows.Add("A", "2025-05-15", 2025, 1, 0m, 240m);
 			table.Rows.Add("A", "2025-05-15", 2025, 2, 300m, 240m);
 			table.Rows.Add("A", "2025-05-15", 2025, 3, 0m, 240m);
@@ -95,9 +99,7 @@ namespace Syvetix.Tests.SL
 		[Fact]
 		public void AnUnreadableRowFailsInsteadOfReturningAShortList()
 		{
-			var table = new DataTable();
-			foreach (var c in new[] { "EmployeeId", "EmployeeEndDate", "RptYr", "RptQtr", "QTDFICAWages", "YTDFICAWages" })
-				table.Columns.Add(c);
+			DataTable table = QuarterRows();
 			table.Rows.Add("A", "2030-01-01", 2025, 1, 100m, 500m);
 			table.Rows.Add("B", "2030-01-01", 2025, 1, "n/a", 500m);
 
